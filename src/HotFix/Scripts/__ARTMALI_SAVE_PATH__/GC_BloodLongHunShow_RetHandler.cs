@@ -1,0 +1,13 @@
+using Shark;
+using UnityEngine;
+
+public class GC_BloodLongHunShow_RetHandler
+{
+	public static void Execute(object msg)
+	{
+	}
+
+	public GC_BloodLongHunShow_RetHandler()
+	{
+	}
+}

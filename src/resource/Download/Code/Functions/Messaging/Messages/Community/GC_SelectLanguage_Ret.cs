@@ -1,0 +1,24 @@
+using ProtoBuf;
+
+namespace Shark
+{
+  [global::MessageAttribute((ushort)1813)]
+  [global::ProtoBuf.ProtoContract()]
+  public class GC_SelectLanguage_Ret
+  {
+    private bool LanguageHasVal;
+    public int _Language;
+
+
+    [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true)]
+    public int Language
+    {
+      get { return _Language; }
+      set { _Language = value; LanguageHasVal = true; }
+    }
+    public bool LanguageSpecified
+    {
+      get { var x = this.Language; return LanguageHasVal; }
+    }
+  }
+}

@@ -1,0 +1,37 @@
+using ProtoBuf;
+
+namespace Shark
+{
+  [global::MessageAttribute((ushort)1824)]
+  [global::ProtoBuf.ProtoContract()]
+  public class GC_UnequipSiXiang_Res
+  {
+    private bool EquipGuidHasVal;
+    public long _EquipGuid;
+    private bool OptResultHasVal;
+    public int _OptResult;
+
+
+    [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true)]
+    public long EquipGuid
+    {
+      get { return _EquipGuid; }
+      set { _EquipGuid = value; EquipGuidHasVal = true; }
+    }
+    public bool EquipGuidSpecified
+    {
+      get { var x = this.EquipGuid; return EquipGuidHasVal; }
+    }
+
+    [global::ProtoBuf.ProtoMemberAttribute(2, IsRequired = true)]
+    public int OptResult
+    {
+      get { return _OptResult; }
+      set { _OptResult = value; OptResultHasVal = true; }
+    }
+    public bool OptResultSpecified
+    {
+      get { var x = this.OptResult; return OptResultHasVal; }
+    }
+  }
+}
