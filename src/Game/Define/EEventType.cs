@@ -1,0 +1,4 @@
+public enum EEventType
+{
+    Event_UpdatePing,
+}

@@ -1,0 +1,7 @@
+namespace GameFramework
+{
+}
+
+namespace Games.GlobeDefine
+{
+}

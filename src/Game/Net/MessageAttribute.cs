@@ -1,0 +1,12 @@
+using System;
+
+[AttributeUsage(AttributeTargets.Class)]
+public class MessageAttribute : Attribute
+{
+    public ushort Id;
+
+    public MessageAttribute(ushort id)
+    {
+        Id = id;
+    }
+}
