@@ -1,6 +1,74 @@
+using System;
+using System.Globalization;
+using UnityEngine;
+
 public static class Program
 {
     public static void Main()
     {
+        new GameObject("Launcher").AddComponent<Launcher>();
+        string line;
+        while (!Player.QuitRequested && (line = Console.ReadLine()) != null)
+        {
+            line = line.Trim();
+            if (line.Length == 0)
+            {
+                continue;
+            }
+            int space = line.IndexOf(' ');
+            string command = space < 0 ? line : line.Substring(0, space);
+            string rest = space < 0 ? "" : line.Substring(space + 1).Trim();
+            if (command == "quit")
+            {
+                break;
+            }
+            string error = Run(command, rest);
+            if (error != null)
+            {
+                Console.WriteLine(error);
+            }
+        }
+    }
+
+    private static string Run(string command, string rest)
+    {
+        switch (command)
+        {
+            case "frames":
+                if (!int.TryParse(rest, out int count) || count < 0)
+                {
+                    return "frames needs a count of frames, e.g. frames 30";
+                }
+                Player.Frames(count);
+                return null;
+            case "wait":
+                if (!float.TryParse(rest, NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds) || seconds < 0f)
+                {
+                    return "wait needs seconds, e.g. wait 2.5";
+                }
+                Player.Wait(seconds);
+                return null;
+            case "ui":
+                Console.WriteLine(UIDriver.Dump());
+                return null;
+            case "click":
+                return rest.Length == 0 ? "click needs a path below UI Root" : UIDriver.Click(rest);
+            case "input":
+                int space = rest.IndexOf(' ');
+                if (rest.Length == 0)
+                {
+                    return "input needs a path below UI Root and the text";
+                }
+                return UIDriver.Input(space < 0 ? rest : rest.Substring(0, space), space < 0 ? "" : rest.Substring(space + 1));
+            case "show":
+                if (!int.TryParse(rest, out int id))
+                {
+                    return "show needs a screen id, e.g. show 1";
+                }
+                UIManager.ShowUI(id);
+                return null;
+            default:
+                return "unknown command '" + command + "': use frames N, wait S, ui, click PATH, input PATH TEXT, show ID, quit";
+        }
     }
 }

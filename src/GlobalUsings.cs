@@ -1,1 +1,2 @@
 global using Shark;
+global using Games.LogicObj;

@@ -67,6 +67,9 @@ namespace ProtoBuf
             {
                 var vm = meta.AddField(a.Tag, m.Name);
                 vm.IsRequired = a.IsRequired;
+                var specified = type.GetProperty(m.Name + "Specified");
+                if (specified != null)
+                    vm.SetSpecified(specified.GetGetMethod(), null);
                 var t = m is FieldInfo f ? f.FieldType : ((PropertyInfo)m).PropertyType;
                 if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>))
                     t = t.GetGenericArguments()[0];

@@ -1,6 +1,5 @@
 // Stand-in for UnityEngine: Object, Component and Behaviour.
 using System;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -11,12 +10,12 @@ namespace UnityEngine
 
         public string name
         {
-            get { return this is Component c ? c.gameObject.name : m_Name; }
+            get { return this is Component c && c.m_GameObject != null ? c.m_GameObject.name : m_Name; }
             set
             {
-                if (this is Component c)
+                if (this is Component c && c.m_GameObject != null)
                 {
-                    c.gameObject.name = value;
+                    c.m_GameObject.name = value;
                 }
                 else
                 {
@@ -64,6 +63,11 @@ namespace UnityEngine
         public override string ToString()
         {
             return name + " (" + GetType().FullName + ")";
+        }
+
+        internal Object CloneRaw()
+        {
+            return (Object)MemberwiseClone();
         }
 
         public static Object Instantiate(Object original)

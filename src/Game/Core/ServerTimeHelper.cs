@@ -16,6 +16,11 @@ namespace Shark
             get { return CurLocalTime + s_ServerOffset; }
         }
 
+        public static DateTime GetCurDateTime()
+        {
+            return new DateTime(CurServerTime * TimeSpan.TicksPerMillisecond);
+        }
+
         public static long GetPingTime(long sendPingTime)
         {
             return CurLocalTime - sendPingTime;

@@ -2,6 +2,62 @@ namespace GameFramework
 {
 }
 
+namespace Games
+{
+}
+
+namespace Games.GameModule
+{
+}
+
 namespace Games.GlobeDefine
+{
+}
+
+namespace Games.LogicObj
+{
+}
+
+namespace Games.MissionModule
+{
+}
+
+namespace Games.SkyBoxModule
+{
+}
+
+namespace Language
+{
+}
+
+namespace Shark.Loader
+{
+}
+
+namespace CProtocol.LoginRelated
+{
+}
+
+namespace Lidgren.Network
+{
+}
+
+namespace XGame.ConfigManager
+{
+}
+
+namespace XGameClient
+{
+}
+
+namespace FunctionSystem
+{
+}
+
+namespace Games.Mission
+{
+}
+
+namespace GfxModule
 {
 }

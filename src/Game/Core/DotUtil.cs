@@ -1,0 +1,24 @@
+// the game's analytics points, reported through the channel SDK
+public class DotUtil
+{
+    static DotUtil s_Inst;
+    public static DotUtil Inst
+    {
+        get { return s_Inst ?? (s_Inst = new DotUtil()); }
+    }
+
+    public void ScreenDot(UnityEngine.Vector3 screenPos)
+    {
+        ChanConnector.CustomizedEvent("ScreenDot", (int)screenPos.x + "," + (int)screenPos.y, "");
+    }
+
+    public void TishenDot(int dotId)
+    {
+        ChanConnector.CustomizedEvent("TishenDot", dotId.ToString(), "");
+    }
+
+    public void RechargeDot(int productId)
+    {
+        ChanConnector.CustomizedEvent("RechargeDot", productId.ToString(), "");
+    }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+// the projector object the start instantiates from Prefab/Logic/Projector
+public class ProjectorManager : MonoBehaviour
+{
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+// runs the coroutines of code that is not a MonoBehaviour
+public class StartCoroutineManager : MonoBehaviour
+{
+    public static StartCoroutineManager inst;
+
+    void Awake()
+    {
+        inst = this;
+    }
+}

@@ -1,0 +1,6 @@
+// the player whose details are being viewed
+public class OtherPlayerData
+{
+    public int MenPai;
+    public int Sex;
+}

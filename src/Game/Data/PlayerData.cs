@@ -1,0 +1,159 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+// the main player's data
+public class PlayerData
+{
+    public AttrData AttrData = new AttrData();
+    public InheritData InheritData = new InheritData();
+    public int CreatePlayerRandomId;
+    public long LoginTime;
+    public EnterSceneCache EnterSceneCache = new EnterSceneCache();
+    public Dictionary<string, ProductInfoData> ProductInfoData = new Dictionary<string, ProductInfoData>();
+    public WingData WingData = new WingData();
+    public MoneyData Money = new MoneyData();
+    public BaseAttr MainPlayerBaseAttr = new BaseAttr();
+    public YuanShenData YuanShenData = new YuanShenData();
+    public ItemPack BackPack = new ItemPack();
+    public int ChangeJobId;
+    public int VipLvl;
+    public long PlayerCreateTime;
+    public string GuildName;
+    public ulong GuildId;
+    public bool LogInFirstRechargeRedPoint;
+    public bool LogInBiMaiRedPoint;
+    public bool LogInZhenChongQuanRedPoint;
+    public int SceneClassID = -1;
+    public int SceneInstID = -1;
+    public int CopySceneId = -1;
+    public List<int> CopySceneUserParam = new List<int>();
+    public ArtifactData ArtifactData = new ArtifactData();
+    public bool IsFirstEnterDestinyCopyScene;
+    public List<int> ShenWangYouLeChangList = new List<int>();
+    public RealmData RealmData = new RealmData();
+    public Dictionary<int, bool> RMBRedDic = new Dictionary<int, bool>();
+    public bool IsWelcomePanelClose;
+
+    public AttrData m_AttrData
+    {
+        get { return AttrData; }
+    }
+
+    // the scene the server put the player in: its Tab_SceneClass id and its instance
+    public void SetSceneId(int sceneClassId, int sceneInstId)
+    {
+        SceneClassID = sceneClassId;
+        SceneInstID = sceneInstId;
+    }
+
+    // a red point per recharge product, none lit until something lights it
+    public void InitRMBRedDic()
+    {
+        foreach (Tab_RMB rmb in DataInstance<Tab_RMB>.Instance.ListData)
+        {
+            if (!RMBRedDic.ContainsKey(rmb.ID))
+            {
+                RMBRedDic[rmb.ID] = false;
+            }
+        }
+    }
+}
+
+public class AttrData
+{
+    public int MenPai;
+    public int Sex;
+    public int Level;
+    public long CombatValue;
+    public long CurExp;
+    public long CurHp;
+
+    public int m_Sex
+    {
+        get { return Sex; }
+    }
+}
+
+public class BaseAttr
+{
+    public string RoleName;
+    public int Level;
+    public bool IsInOtherWorld;
+}
+
+// where the player enters the scene being loaded
+public class EnterSceneCache
+{
+    public Vector3 EnterScenePos;
+    public int EnterSceneServerID;
+    public int EnterSceneSceneID;
+    public int PkModelId;
+    public bool IsFlying;
+}
+
+// the artifacts: the one just obtained (0 when none) and whether the player just entered a scene
+public class ArtifactData
+{
+    public bool IsFirstEnter;
+    public int GetNewArtifactId { get; set; }
+    public int GetNewDestinyId { get; set; }
+}
+
+public class RealmData
+{
+    public int Level;
+}
+
+// a billing product as the channel SDK reports it
+public class ProductInfoData
+{
+    public string platformProductId;
+    public string realPrice;
+    public string currencyCode;
+    public string currencySymbol;
+}
+
+public class WingData
+{
+    public int WingId;
+}
+
+// the player's money, by money type
+public class MoneyData
+{
+    readonly Dictionary<int, long> m_Money = new Dictionary<int, long>();
+
+    public long GetMoneyByType(EMoneyType type)
+    {
+        long value;
+        return m_Money.TryGetValue((int)type, out value) ? value : 0;
+    }
+
+    public long GetMoneyByType(int type)
+    {
+        long value;
+        return m_Money.TryGetValue(type, out value) ? value : 0;
+    }
+}
+
+public class YuanShenData
+{
+    public int YuanShenLevel;
+}
+
+// the items in the player's bag: count by item table id
+public class ItemPack
+{
+    readonly Dictionary<int, int> m_ItemCount = new Dictionary<int, int>();
+
+    public int GetItemCountByDataId(int dataId)
+    {
+        int count;
+        return m_ItemCount.TryGetValue(dataId, out count) ? count : 0;
+    }
+}
+
+public class InheritData
+{
+    public int MovStatu;
+}

@@ -1,0 +1,21 @@
+namespace Games.GlobeDefine
+{
+    public class GameDefine_Globe
+    {
+        public enum SCENE_DEFINE
+        {
+            SCENE_LOADINGSCENE = 1,
+        }
+
+        public enum OBJ_ANIMSTATE
+        {
+            State_Chat,
+        }
+
+        public enum DAMAGEBOARD_TYPE
+        {
+            KINGMOBAI_FLOWER,
+            KINGMOBAI_BOMB,
+        }
+    }
+}

@@ -1,0 +1,56 @@
+using UnityEngine;
+
+// the device settings: the camera's per-layer culling distances and the push notification tags
+public class GameSettingManager
+{
+    public float[] LayerCullDistances = new float[32];
+    public int EffectNum;
+
+    // the count of effects shown starts again in a new scene
+    public void ResetEffectNum()
+    {
+        EffectNum = 0;
+    }
+
+    public void LoadLayerCullingData()
+    {
+        if (Camera.main != null)
+        {
+            Camera.main.layerCullDistances = LayerCullDistances;
+        }
+    }
+
+    public void SetTags()
+    {
+        LoginData.AccountData acc = GameManager.gameManager.LoginInfo.AccData;
+        if (acc != null)
+        {
+            PushNotificationConnector.setTags("server_" + acc.m_nServerId);
+        }
+    }
+}
+
+// the power saving mode: the main camera stops drawing while the player is idle, unless flying
+public class PowerSavingModel
+{
+    public bool IsAnyInput;
+    public bool IsCameraPowerSaving;
+
+    public void SetCameraPowerSaving(bool bFlying)
+    {
+        IsCameraPowerSaving = true;
+        if (Camera.main != null)
+        {
+            Camera.main.enabled = bFlying;
+        }
+    }
+
+    public void ResetCamera()
+    {
+        IsCameraPowerSaving = false;
+        if (Camera.main != null)
+        {
+            Camera.main.enabled = true;
+        }
+    }
+}

@@ -1,0 +1,16 @@
+// the guild's activities
+public class GuildManager
+{
+    public GuildDefenceBattle GuildDefenceBattle = new GuildDefenceBattle();
+}
+
+// the guild's treasure defence battle: on while the player fights in it
+public class GuildDefenceBattle
+{
+    public bool IsInBattle;
+
+    public void OnEnd()
+    {
+        IsInBattle = false;
+    }
+}

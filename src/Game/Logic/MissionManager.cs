@@ -1,0 +1,41 @@
+using System.Collections.Generic;
+using Shark;
+
+// the missions: the mission data values the server keeps, and the main mission's path search
+public class MissionManager
+{
+    public MissionList Missions = new MissionList();
+    public bool IsMainMissionPathSearch;
+    public bool IsBagfullTipsShow;
+    public List<int> DoneMissions = new List<int>();
+    public List<int> AcceptedMissions = new List<int>();
+
+    public bool IsMissionHaveDone(int missionId)
+    {
+        return DoneMissions.Contains(missionId);
+    }
+
+    public void AcceptFirstMission(int missionId)
+    {
+        if (!AcceptedMissions.Contains(missionId))
+        {
+            AcceptedMissions.Add(missionId);
+        }
+    }
+
+    public void OnMainMissionPathSearch()
+    {
+        IsMainMissionPathSearch = true;
+    }
+}
+
+public class MissionList
+{
+    public Dictionary<EMissionDataId, int> MissionData = new Dictionary<EMissionDataId, int>();
+
+    public int GetMissionDataById(EMissionDataId id)
+    {
+        int value;
+        return MissionData.TryGetValue(id, out value) ? value : 0;
+    }
+}

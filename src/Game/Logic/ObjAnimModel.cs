@@ -1,0 +1,10 @@
+// a shown model (avatar, fake object) with its effects
+public class ObjAnimModel : ComponentBase
+{
+    public EffectLogic m_EffectLogic;
+
+    public override void Awake()
+    {
+        m_EffectLogic = CheckAndAddComp<EffectLogic>(gameObject);
+    }
+}

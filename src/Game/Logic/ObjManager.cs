@@ -1,0 +1,25 @@
+using System.Collections.Generic;
+
+// the scene's objects; the main player among them
+public class ObjManager : Singleton<ObjManager>
+{
+    public Obj_MainPlayer MainPlayer;
+    readonly Dictionary<int, Obj_Character> m_Characters = new Dictionary<int, Obj_Character>();
+
+    public void OnEnterScene()
+    {
+        m_Characters.Clear();
+    }
+
+    // the scene is entered again: its other objects come anew from the server
+    public void OnChaneScene()
+    {
+        m_Characters.Clear();
+    }
+
+    public Obj_Character FindObjCharacterInScene(int serverObjId)
+    {
+        Obj_Character obj;
+        return m_Characters.TryGetValue(serverObjId, out obj) ? obj : null;
+    }
+}

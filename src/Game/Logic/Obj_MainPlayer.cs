@@ -1,0 +1,122 @@
+using Games.GlobeDefine;
+using UnityEngine;
+
+namespace Games.LogicObj;
+
+// the player's own character: flying, auto combat, the temporary manual mode and the next behaviour
+public class Obj_MainPlayer : Obj_OtherPlayer
+{
+    public SkillCore SkillCore = new SkillCore();
+    public int CurUseSkillId = -1;
+    public bool IsFlying;
+    public bool IsCanFlyOperate;
+    public bool IsFlyFowarding;
+    public float FlyAngle;
+    public bool IsTempManualModel;
+    public int TempManualClickCount;
+    public float m_fTempManualTime;
+    public Vector3 VecTargetPos;
+    public Obj_Character MoveTarget;
+    public NextBehavior NextBehav = NextBehavior.NONE;
+    public Vector3 NextDest;
+    public bool IsInShareBossArea;
+    public bool IsShowTeamInfo;
+
+    public override BaseAttr BaseAttr
+    {
+        get { return GameManager.gameManager.PlayerDataPool.MainPlayerBaseAttr; }
+    }
+
+    public bool BeginAutoCombat()
+    {
+        if (GameManager.gameManager.IsAutoCombat)
+        {
+            return false;
+        }
+        GameManager.gameManager.IsAutoCombat = true;
+        return true;
+    }
+
+    public void EnterTempManualModel()
+    {
+        IsTempManualModel = true;
+        TempManualClickCount = 0;
+        m_fTempManualTime = Time.time;
+    }
+
+    public void ClearTempManualTime()
+    {
+        IsTempManualModel = false;
+        m_fTempManualTime = 0f;
+    }
+
+    // stops moving; the attack target and next behaviour stay when bKeepAttack
+    public void CancelAllMoveOpt(bool bKeepAttack, bool bStopMove)
+    {
+        if (!bKeepAttack)
+        {
+            MoveTarget = null;
+            NextBehav = NextBehavior.NONE;
+        }
+        if (bStopMove)
+        {
+            RequestStopMove(false);
+        }
+    }
+
+    // the team and camp mark over the player
+    public void UpdatePlayerTeamInfo(bool bShow)
+    {
+        IsShowTeamInfo = bShow;
+    }
+
+    // flies off: the scene the server named is loaded
+    public void ChangeSceneEffect()
+    {
+        UIManager.Instance().OnChangeScene();
+        LoadingWindow.LoadScene((GameDefine_Globe.SCENE_DEFINE)GameManager.gameManager.PlayerDataPool.EnterSceneCache.EnterSceneSceneID);
+    }
+
+    // the auto search kept a place in this scene: the player goes there
+    public void GoToBossOnEnterScene()
+    {
+        AutoSearchPoint cached = GameManager.gameManager.AutoSearch.SceneCached;
+        if (cached.IsEmpty() || cached.SceneId != GameManager.gameManager.RunningScene)
+        {
+            return;
+        }
+        RequestMoveTo(cached.Pos, 1f, true, false, null);
+        cached.SceneId = -1;
+    }
+
+    public bool IsCanOperate_Move()
+    {
+        return CurUseSkillId == -1 && IsCanOperate_MoveOfStopCurrentSkill();
+    }
+
+    public bool IsCanOperate_MoveOfStopCurrentSkill()
+    {
+        return NavAgent != null && NavAgent.enabled;
+    }
+
+    public bool IsCanMoveByJoyStick()
+    {
+        return NavAgent != null;
+    }
+
+    public void FlyFowardMove(float angle)
+    {
+        FlyAngle = angle;
+        IsFlyFowarding = true;
+    }
+
+    public void StopFlyFoward()
+    {
+        IsFlyFowarding = false;
+    }
+}
+
+public class SkillCore
+{
+    public int NextSkillId = -1;
+}

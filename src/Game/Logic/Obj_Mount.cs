@@ -1,0 +1,4 @@
+// the mount a character rides: its model sits under the mount's object
+public class Obj_Mount : ComponentBase
+{
+}

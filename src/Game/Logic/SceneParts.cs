@@ -1,0 +1,105 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.AI;
+
+// the engine side's logic root of a loaded scene
+public class SceneLogic : MonoBehaviour
+{
+}
+
+// the running scene's data: ready after the scene logic starts, released when it goes
+public class ActiveScene
+{
+    public bool IsInited;
+    public Camera FakeObjCam;
+    public Transform FakeObjTrans;
+    public GameObject DropItemBoardRoot;
+
+    public void Init()
+    {
+        IsInited = true;
+    }
+
+    public void RelaseActiveSceneData()
+    {
+        IsInited = false;
+    }
+
+    public Vector3 GetNavSamplePosition(Vector3 pos)
+    {
+        NavMeshHit hit;
+        return NavMesh.SamplePosition(pos, out hit, 5f, -1) ? hit.position : pos;
+    }
+}
+
+// the auto path search: the scene its map connections were built for, and whether it is searching
+public class AutoSearchAgent
+{
+    public bool IsAutoSearching;
+    public int MapConnectSceneId = -1;
+    public AutoSearchPoint SceneCached = new AutoSearchPoint();
+
+    public void InitMapConnectPath()
+    {
+        IsAutoSearching = false;
+        MapConnectSceneId = GameManager.gameManager.RunningScene;
+    }
+}
+
+// a place in another scene the auto search goes to once that scene is entered
+public class AutoSearchPoint
+{
+    public int SceneId = -1;
+    public Vector3 Pos;
+
+    public bool IsEmpty()
+    {
+        return SceneId == -1;
+    }
+}
+
+// the items lying in the scene's area
+public class AreaItemManager
+{
+    public List<GameObject> AreaItems = new List<GameObject>();
+
+    public void ClearAreaItem()
+    {
+        foreach (var item in AreaItems)
+        {
+            if (item != null)
+            {
+                Object.Destroy(item);
+            }
+        }
+        AreaItems.Clear();
+    }
+}
+
+// the scene's pillar effect: the engine's pillar logic passes its objects and its life cycle here
+public class PillarLogicHelper
+{
+    public GameObject[] Objs;
+    public bool IsStarted;
+    public bool IsEnabled;
+
+    public PillarLogicHelper(params GameObject[] objs)
+    {
+        Objs = objs;
+    }
+
+    public void Start()
+    {
+        IsStarted = true;
+    }
+
+    public void OnEnable()
+    {
+        IsEnabled = true;
+    }
+
+    public void OnDisable()
+    {
+        IsEnabled = false;
+    }
+}

@@ -1,0 +1,7 @@
+namespace Shark
+{
+    public class Tab_CommonItem
+    {
+        public int Id { get; set; }
+    }
+}

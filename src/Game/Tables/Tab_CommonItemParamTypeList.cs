@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace Shark
+{
+    public class Tab_CommonItemParamTypeList
+    {
+        public int Id { get; set; }
+        public List<int> ParamTypeList { get; set; }
+    }
+}

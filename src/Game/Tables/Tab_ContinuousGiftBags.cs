@@ -1,0 +1,9 @@
+namespace Shark
+{
+    public class Tab_ContinuousGiftBags
+    {
+        public int Id { get; set; }
+        public int ShowLevel { get; set; }
+        public int UiInfoId { get; set; }
+    }
+}

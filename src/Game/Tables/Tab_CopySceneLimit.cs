@@ -1,0 +1,8 @@
+namespace Shark
+{
+    public class Tab_CopySceneLimit
+    {
+        public int Id { get; set; }
+        public int SceneId { get; set; }
+    }
+}

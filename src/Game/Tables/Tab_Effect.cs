@@ -1,0 +1,9 @@
+namespace Shark
+{
+    public class Tab_Effect
+    {
+        public int Id { get; set; }
+        public string Path { get; set; }
+        public int EffectID { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Shark
+{
+    public class Tab_MissionCollectItem
+    {
+        public int Id { get; set; }
+    }
+}

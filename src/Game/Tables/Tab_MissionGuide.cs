@@ -1,0 +1,7 @@
+namespace Shark
+{
+    public class Tab_MissionGuide
+    {
+        public int Id { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace Shark
+{
+    public class Tab_OperationActivityGift
+    {
+        public int Id { get; set; }
+        public int RMBID { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Shark
+{
+    public class Tab_RankBase
+    {
+        public int ID { get; set; }
+    }
+}

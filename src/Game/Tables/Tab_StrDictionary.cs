@@ -1,0 +1,8 @@
+namespace Shark
+{
+    public class Tab_StrDictionary
+    {
+        public int Id { get; set; }
+        public string StrDictionary { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace Shark
+{
+    public class Tab_WorldBoss
+    {
+        public int Id { get; set; }
+        public int SceneID { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Shark
+{
+    public class Tab_XingYuPingFen
+    {
+        public int Id { get; set; }
+    }
+}

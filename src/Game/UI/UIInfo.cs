@@ -1,0 +1,34 @@
+public class UIInfo
+{
+    public const int LoginUI = 2;
+    public const int Login = LoginUI;
+    public const int MessageBox = 5;
+    public const int LoadingUI = 32;
+    public const int ShopMallUI = 201;
+    public const int GarderStarUpTipUI = 202;
+    public const int NewbieTaskBonusTipUI = 203;
+    public const int GuideActionUI = 204;
+    public const int NewFlyingRoleCutsceneUI = 205;
+    public const int NewFastUI = 206;
+    public const int FirstFightUI = 207;
+    public const int TmpNewFlyCutUI = 208;
+    public const int ArtifactPageUI = 209;
+    public const int ObtainArtifactUI = 210;
+}
+
+public enum UIDefine
+{
+    UIID_LOGIN = UIInfo.LoginUI,
+    UIID_LOADING = UIInfo.LoadingUI,
+    UIID_CHARACTER_SELECT = 90,
+    UIID_MAIN = 100,
+    UIID_FUNCTIONGUIDE,
+    UIID_MININAVIGATION,
+    UIID_TARGETNAVIGATION,
+    UIID_MINI_CHAT_PANEL,
+    UIID_ACHIEVEMENT_UPGRADE,
+    UIID_DUNGEON_VOTE_1,
+    UIID_CG_SKIP,
+    UIID_FOCUS_FUNCTION,
+    UIID_STORYCG2,
+}

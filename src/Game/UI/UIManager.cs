@@ -1,0 +1,179 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+// opens the screens of the UI table: loads the prefab under its layer root and attaches the screen's class
+public class UIManager
+{
+    static UIManager s_Instance;
+    public static UIManager Instance()
+    {
+        return s_Instance ?? (s_Instance = new UIManager());
+    }
+
+    readonly Dictionary<int, GameObject> m_Opened = new Dictionary<int, GameObject>();
+    public bool IsAutoFindWayUIShow;
+
+    // "RRGGBB" or "RRGGBBAA", optionally in [] or after #; white when it is not a colour
+    public Color getColorByString(string strColor)
+    {
+        if (string.IsNullOrEmpty(strColor))
+            return Color.white;
+        strColor = strColor.Trim('[', ']', '#');
+        uint value;
+        if ((strColor.Length != 6 && strColor.Length != 8) || !uint.TryParse(strColor, System.Globalization.NumberStyles.HexNumber, null, out value))
+            return Color.white;
+        if (strColor.Length == 6)
+            value = (value << 8) | 0xFF;
+        return new Color((value >> 24) / 255f, (value >> 16 & 0xFF) / 255f, (value >> 8 & 0xFF) / 255f, (value & 0xFF) / 255f);
+    }
+
+    public static GameObject CreateEmptyNode(GameObject parent)
+    {
+        GameObject node = new GameObject("EmptyNode");
+        node.transform.SetParent(parent.transform, false);
+        node.layer = parent.layer;
+        return node;
+    }
+
+    public static void SetLabel(UILabel label, string text)
+    {
+        if (label != null)
+        {
+            label.text = text;
+        }
+    }
+
+    public static string GetUIDir(string path)
+    {
+        return "Prefab/UI/";
+    }
+
+    public static void ShowUI(int id, Action<bool, object[]> callback = null, params object[] param)
+    {
+        var go = Instance().Show(id);
+        if (callback != null)
+            callback(go != null, param);
+    }
+
+    public static void CloseUI(int id)
+    {
+        GameObject go;
+        if (Instance().m_Opened.TryGetValue(id, out go))
+        {
+            Instance().m_Opened.Remove(id);
+            UnityEngine.Object.Destroy(go);
+        }
+    }
+
+    // a tap on the scene is ignored while a pop-up screen or a message box is up
+    public static bool IsFilterInput()
+    {
+        foreach (var pair in Instance().m_Opened)
+        {
+            var info = DataInstance<Tab_UIInfo>.Instance.GetDataById(pair.Key);
+            if (pair.Value != null && pair.Value.activeSelf && info != null && (info.Root == "PopUIRoot" || info.Root == "MessageUIRoot"))
+                return true;
+        }
+        return false;
+    }
+
+    public void CloseOrOpenAutoFindWayUI(bool bOpen)
+    {
+        IsAutoFindWayUIShow = bOpen;
+    }
+
+    public Camera _mainCam
+    {
+        get { return Camera.main; }
+    }
+
+    public static void ShowMainUI()
+    {
+        ShowUI((int)UIDefine.UIID_MAIN);
+    }
+
+    // the screens under the pop-up root that are up
+    List<int> GetOpenedPopUI()
+    {
+        var ids = new List<int>();
+        foreach (var pair in m_Opened)
+        {
+            var info = DataInstance<Tab_UIInfo>.Instance.GetDataById(pair.Key);
+            if (pair.Value != null && pair.Value.activeSelf && info != null && info.Root == "PopUIRoot")
+                ids.Add(pair.Key);
+        }
+        return ids;
+    }
+
+    // the screens kept hidden for their next ShowUI
+    List<int> GetCachedUI()
+    {
+        var ids = new List<int>();
+        foreach (var pair in m_Opened)
+        {
+            if (pair.Value == null || !pair.Value.activeSelf)
+                ids.Add(pair.Key);
+        }
+        return ids;
+    }
+
+    // the fitting room is on while a hidden screen is kept
+    public bool bCacheUIContainFitting()
+    {
+        return Singleton<FittingManager>.Instance.IsFitting && GetCachedUI().Count > 0;
+    }
+
+    // the fitting room is on while a pop-up screen is up
+    public bool bPopUIContainFitting()
+    {
+        return Singleton<FittingManager>.Instance.IsFitting && GetOpenedPopUI().Count > 0;
+    }
+
+    public void CloseAllPopUI()
+    {
+        foreach (var id in GetOpenedPopUI())
+            CloseUI(id);
+    }
+
+    // a scene change lets the hidden screens go
+    public void OnChangeScene()
+    {
+        foreach (var id in GetCachedUI())
+            CloseUI(id);
+    }
+
+    public static GameObject GetUIByUIInfo(int id)
+    {
+        GameObject go;
+        return Instance().m_Opened.TryGetValue(id, out go) && go != null ? go : null;
+    }
+
+    GameObject Show(int id)
+    {
+        var go = GetUIByUIInfo(id);
+        if (go != null)
+        {
+            go.SetActive(true);
+            return go;
+        }
+        var info = DataInstance<Tab_UIInfo>.Instance.GetDataById(id);
+        if (info == null)
+        {
+            LogModule.ErrorLog("ShowUI: no UI " + id);
+            return null;
+        }
+        var type = typeof(UIManager).Assembly.GetType(info.Script);
+        var prefab = Resources.Load<GameObject>(GetUIDir(info.Path) + info.Path);
+        if (type == null || prefab == null)
+        {
+            LogModule.ErrorLog("ShowUI: screen " + info.Script + " (" + id + ") is not available");
+            return null;
+        }
+        go = UnityEngine.Object.Instantiate(prefab, GameObject.Find("UI Root/" + info.Root).transform);
+        go.name = prefab.name;
+        m_Opened[id] = go;
+        ComponentFactory.Inst.Create(type, go);
+        return go;
+    }
+}

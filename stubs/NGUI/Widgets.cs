@@ -1,0 +1,59 @@
+// Stand-in for NGUI: UIRect, UIWidget, UILabel, UISprite, UITexture and UIPanel.
+using UnityEngine;
+
+public class UIRect : MonoBehaviour
+{
+    public UIRect parent
+    {
+        get
+        {
+            for (Transform t = transform.parent; t != null; t = t.parent)
+            {
+                UIRect r = t.GetComponent<UIRect>();
+                if (r != null)
+                {
+                    return r;
+                }
+            }
+            return null;
+        }
+    }
+}
+
+public class UIWidget : UIRect
+{
+    public int depth { get; set; }
+
+    public float alpha { get; set; } = 1f;
+
+    public int width { get; set; } = 100;
+
+    public int height { get; set; } = 100;
+}
+
+public class UILabel : UIWidget
+{
+    public string text { get; set; } = "";
+
+    public NGUIText.Alignment alignment { get; set; }
+
+    public string GetUrlAtPosition(Vector3 worldPos)
+    {
+        return null;
+    }
+}
+
+public class UISprite : UIWidget
+{
+    public string spriteName { get; set; } = "";
+}
+
+public class UITexture : UIWidget
+{
+    public Texture mainTexture { get; set; }
+}
+
+public class UIPanel : UIRect
+{
+    public int depth { get; set; }
+}

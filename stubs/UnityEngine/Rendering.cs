@@ -1,0 +1,146 @@
+// Stand-in for UnityEngine: Camera, Renderer, SkinnedMeshRenderer, MaterialPropertyBlock, Shader, Texture and AudioClip.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public class Texture : Object
+    {
+    }
+
+    public class Texture2D : Texture
+    {
+    }
+
+    public class RenderTexture : Texture
+    {
+    }
+
+    public class AudioClip : Object
+    {
+    }
+
+    public class Camera : Behaviour
+    {
+        public float depth { get; set; }
+
+        public bool allowHDR { get; set; }
+
+        public RenderTexture targetTexture { get; set; }
+
+        public float[] layerCullDistances { get; set; } = new float[32];
+
+        public static Camera main
+        {
+            get
+            {
+                GameObject go = GameObject.Find("Main Camera");
+                return go != null ? go.GetComponent<Camera>() : null;
+            }
+        }
+
+        public Ray ScreenPointToRay(Vector3 pos)
+        {
+            return new Ray(transform.position, new Vector3(0f, 0f, 1f));
+        }
+    }
+
+    public class Renderer : Component
+    {
+        private MaterialPropertyBlock m_Block = new MaterialPropertyBlock();
+
+        public void GetPropertyBlock(MaterialPropertyBlock dest)
+        {
+            dest.CopyFrom(m_Block);
+        }
+
+        public void SetPropertyBlock(MaterialPropertyBlock properties)
+        {
+            m_Block = new MaterialPropertyBlock();
+            m_Block.CopyFrom(properties);
+        }
+    }
+
+    public class SkinnedMeshRenderer : Renderer
+    {
+        public Transform rootBone { get; set; }
+
+        public Transform[] bones { get; set; } = new Transform[0];
+    }
+
+    public sealed class MaterialPropertyBlock
+    {
+        private readonly Dictionary<int, object> m_Values = new Dictionary<int, object>();
+
+        internal void CopyFrom(MaterialPropertyBlock other)
+        {
+            m_Values.Clear();
+            foreach (KeyValuePair<int, object> pair in other.m_Values)
+            {
+                m_Values[pair.Key] = pair.Value;
+            }
+        }
+
+        public void SetFloat(int nameID, float value)
+        {
+            m_Values[nameID] = value;
+        }
+
+        public void SetColor(int nameID, Color value)
+        {
+            m_Values[nameID] = value;
+        }
+    }
+
+    public static class Shader
+    {
+        private static readonly HashSet<string> s_Keywords = new HashSet<string>();
+        private static readonly Dictionary<string, int> s_PropertyIds = new Dictionary<string, int>();
+
+        public static int PropertyToID(string name)
+        {
+            if (!s_PropertyIds.TryGetValue(name, out int id))
+            {
+                id = s_PropertyIds.Count + 1;
+                s_PropertyIds[name] = id;
+            }
+            return id;
+        }
+
+        public static void DisableKeyword(string keyword)
+        {
+            s_Keywords.Remove(keyword);
+        }
+    }
+
+    public struct Ray
+    {
+        public Vector3 origin;
+        public Vector3 direction;
+
+        public Ray(Vector3 origin, Vector3 direction)
+        {
+            this.origin = origin;
+            this.direction = direction;
+        }
+    }
+
+    public struct RaycastHit
+    {
+        public Vector3 point { get; set; }
+
+        public Collider collider { get; set; }
+    }
+
+    public class Collider : Component
+    {
+    }
+
+    public static class Physics
+    {
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask)
+        {
+            hitInfo = default(RaycastHit);
+            return false;
+        }
+    }
+}

@@ -1,0 +1,116 @@
+using System;
+using System.IO;
+using Shark;
+using UnityEngine;
+using Xunit;
+
+public class StartTests
+{
+    // starts the game as the host does and runs frames until done() or the wall-clock limit
+    public static void Boot()
+    {
+        Player.Reset();
+        new GameObject("Launcher").AddComponent<Launcher>();
+    }
+
+    public static void RunUntil(Func<bool> done, int seconds = 20)
+    {
+        var end = DateTime.Now.AddSeconds(seconds);
+        while (!done())
+        {
+            Assert.True(DateTime.Now < end, "timed out");
+            Player.Frame();
+        }
+    }
+
+    static string WithLog(Action run)
+    {
+        var log = new StringWriter();
+        var old = Console.Out;
+        Console.SetOut(log);
+        try
+        {
+            run();
+        }
+        finally
+        {
+            Console.SetOut(old);
+        }
+        return log.ToString();
+    }
+
+    [Fact]
+    public void StartLoadsConfigAndRequestsTheLoginScreen()
+    {
+        bool loginRequested = false;
+        float progress = 0;
+        GfxMyEventHandler onLogin = () => loginRequested = true;
+        GfxMyEventHandler<float, float> onProgress = (cur, to) => progress = cur;
+        GfxLogicBrige.GfxEventManager.RegisterEvent(GfxEventType.LoginScene_CreateComplete, onLogin);
+        GfxLogicBrige.GfxEventManager.RegisterEvent(GfxEventType.UpdateTargetProgress, onProgress);
+        try
+        {
+            var log = WithLog(() =>
+            {
+                Boot();
+                RunUntil(() => loginRequested);
+            });
+            Assert.True(progress >= 1f);
+            Assert.NotNull(GameManager.gameManager);
+            Assert.Equal(12, DataInstance<Tab_fwqlist>.Instance.ListData.Count);
+            Assert.Equal("127.0.0.1", DataInstance<Tab_fwqlist>.Instance.GetDataById(1).Ip);
+            Assert.Single(DataInstance<Tab_gonggao>.Instance.ListData);
+            int at = 0;
+            foreach (var step in new[] { "HotFixCodeLoaded", "PreGameTxt1", "PreGameTxt2", "RequestConfig fwqlist.txt", "begin show loginui" })
+            {
+                at = log.IndexOf(step, at);
+                Assert.True(at >= 0, step + " missing or out of order");
+            }
+        }
+        finally
+        {
+            GfxLogicBrige.GfxEventManager.UnRegisterEvent(GfxEventType.LoginScene_CreateComplete, onLogin);
+            GfxLogicBrige.GfxEventManager.UnRegisterEvent(GfxEventType.UpdateTargetProgress, onProgress);
+        }
+    }
+
+    [Fact]
+    public void MissingNoticeOpensTheRetryBox()
+    {
+        var cdn = Path.Combine(Path.GetTempPath(), "cdn-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(cdn);
+        var shipped = Path.Combine(AppContext.BaseDirectory, "Resources", "Config");
+        File.Copy(Path.Combine(shipped, "fwqlist.txt"), Path.Combine(cdn, "fwqlist.txt"));
+        File.Copy(Path.Combine(shipped, "maintain.txt"), Path.Combine(cdn, "maintain.txt"));
+        var old = EnvUtils.GetSetting("CdnUrl");
+        EnvUtils.Settings["CdnUrl"] = cdn;
+        bool loginRequested = false;
+        GfxMyEventHandler onLogin = () => loginRequested = true;
+        GfxLogicBrige.GfxEventManager.RegisterEvent(GfxEventType.LoginScene_CreateComplete, onLogin);
+        try
+        {
+            Boot();
+            RunUntil(() => UIManager.GetUIByUIInfo(UIInfo.MessageBox) != null);
+            Assert.Contains("Content \"获取服务器配置失败，是否重试？\"", UIDriver.Dump());
+            Assert.Contains("Title \"提示\"", UIDriver.Dump());
+
+            // OK starts again: with the notice there now, the start goes on to the login screen
+            File.Copy(Path.Combine(shipped, "gonggao.txt"), Path.Combine(cdn, "gonggao.txt"));
+            Assert.Null(UIDriver.Click("MessageUIRoot/MessageBox/OK"));
+            RunUntil(() => loginRequested);
+
+            // Cancel exits through the SDK
+            File.Delete(Path.Combine(cdn, "gonggao.txt"));
+            Boot();
+            RunUntil(() => UIManager.GetUIByUIInfo(UIInfo.MessageBox) != null);
+            Assert.Null(UIDriver.Click("MessageUIRoot/MessageBox/Cancel"));
+            Assert.True(Player.QuitRequested);
+        }
+        finally
+        {
+            EnvUtils.Settings["CdnUrl"] = old;
+            GfxLogicBrige.GfxEventManager.UnRegisterEvent(GfxEventType.LoginScene_CreateComplete, onLogin);
+            Directory.Delete(cdn, true);
+        }
+    }
+}
