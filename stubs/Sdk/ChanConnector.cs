@@ -1,4 +1,5 @@
 // Stand-in for the channel SDK's connector (sign-in, billing, analytics): each call is logged.
+using System.Collections;
 using LitJson;
 using UnityEngine;
 
@@ -49,14 +50,50 @@ public static class ChanConnector
 
     public static bool s_IsLogined;
 
+    // the sign-in stand-in's account: the setting SdkUserId of Resources/Settings.txt
+    public static string SdkUserId = ReadSetting("SdkUserId");
+
+    static string ReadSetting(string key)
+    {
+        string file = System.IO.Path.Combine(System.AppContext.BaseDirectory, "Resources", "Settings.txt");
+        foreach (string line in System.IO.File.ReadAllLines(file))
+        {
+            if (line.StartsWith(key + "="))
+            {
+                return line.Substring(key.Length + 1).Trim();
+            }
+        }
+        return "";
+    }
+
+    // the native side answers on a later frame through the "SDKCallBack" object, as UnitySendMessage does
+    static void Answer(string method, string message)
+    {
+        GameObject receiver = GameObject.Find("SDKCallBack");
+        receiver.GetComponent<MonoBehaviour>().StartCoroutine(Send(receiver, method, message));
+    }
+
+    static IEnumerator Send(GameObject receiver, string method, string message)
+    {
+        yield return null;
+        receiver.SendMessage(method, message);
+    }
+
     public static void StartLogin()
     {
         Debug.Log("ChanConnector.StartLogin()");
+        JsonData account = new JsonData();
+        account["userId"] = SdkUserId;
+        account["userName"] = SdkUserId;
+        account["sessionId"] = "session-" + SdkUserId;
+        account["token"] = "token-" + SdkUserId;
+        Answer("OnLoginSuccess", account.ToJson());
     }
 
     public static void RequestRealNameInfo()
     {
         Debug.Log("ChanConnector.RequestRealNameInfo()");
+        Answer("OnRealNameInfo", "0");
     }
 
     public static void EnterUserCenter()

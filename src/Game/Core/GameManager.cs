@@ -82,6 +82,7 @@ public class GameManager
     {
         TimerManager.Inst.Init();
         Utils.InitCommonStr();
+        GfxEventHandler.RegistEvent();
     }
 
     public void InitGame(GameObject root)

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-// what the boot scene holds: the engine callbacks, the coroutine runner and the UI root with its layers
+// what the boot scene holds: the engine callbacks, the coroutine runner, the SDK's callback receiver and the UI root with its camera and layers
 public class Launcher : MonoBehaviour
 {
     public static readonly string[] UILayers = { "BaseUIRoot", "PopUIRoot", "TipUIRoot", "MessageUIRoot" };
@@ -10,9 +10,11 @@ public class Launcher : MonoBehaviour
         var invoke = new GameObject("UnityInvoke");
         invoke.AddComponent<UnityInvoke>();
         invoke.AddComponent<StartCoroutineManager>();
+        new GameObject("SDKCallBack").AddComponent<SdkCallBack>();
         var uiRoot = new GameObject("UI Root");
         foreach (var layer in UILayers)
             new GameObject(layer).transform.SetParent(uiRoot.transform);
+        new GameObject("Camera").AddComponent<Camera>().transform.SetParent(uiRoot.transform);
         HotFixStart.Start();
     }
 }

@@ -9,6 +9,7 @@ namespace Shark
         {
             { typeof(Msg_Pong), MsgPongHandler.Execute },
             { typeof(GC_KickMe_Ret), GC_KickMe_RetHandler.Execute },
+            { typeof(GC_ENTER_SCENE), GCEnterSceneHandler.Execute },
         };
 
         public static void Execute(object msg)
