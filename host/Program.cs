@@ -30,6 +30,16 @@ public static class Program
         }
     }
 
+    // frames at the player's pace, so that the network and the other processes keep up
+    private static void RunFrames(int count)
+    {
+        for (int i = 0; i < count && !Player.QuitRequested; i++)
+        {
+            Player.Frame();
+            System.Threading.Thread.Sleep((int)(Player.FrameTime * 1000));
+        }
+    }
+
     private static string Run(string command, string rest)
     {
         switch (command)
@@ -39,14 +49,14 @@ public static class Program
                 {
                     return "frames needs a count of frames, e.g. frames 30";
                 }
-                Player.Frames(count);
+                RunFrames(count);
                 return null;
             case "wait":
                 if (!float.TryParse(rest, NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds) || seconds < 0f)
                 {
                     return "wait needs seconds, e.g. wait 2.5";
                 }
-                Player.Wait(seconds);
+                RunFrames((int)Math.Ceiling(seconds / Player.FrameTime - 0.0001));
                 return null;
             case "ui":
                 Console.WriteLine(UIDriver.Dump());

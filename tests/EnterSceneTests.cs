@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using Shark;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -18,6 +19,7 @@ public class EnterSceneTests : IDisposable
     // the game started and connected to the server stand-in; the loading events recorded
     public EnterSceneTests()
     {
+        var w = new StreamWriter("/tmp/es-log-" + Guid.NewGuid().ToString("N").Substring(0,6) + ".txt") { AutoFlush = true }; Console.SetOut(w);
         bool started = false;
         GfxMyEventHandler onStarted = () => started = true;
         GfxLogicBrige.GfxEventManager.RegisterEvent(GfxEventType.LoginScene_CreateComplete, onStarted);
@@ -80,7 +82,7 @@ public class EnterSceneTests : IDisposable
         Assert.Equal(2, GameManager.gameManager.RunningScene);
         Assert.Equal(new[] { "Handled", "LoadingBegin", "LoadingEnd", "OnSceneLoadEnd" }, m_Fired.FindAll(e => e != "MiniMapLogicInit"));
         Assert.True(m_Progress.Count > 5);
-        Assert.Equal(m_Progress, new SortedSet<int>(m_Progress) is var s && s.Count == m_Progress.Count ? new List<int>(s) : null);
+        Assert.Equal(m_Progress.OrderBy(p => p), m_Progress);
         Assert.Equal(100, m_Progress[m_Progress.Count - 1]);
         Assert.True(NetworkSystem.Instance.CanProcessMsg);
     }
