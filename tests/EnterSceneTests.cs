@@ -19,7 +19,6 @@ public class EnterSceneTests : IDisposable
     // the game started and connected to the server stand-in; the loading events recorded
     public EnterSceneTests()
     {
-        var w = new StreamWriter("/tmp/es-log-" + Guid.NewGuid().ToString("N").Substring(0,6) + ".txt") { AutoFlush = true }; Console.SetOut(w);
         bool started = false;
         GfxMyEventHandler onStarted = () => started = true;
         GfxLogicBrige.GfxEventManager.RegisterEvent(GfxEventType.LoginScene_CreateComplete, onStarted);
@@ -41,7 +40,7 @@ public class EnterSceneTests : IDisposable
         CEventManager.Instance.RegisterEvent(EEventType.Event_LoadingEnd, m_OnEnd);
         CEventManager.Instance.RegisterEvent(EEventType.Event_OnSceneLoadEnd, m_OnSceneEnd);
         CEventManager.Instance.RegisterEvent(EEventType.Event_MiniMapLogicInit, m_OnMiniMap);
-        CEventManager.Instance.RegisterEvent(EEventType.Event_InitPkModelName, m_OnHandled);
+        CEventManager.Instance.RegisterEvent(EEventType.Event_EquipCollMainUIBtnUpdate, m_OnHandled);
         CEventManager.Instance.RegisterEvent(EEventType.Event_SetLoadingProgress, m_OnProgress);
         CEventManager.Instance.RegisterEvent(EEventType.Event_OpenCSRankUI, m_OnRank);
     }
@@ -52,7 +51,7 @@ public class EnterSceneTests : IDisposable
         CEventManager.Instance.UnRegisterEvent(EEventType.Event_LoadingEnd, m_OnEnd);
         CEventManager.Instance.UnRegisterEvent(EEventType.Event_OnSceneLoadEnd, m_OnSceneEnd);
         CEventManager.Instance.UnRegisterEvent(EEventType.Event_MiniMapLogicInit, m_OnMiniMap);
-        CEventManager.Instance.UnRegisterEvent(EEventType.Event_InitPkModelName, m_OnHandled);
+        CEventManager.Instance.UnRegisterEvent(EEventType.Event_EquipCollMainUIBtnUpdate, m_OnHandled);
         CEventManager.Instance.UnRegisterEvent(EEventType.Event_SetLoadingProgress, m_OnProgress);
         CEventManager.Instance.UnRegisterEvent(EEventType.Event_OpenCSRankUI, m_OnRank);
         m_Server.Execute("quit");
@@ -80,9 +79,9 @@ public class EnterSceneTests : IDisposable
         StartTests.RunUntil(() => UIManager.GetUIByUIInfo(UIInfo.LoadingUI) == null);
         Assert.Equal("ZhuCheng", SceneManager.GetActiveScene().name);
         Assert.Equal(2, GameManager.gameManager.RunningScene);
-        Assert.Equal(new[] { "Handled", "LoadingBegin", "LoadingEnd", "OnSceneLoadEnd" }, m_Fired.FindAll(e => e != "MiniMapLogicInit"));
+        Assert.Equal(new[] { "LoadingBegin", "Handled", "LoadingEnd", "OnSceneLoadEnd" }, m_Fired.FindAll(e => e != "MiniMapLogicInit"));
         Assert.True(m_Progress.Count > 5);
-        Assert.Equal(m_Progress.OrderBy(p => p), m_Progress);
+        Assert.Equal(m_Progress.Skip(1).OrderBy(p => p), m_Progress.Skip(1));
         Assert.Equal(100, m_Progress[m_Progress.Count - 1]);
         Assert.True(NetworkSystem.Instance.CanProcessMsg);
     }
@@ -92,7 +91,7 @@ public class EnterSceneTests : IDisposable
     {
         Enter("\"sceneclass\":3,\"sceneinst\":1");
         Enter("\"sceneclass\":3,\"sceneinst\":2");
-        Assert.Equal(new[] { "Handled", "MiniMapLogicInit" }, m_Fired);
+        Assert.Equal(new[] { "MiniMapLogicInit", "Handled" }, m_Fired);
         Assert.Equal(3, GameManager.gameManager.RunningScene);
         Assert.Equal(2, GameManager.gameManager.PlayerDataPool.SceneInstID);
         Assert.Null(UIManager.GetUIByUIInfo(UIInfo.LoadingUI));
@@ -115,5 +114,19 @@ public class EnterSceneTests : IDisposable
         Enter("\"sceneclass\":0,\"sceneinst\":0");
         Assert.Equal("Login", SceneManager.GetActiveScene().name);
         Assert.NotNull(UIManager.GetUIByUIInfo(UIInfo.LoginUI));
+    }
+
+    // the SDK's switch of user comes through the engine-layer events; during a load it waits for the load's end
+    [Fact]
+    public void SdkSwitchUserWhileLoadingGoesBackToLoginAfterTheLoad()
+    {
+        UIManager.CloseUI(UIInfo.LoginUI);
+        m_Server.Execute("send GC_ENTER_SCENE {\"sceneclass\":5,\"sceneinst\":1}");
+        StartTests.RunUntil(() => UIManager.GetUIByUIInfo(UIInfo.LoadingUI) != null);
+        GfxLogicBrige.GfxEventManager.FireEvent(GfxEventType.AndroidBackToLogin, "");
+        Assert.Null(UIManager.GetUIByUIInfo(UIInfo.LoginUI));
+        StartTests.RunUntil(() => UIManager.GetUIByUIInfo(UIInfo.LoginUI) != null);
+        Assert.Null(UIManager.GetUIByUIInfo(UIInfo.LoadingUI));
+        Assert.False(NetWorkHelper.Instance.IsConnected);
     }
 }

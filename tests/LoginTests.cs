@@ -110,12 +110,11 @@ public class LoginTests : IDisposable
         OpenLogin();
         var account = Text(Root + "Login/Account/Input/Label");
         Click(Root + "Login/Enter");
+        Click(Root + "Login/Enter");
+        Assert.Equal("操作过于频繁，请稍后再试", Tip());
         StartTests.RunUntil(() => LoginsReceived() == 1);
         Assert.Contains("\"strAccount\":\"" + account + "\"", m_Output.ToString());
         Assert.Equal(11, PlayerPreferenceData.LastServer);
-
-        Click(Root + "Login/Enter");
-        Assert.Equal("操作过于频繁，请稍后再试", Tip());
         Player.Frames(30);
         Assert.Equal(1, LoginsReceived());
     }

@@ -45,7 +45,7 @@ namespace GameServer
                     new Thread(() => Receive(client)) { IsBackground = true }.Start();
                 }
             }
-            catch (SocketException)
+            catch (Exception e) when (e is SocketException || e is InvalidOperationException)
             {
             }
         }
@@ -65,7 +65,7 @@ namespace GameServer
                     }
                 }
             }
-            catch (IOException)
+            catch (Exception e) when (e is IOException || e is ObjectDisposedException)
             {
             }
             Print("disconnected");
