@@ -39,12 +39,6 @@ public class EventDelegate
         list.Add(d);
         return d;
     }
-
-    public static EventDelegate Set(List<EventDelegate> list, Callback callback)
-    {
-        list.Clear();
-        return Add(list, callback);
-    }
 }
 
 public class UIButton : MonoBehaviour

@@ -49,10 +49,5 @@ namespace UnityEngine
         {
             Player.StopCoroutines(this, routine);
         }
-
-        public void StopAllCoroutines()
-        {
-            Player.StopCoroutines(this, null);
-        }
     }
 }

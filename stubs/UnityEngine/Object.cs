@@ -105,10 +105,6 @@ namespace UnityEngine
         {
             Destroy(obj);
         }
-
-        public static void DontDestroyOnLoad(Object target)
-        {
-        }
     }
 
     public class Component : Object

@@ -83,16 +83,6 @@ namespace UnityEngine
             get { return Dir("StreamingAssets"); }
         }
 
-        public static string persistentDataPath
-        {
-            get
-            {
-                string dir = Dir("Persistent");
-                Directory.CreateDirectory(dir);
-                return dir;
-            }
-        }
-
         public static string version
         {
             get { return "1.0.0"; }
@@ -121,23 +111,9 @@ namespace UnityEngine
     {
         private static readonly Dictionary<string, object> s_Values = new Dictionary<string, object>();
 
-        public static bool HasKey(string key)
-        {
-            return s_Values.ContainsKey(key);
-        }
-
-        public static void DeleteKey(string key)
-        {
-            s_Values.Remove(key);
-        }
-
         public static void DeleteAll()
         {
             s_Values.Clear();
-        }
-
-        public static void Save()
-        {
         }
 
         public static int GetInt(string key, int defaultValue = 0)
