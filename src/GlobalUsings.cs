@@ -1,2 +1,3 @@
 global using Shark;
 global using Games.LogicObj;
+global using TimeCheck = Shark.TimeCheckHelp;

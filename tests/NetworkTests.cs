@@ -9,7 +9,7 @@ using Xunit;
 public class NetworkTests
 {
     // the client connected to the server stand-in, which writes to output
-    static GameServer.Server Connect(StringWriter output)
+    internal static GameServer.Server Connect(StringWriter output)
     {
         var server = new GameServer.Server(0, output);
         NetworkSystem.Instance.ConnectServer("127.0.0.1", server.Port);
@@ -17,7 +17,7 @@ public class NetworkTests
         return server;
     }
 
-    static void Until(Func<bool> done)
+    internal static void Until(Func<bool> done)
     {
         var end = DateTime.Now.AddSeconds(5);
         while (!done())

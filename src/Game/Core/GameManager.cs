@@ -59,6 +59,7 @@ public class GameManager
     public SoundManager SoundManager = new SoundManager();
     public MissionManager MissionManager = new MissionManager();
     public OtherPlayerData OtherPlayerData = new OtherPlayerData();
+    public ServerConfig ServerCfg = new ServerConfig();
     public RenderTexture FakeTexture;
     public int RunningScene;
     public float RebateRate;

@@ -20,5 +20,11 @@ namespace Shark
                     return days;
             }
         }
+
+        // whether the server's today is vDays or more days after vStart
+        public static bool IsAfterDays(DateTime vStart, int vDays)
+        {
+            return ServerTimeHelper.GetCurDateTime() >= vStart.AddDays(vDays);
+        }
     }
 }

@@ -33,6 +33,11 @@ public class PlayerData
     public RealmData RealmData = new RealmData();
     public Dictionary<int, bool> RMBRedDic = new Dictionary<int, bool>();
     public bool IsWelcomePanelClose;
+    public CollectSuitData CollectSuitData = new CollectSuitData();
+    public EquipCollData EquipCollData = new EquipCollData();
+    public GuiZeLingYuData GuiZeLingYuData = new GuiZeLingYuData();
+    public LongHunData LongHunData = new LongHunData();
+    public MaiDianStarSoulPanelData MaiDianStarSoulPanelData = new MaiDianStarSoulPanelData();
 
     public AttrData m_AttrData
     {

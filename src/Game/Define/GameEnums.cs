@@ -40,3 +40,21 @@ public enum RankType
 {
     SUIT_FATE_INST,
 }
+
+// the systems a GC_MaiDianSuit_Ret speaks for
+public enum EMaiDian
+{
+    MaiDian_GuiZeLingYu = 1,
+    MaiDian_StarSoul = 2,
+    MaiDian_BloodLongHun = 3,
+}
+
+// what a GC_MaiDianSuit_Ret reports: the first data, a change, an activation, a change of the active suits, the start
+public enum EMaiDianAction
+{
+    Action_Init = 1,
+    Action_Update = 2,
+    Action_Active = 3,
+    Action_UpdateActive = 4,
+    Action_Start = 5,
+}

@@ -12,6 +12,7 @@ public class Obj_Character : ComponentBase
     public GameDefine_Globe.OBJ_ANIMSTATE AnimState;
     public bool IsMoving;
     public Vector3 MoveTargetPos;
+    public BaseHeadInfo HeadInfo;
     readonly BaseAttr m_BaseAttr = new BaseAttr();
 
     public virtual BaseAttr BaseAttr
@@ -65,6 +66,14 @@ public class Obj_Character : ComponentBase
     public void RequestStopMove(bool bSendToServer)
     {
         IsMoving = false;
+    }
+
+    public void HideNameBoard()
+    {
+        if (HeadInfo != null)
+        {
+            HeadInfo.ShowHeadInfo(false);
+        }
     }
 }
 

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Games.GlobeDefine;
 using UnityEngine;
 
@@ -21,6 +22,10 @@ public class Obj_MainPlayer : Obj_OtherPlayer
     public Vector3 NextDest;
     public bool IsInShareBossArea;
     public bool IsShowTeamInfo;
+    public int GZLYEffectSuitId = -1;
+    public List<int> ShowMaiDianStarSoulId = new List<int>();
+    public Obj_Character MaiDianStarSoulObj;
+    public Obj_Character MaiDianStarSoulObj2;
 
     public override BaseAttr BaseAttr
     {
@@ -113,6 +118,31 @@ public class Obj_MainPlayer : Obj_OtherPlayer
     public void StopFlyFoward()
     {
         IsFlyFowarding = false;
+    }
+
+    // the GuiZeLingYu suit's effect around the player: one suit's at a time
+    public void ShowGZLYEffect(int suitId)
+    {
+        GZLYEffectSuitId = suitId;
+    }
+
+    public void HideGZLYEffect(int suitId)
+    {
+        if (GZLYEffectSuitId == suitId)
+        {
+            GZLYEffectSuitId = -1;
+        }
+    }
+
+    // the star soul jades that follow the player are put away
+    public void SetMaiDianStarSoulActiveFalse()
+    {
+        MaiDianStarSoulObj.gameObject.SetActive(false);
+    }
+
+    public void SetMaiDianStarSoul2ActiveFalse()
+    {
+        MaiDianStarSoulObj2.gameObject.SetActive(false);
     }
 }
 

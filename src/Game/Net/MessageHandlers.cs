@@ -10,6 +10,10 @@ namespace Shark
             { typeof(Msg_Pong), MsgPongHandler.Execute },
             { typeof(GC_KickMe_Ret), GC_KickMe_RetHandler.Execute },
             { typeof(GC_ENTER_SCENE), GCEnterSceneHandler.Execute },
+            { typeof(GC_ActiveSuit_Ret), GC_ActiveSuit_Ret_RetHandler.Execute },
+            { typeof(GC_CollectActivate_Ret), GC_CollectActivate_RetHandler.Execute },
+            { typeof(GC_UserCollectData), GC_UserCollectDataHandler.Execute },
+            { typeof(GC_MaiDianSuit_Ret), GC_MaiDianSuit_RetHandler.Execute },
         };
 
         public static void Execute(object msg)

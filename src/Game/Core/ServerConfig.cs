@@ -1,0 +1,7 @@
+using System;
+
+// the game server's settings as the client knows them
+public class ServerConfig
+{
+    public DateTime ServerOpenDate;
+}

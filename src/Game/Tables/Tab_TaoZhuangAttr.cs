@@ -1,0 +1,8 @@
+namespace Shark
+{
+    public class Tab_TaoZhuangAttr
+    {
+        public int ID { get; set; }
+        public int Quantity { get; set; }
+    }
+}
