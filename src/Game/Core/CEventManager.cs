@@ -30,4 +30,5 @@ public class CEventManager : EventManagerBase<EEventType>
     public void FireEvent<T>(EEventType type, T arg, object sender = null) { Fire(type, arg); }
     public void FireEvent<T1, T2>(EEventType type, T1 arg1, T2 arg2) { Fire(type, arg1, arg2); }
     public void FireEvent<T1, T2, T3>(EEventType type, T1 arg1, T2 arg2, T3 arg3) { Fire(type, arg1, arg2, arg3); }
+    public void FireEvent(EEventType type, params object[] args) { Fire(type, args ?? new object[1]); }
 }

@@ -38,6 +38,15 @@ public class PlayerData
     public GuiZeLingYuData GuiZeLingYuData = new GuiZeLingYuData();
     public LongHunData LongHunData = new LongHunData();
     public MaiDianStarSoulPanelData MaiDianStarSoulPanelData = new MaiDianStarSoulPanelData();
+    public HonorData HonorData = new HonorData();
+    public AcRedBagData AcRedBagData = new AcRedBagData();
+    public AcWGQiBaoDataList AcWGQiBaoDataList = new AcWGQiBaoDataList();
+    public List<WELTATRORongYaoAwake> RongYaoAwakeData = new List<WELTATRORongYaoAwake>();
+
+    public int CurSceneClassId
+    {
+        get { return SceneClassID; }
+    }
 
     public AttrData m_AttrData
     {
@@ -96,12 +105,31 @@ public class EnterSceneCache
     public bool IsFlying;
 }
 
-// the artifacts: the one just obtained (0 when none) and whether the player just entered a scene
+// the artifacts: the one just obtained (0 when none), whether the player just entered a scene, the artifacts owned
+// and the one the camera shows
 public class ArtifactData
 {
     public bool IsFirstEnter;
     public int GetNewArtifactId { get; set; }
     public int GetNewDestinyId { get; set; }
+    public List<WELTATROArtifactUnit> Artifacts = new List<WELTATROArtifactUnit>();
+    public int ShowArtifactId;
+
+    public WELTATROArtifactUnit GetArtifactUnitById(int id)
+    {
+        return Artifacts.Find(unit => unit.Id == id);
+    }
+
+    public void AddNewArtifact(WELTATROArtifactUnit unit)
+    {
+        ArtifactLevelUp(unit);
+    }
+
+    public void ArtifactLevelUp(WELTATROArtifactUnit unit)
+    {
+        Artifacts.RemoveAll(old => old.Id == unit.Id);
+        Artifacts.Add(unit);
+    }
 }
 
 public class RealmData

@@ -58,3 +58,16 @@ public enum EMaiDianAction
     Action_UpdateActive = 4,
     Action_Start = 5,
 }
+
+// Tab_SceneClass ids the handlers single out
+public enum ESceneClass
+{
+    SC_LANDLORD = 60,
+}
+
+// the system lines of the player's own chat channel
+public enum ESystemMessageType
+{
+    System_Item,
+    System_BaGuaLu,
+}

@@ -14,6 +14,7 @@ public class ActiveScene
     public Camera FakeObjCam;
     public Transform FakeObjTrans;
     public GameObject DropItemBoardRoot;
+    public ArtifactCameraLogic ArtifactCameraLogic = new ArtifactCameraLogic();
 
     public void Init()
     {
@@ -29,6 +30,17 @@ public class ActiveScene
     {
         NavMeshHit hit;
         return NavMesh.SamplePosition(pos, out hit, 5f, -1) ? hit.position : pos;
+    }
+}
+
+// the camera that turns to an artifact just obtained: on while it shows it
+public class ArtifactCameraLogic
+{
+    public bool IsShowing;
+
+    public void Init(bool isShow)
+    {
+        IsShowing = isShow;
     }
 }
 

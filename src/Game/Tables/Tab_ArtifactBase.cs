@@ -5,5 +5,6 @@ namespace Shark
         public int Id { get; set; }
         public int Class { get; set; }
         public int Index { get; set; }
+        public int LevelUpType { get; set; }
     }
 }

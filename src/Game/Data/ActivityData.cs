@@ -1,0 +1,166 @@
+using System.Collections.Generic;
+
+// achievements and titles: the achievements reached and rewarded, the titles owned, the one worn and the unseen ones
+public class HonorData
+{
+    public List<int> FinishedAchievements = new List<int>();
+    public List<int> AwardedAchievements = new List<int>();
+    public List<int> NewAchvBeforeLogin = new List<int>();
+    public List<int> Titles = new List<int>();
+    public int CurrentTitleId;
+    public Dictionary<int, bool> m_titleReadFlagDict = new Dictionary<int, bool>();
+
+    public void AchieveInit(GC_RetAchievement msg)
+    {
+        FinishedAchievements = new List<int>(msg.FinishId);
+        AwardedAchievements = new List<int>(msg.AwardId);
+    }
+
+    // reached while the role choice screen is up: handled once the world is entered
+    public void PushNewAchvBeforeLogin(int id)
+    {
+        NewAchvBeforeLogin.Add(id);
+    }
+
+    public void HandleOneNewAchv(int id)
+    {
+        if (!FinishedAchievements.Contains(id))
+        {
+            FinishedAchievements.Add(id);
+        }
+    }
+
+    public void GetAchvReward(GC_RetAchievementAward msg)
+    {
+        if (!AwardedAchievements.Contains(msg.Id))
+        {
+            AwardedAchievements.Add(msg.Id);
+        }
+    }
+
+    public void TitleInit(GC_RetTitle msg)
+    {
+        Titles = new List<int>(msg.TitleId);
+        CurrentTitleId = msg.CurTitleId;
+    }
+
+    public void ChangeTitle(GC_RetChangeTitle msg)
+    {
+        CurrentTitleId = msg.TitleId;
+    }
+
+    // the titles already seen lose their flag: only the unseen ones keep one
+    public void DeleteReadFlagTitle()
+    {
+        foreach (var id in new List<int>(m_titleReadFlagDict.Keys))
+        {
+            if (m_titleReadFlagDict[id])
+            {
+                m_titleReadFlagDict.Remove(id);
+            }
+        }
+    }
+}
+
+// the TianCi red packets: the packets given (State 1 = opened) and what the last opened one held
+public class AcRedBagData
+{
+    public List<WELTATROTianCiHongFuData> DataList = new List<WELTATROTianCiHongFuData>();
+    public int ItemId;
+    public int ItemNum;
+
+    public void SyncAcRedBagDataList(List<WELTATROTianCiHongFuData> list)
+    {
+        DataList = new List<WELTATROTianCiHongFuData>(list);
+    }
+
+    public void SyncAddAcRedBagDataItem(WELTATROTianCiHongFuData data)
+    {
+        DataList.RemoveAll(d => d.RedPackageIndex == data.RedPackageIndex);
+        DataList.Add(data);
+    }
+
+    public void SyncAcRedBagDataState(int index)
+    {
+        foreach (var data in DataList)
+        {
+            if (data.RedPackageIndex == index)
+            {
+                data.State = 1;
+            }
+        }
+    }
+
+    public void SyncAcRedBagItemIdAndNum(int itemId, int itemNum)
+    {
+        ItemId = itemId;
+        ItemNum = itemNum;
+    }
+}
+
+public enum EAcWGQiBaoAwType
+{
+    NoGet,
+    CanGet,
+    AwDone,
+}
+
+// the WanGu QiBao pass: its missions by reward id, the pass level and exp, the level rewards taken, the senior tier
+public class AcWGQiBaoDataList
+{
+    public Dictionary<int, WELTATROWanGuMissionData> Missions = new Dictionary<int, WELTATROWanGuMissionData>();
+    public int Level;
+    public int Exp;
+    public bool IsSeniorOpened;
+    public List<int> LevelAwDone = new List<int>();
+
+    public void SyncAcQBMissionDataList(List<WELTATROWanGuMissionData> list)
+    {
+        Missions.Clear();
+        foreach (var mission in list)
+        {
+            Missions[mission.nMissionRewardId] = mission;
+        }
+    }
+
+    public void SyncAcQBLevelAwData(WELTATROWanGuPropData data)
+    {
+        if (data == null)
+        {
+            return;
+        }
+        Level = data.nLevel;
+        Exp = data.nExp;
+        IsSeniorOpened = data.IsSeniorOpened;
+        LevelAwDone = new List<int>(data.vLevelRewardId);
+    }
+
+    // a progress below 0 keeps the mission's progress
+    public void SyncAcQBMissionDataItem(int id, EAcWGQiBaoAwType type, int progress)
+    {
+        WELTATROWanGuMissionData mission;
+        if (!Missions.TryGetValue(id, out mission))
+        {
+            Missions[id] = mission = new WELTATROWanGuMissionData { nMissionRewardId = id };
+        }
+        mission.nState = (int)type;
+        if (progress >= 0)
+        {
+            mission.nProgress = progress;
+        }
+    }
+
+    public void SyncQBExpAndLv(GC_UpdateWanGuPropExp msg)
+    {
+        Level = msg.nLevel;
+        Exp = msg.nExp;
+    }
+
+    public void SyncAcQBLevelAwDataItem(int id)
+    {
+        if (!LevelAwDone.Contains(id))
+        {
+            LevelAwDone.Add(id);
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Shark
+{
+    public class Tab_TitleBase
+    {
+        public int ID { get; set; }
+    }
+}

@@ -1,0 +1,230 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Shark;
+using UnityEngine;
+using Xunit;
+
+// the activity handlers, reached from the server stand-in through the handler table of the started game
+public class ActivityTests : IDisposable
+{
+    readonly GameServer.Server m_Server;
+    readonly StringWriter m_ServerOut = new StringWriter();
+    readonly StringWriter m_Log = new StringWriter();
+    readonly TextWriter m_OldOut = Console.Out;
+    readonly List<string> m_Fired = new List<string>();
+    readonly List<Action> m_Unregister = new List<Action>();
+    int m_Mark;
+
+    public ActivityTests()
+    {
+        StartTests.Boot();
+        StartTests.RunUntil(() => GameManager.gameManager != null && UIManager.GetUIByUIInfo(UIInfo.LoginUI) != null);
+        m_Server = new GameServer.Server(0, m_ServerOut);
+        NetworkSystem.Instance.ConnectServer("127.0.0.1", m_Server.Port);
+        StartTests.RunUntil(() => NetWorkHelper.Instance.IsConnected && m_ServerOut.ToString().Contains("connected"));
+        Console.SetOut(m_Log);
+    }
+
+    public void Dispose()
+    {
+        Console.SetOut(m_OldOut);
+        m_Unregister.ForEach(undo => undo());
+        m_Server.Execute("quit");
+    }
+
+    PlayerData Data
+    {
+        get { return GameManager.gameManager.PlayerDataPool; }
+    }
+
+    // the server sends the messages ("Name {json}"), then a create time as a mark: frames run until the mark is handled
+    void Send(params string[] messages)
+    {
+        foreach (var message in messages)
+        {
+            m_Server.Execute("send " + message);
+        }
+        m_Server.Execute("send GC_SyncPlayerCreateTime {\"PlayerCreateTime\":\"" + ++m_Mark + "\"}");
+        StartTests.RunUntil(() => Data.PlayerCreateTime == m_Mark);
+    }
+
+    // the server stand-in's line for the message the client sent
+    string Received(string name)
+    {
+        m_Server.Execute("wait " + name);
+        return m_ServerOut.ToString().Split('\n').Last(l => l.StartsWith("recv " + name + " ")).Trim();
+    }
+
+    // each firing of the events is recorded as Name(arg,...), whatever their arguments
+    void Listen(params EEventType[] types)
+    {
+        foreach (var type in types)
+        {
+            var name = type.ToString().Substring("Event_".Length);
+            Action a0 = () => m_Fired.Add(name);
+            Action<object> a1 = x => m_Fired.Add(name + "(" + Show(x) + ")");
+            Action<object, object> a2 = (x, y) => m_Fired.Add(name + "(" + Show(x) + "," + Show(y) + ")");
+            Action<object, object, object> a3 = (x, y, z) => m_Fired.Add(name + "(" + Show(x) + "," + Show(y) + "," + Show(z) + ")");
+            CEventManager.Instance.RegisterEvent(type, a0);
+            CEventManager.Instance.RegisterEvent(type, a1);
+            CEventManager.Instance.RegisterEvent(type, a2);
+            CEventManager.Instance.RegisterEvent(type, a3);
+            m_Unregister.Add(() =>
+            {
+                CEventManager.Instance.UnRegisterEvent(type, a0);
+                CEventManager.Instance.UnRegisterEvent(type, a1);
+                CEventManager.Instance.UnRegisterEvent(type, a2);
+                CEventManager.Instance.UnRegisterEvent(type, a3);
+            });
+        }
+    }
+
+    static string Show(object x)
+    {
+        var list = x as IEnumerable;
+        return list != null && !(x is string) ? "[" + string.Join(" ", list.Cast<object>().Select(Show)) + "]" : x + "";
+    }
+
+    string Tip
+    {
+        get { return GameObject.Find("UI Root/TipUIRoot/Tip").GetComponent<UILabel>().text; }
+    }
+
+    [Fact]
+    public void HonourMessagesFillTheHonourData()
+    {
+        Listen(EEventType.Event_UpdatePanelByAchievementReward);
+        Send("GC_RetAchievement {\"FinishId\":[1,2],\"AwardId\":[1]}",
+            "GC_RetTitle {\"TitleId\":[3,7],\"CurTitleId\":3}",
+            "GC_NewAchievement {\"Id\":5}",
+            "GC_RetAchievementAward {\"Result\":1,\"Id\":2}",
+            "GC_RetAchievementAward {\"Result\":0,\"Id\":4}",
+            "GC_RetChangeTitle {\"TitleId\":7}");
+        var honor = Data.HonorData;
+        Assert.Equal(new[] { 1, 2, 5 }, honor.FinishedAchievements);
+        Assert.Equal(new[] { 1, 2 }, honor.AwardedAchievements);
+        Assert.Equal(new[] { 3, 7 }, honor.Titles);
+        Assert.Equal(7, honor.CurrentTitleId);
+        Assert.Equal(new[] { "UpdatePanelByAchievementReward(2)", "UpdatePanelByAchievementReward(4)" }, m_Fired);
+    }
+
+    [Fact]
+    public void HonourRulesNewTitlesAndAchievements()
+    {
+        Listen(EEventType.Event_UpdateTitleRedPoint, EEventType.Event_TitleTabShowRedPoint, EEventType.Event_ShowRedPointOnRoleBtn,
+            EEventType.Event_UpdateTitleActivity, EEventType.Event_UpdateTitleBtnRedPoint);
+        var honor = Data.HonorData;
+        Send("GC_RetTitle {\"TitleId\":[3],\"CurTitleId\":3}");
+        honor.m_titleReadFlagDict[1] = true;
+        honor.m_titleReadFlagDict[3] = true;
+        Send("GC_NewTitle {\"Id\":7}");
+        Assert.Equal(new Dictionary<int, bool> { { 7, false } }, honor.m_titleReadFlagDict);
+        Assert.Equal(new[] { "UpdateTitleRedPoint(True)", "TitleTabShowRedPoint(True)", "ShowRedPointOnRoleBtn(False,True)",
+            "UpdateTitleActivity(7)", "UpdateTitleBtnRedPoint" }, m_Fired);
+
+        m_Fired.Clear();
+        Send("GC_NewTitle {\"Id\":3}");
+        Assert.Equal(new Dictionary<int, bool> { { 7, false }, { 3, false } }, honor.m_titleReadFlagDict);
+        Assert.Equal(new[] { "UpdateTitleActivity(3)", "UpdateTitleBtnRedPoint" }, m_Fired);
+
+        m_Fired.Clear();
+        Send("GC_NewTitle {\"Id\":99}");
+        Assert.Empty(m_Fired);
+
+        var row = DataInstance<Tab_UIInfo>.Instance.GetDataById(90);
+        var (path, script) = (row.Path, row.Script);
+        (row.Path, row.Script) = ("MessageBox", "SelectRoleUILogic");
+        try
+        {
+            UIManager.ShowUI(90);
+            Send("GC_NewAchievement {\"Id\":8}");
+        }
+        finally
+        {
+            UIManager.CloseUI(90);
+            (row.Path, row.Script) = (path, script);
+        }
+        Data.SceneClassID = (int)ESceneClass.SC_LANDLORD;
+        Send("GC_NewAchievement {\"Id\":9}");
+        Assert.Equal(new[] { 8 }, honor.NewAchvBeforeLogin);
+        Assert.Empty(honor.FinishedAchievements);
+    }
+
+    [Fact]
+    public void RongYaoStarUpdateReplacesOrAddsTheAwakeEntry()
+    {
+        Listen(EEventType.Event_RongYaoAwakeLevelUp);
+        Send("GC_RongYaoStarUpdate_Ret {\"Data\":{\"BaseID\":9,\"Star\":1}}",
+            "GC_RongYaoStarUpdate_Ret {\"Data\":{\"BaseID\":4,\"Star\":1}}",
+            "GC_RongYaoStarUpdate_Ret {\"Data\":{\"BaseID\":9,\"Star\":2}}");
+        Assert.Equal(new[] { "9:2", "4:1" }, Data.RongYaoAwakeData.Select(d => d.BaseID + ":" + d.Star));
+        Assert.Equal(new[] { "RongYaoAwakeLevelUp(9)", "RongYaoAwakeLevelUp(4)", "RongYaoAwakeLevelUp(9)" }, m_Fired);
+    }
+
+    [Fact]
+    public void TianCiRedPacketsAreAskedGivenAndOpened()
+    {
+        Listen(EEventType.Event_ShowAcRedBagBtnList, EEventType.Event_SetAcRedBagNextStartTime, EEventType.Event_ShowAcRedBagEffect,
+            EEventType.Event_ShowTipAcRedBag);
+        Send("GC_TianCiHongFuLogin {\"TianCiHongFuDataList\":[{\"RedPackageIndex\":1,\"RedPackageTimeIndex\":1,\"State\":1}]}");
+        CG_AddRedPackageHandler.Execute(3);
+        Assert.Equal("recv CG_AddRedPackage {\"RedPackageTimeIndex\":3}", Received("CG_AddRedPackage"));
+        Send("GC_AddRedPackage {\"Status\":1,\"TianCiHongFuData\":{\"RedPackageIndex\":2,\"RedPackageTimeIndex\":3,\"State\":0}}");
+        CG_GetRedPackageHandler.Execute(2);
+        Assert.Equal("recv CG_GetRedPackage {\"RedPackageIndex\":2}", Received("CG_GetRedPackage"));
+        Send("GC_GetRedPackage {\"Status\":1,\"RedPackageIndex\":2,\"ItemId\":1001,\"ItemNum\":5}",
+            "GC_GetRedPackage {\"Status\":0,\"RedPackageIndex\":1}");
+        var bag = Data.AcRedBagData;
+        Assert.Equal(new[] { "1:1", "2:1" }, bag.DataList.Select(d => d.RedPackageIndex + ":" + d.State));
+        Assert.Equal((1001, 5), (bag.ItemId, bag.ItemNum));
+        Assert.Equal(new[] { "ShowAcRedBagBtnList(False)", "SetAcRedBagNextStartTime", "ShowAcRedBagEffect", "SetAcRedBagNextStartTime",
+            "ShowTipAcRedBag(True)", "ShowAcRedBagBtnList(False)" }, m_Fired);
+    }
+
+    [Fact]
+    public void WanGuQiBaoSyncsMissionsExpAndRewards()
+    {
+        Listen(EEventType.Event_UpdateAcQBStepMissionAwList, EEventType.Event_UpdateAcQBPropExp, EEventType.Event_UpdateAcQBPropReward);
+        CG_UpdateWanGuDataHandler.Execute();
+        Received("CG_UpdateWanGuData");
+        Send("GC_UpdateWanGuData {\"vMissionData\":[{\"nMissionRewardId\":5,\"nProgress\":1,\"nState\":0}]," +
+            "\"vPropData\":{\"nLevel\":2,\"nExp\":30,\"IsSeniorOpened\":false,\"vLevelRewardId\":[1]}}",
+            "GC_WanGuMissionAddNew {\"nMissionRewardId\":5,\"nProgress\":3}",
+            "GC_WanGuMissionDataReward {\"nRetType\":1,\"nMissionRewardId\":5}",
+            "GC_UpdateWanGuPropExp {\"CriticalCount\":2,\"IsQuick\":true,\"MoneyCost\":100,\"nLevel\":3,\"nExp\":10}",
+            "GC_UpdateWanGuPropReward {\"nType\":2,\"nLevelRewardId\":2}",
+            "GC_UpdateWanGuPropReward {\"nType\":1,\"nLevelRewardId\":-1}");
+        var qb = Data.AcWGQiBaoDataList;
+        Assert.Equal((3, (int)EAcWGQiBaoAwType.AwDone), (qb.Missions[5].nProgress, qb.Missions[5].nState));
+        Assert.Equal((3, 10, true), (qb.Level, qb.Exp, qb.IsSeniorOpened));
+        Assert.Equal(new[] { 1, 2 }, qb.LevelAwDone);
+        Assert.Equal(StrDictionary.GetClientDictionaryString(173016), Tip);
+        Assert.Equal(new[] { "UpdateAcQBStepMissionAwList(5)", "UpdateAcQBStepMissionAwList(5)", "UpdateAcQBPropExp(2,True,100)",
+            "UpdateAcQBPropReward(2)", "UpdateAcQBPropReward(1)" }, m_Fired);
+    }
+
+    [Fact]
+    public void ArtifactsAreAddedShownAndLevelledWithAChatLine()
+    {
+        Listen(EEventType.Event_ArtifactLevelUp);
+        Send("GC_AddNewArtifact {\"Unit\":{\"Id\":2,\"Level\":2}}");
+        Assert.Equal(2, Data.ArtifactData.ShowArtifactId);
+        Assert.True(GameManager.gameManager.ActiveScene.ArtifactCameraLogic.IsShowing);
+        Send("GC_ArtifactLevelUp_Ret {\"vUnit\":{\"Id\":2,\"Level\":3}}",
+            "GC_ArtifactLevelUp_Ret {\"vUnit\":{\"Id\":2,\"Level\":3}}",
+            "GC_ArtifactLevelUp_Ret {\"vUnit\":{\"Id\":1,\"Level\":1}}");
+        Assert.Equal(new[] { "1:1", "2:3" }, Data.ArtifactData.Artifacts.Select(u => u.Id + ":" + u.Level).OrderBy(s => s));
+        Assert.Equal(new[] { "System_BaGuaLu 3" }, GameManager.gameManager.ChatManager.PersonMessages);
+        Assert.Equal(new[] { "ArtifactLevelUp(2)", "ArtifactLevelUp(2)", "ArtifactLevelUp(2)", "ArtifactLevelUp(1)" }, m_Fired);
+    }
+
+    [Fact]
+    public void FirstDeviceAddReportsTheDevicePlaceToTheSdk()
+    {
+        Send("GC_First_Device_Add {\"country\":\"CN\",\"country_code\":\"86\",\"province\":\"GD\",\"city\":\"SZ\"}");
+        Assert.Contains("{\\\"country\\\":\\\"CN\\\",\\\"country_code\\\":\\\"86\\\",\\\"province\\\":\\\"GD\\\",\\\"city\\\":\\\"SZ\\\"}", m_Log.ToString());
+    }
+}
