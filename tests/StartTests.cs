@@ -23,7 +23,7 @@ public class StartTests
         }
     }
 
-    static string WithLog(Action run)
+    public static string WithLog(Action run)
     {
         var log = new StringWriter();
         var old = Console.Out;

@@ -21,4 +21,9 @@ public class DotUtil
     {
         ChanConnector.CustomizedEvent("RechargeDot", productId.ToString(), "");
     }
+
+    public void Dot(int dotId)
+    {
+        ChanConnector.CustomizedEvent("Dot", dotId.ToString(), "");
+    }
 }

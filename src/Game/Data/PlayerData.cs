@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Shark;
 using UnityEngine;
 
 // the main player's data
@@ -42,6 +43,15 @@ public class PlayerData
     public AcRedBagData AcRedBagData = new AcRedBagData();
     public AcWGQiBaoDataList AcWGQiBaoDataList = new AcWGQiBaoDataList();
     public List<WELTATRORongYaoAwake> RongYaoAwakeData = new List<WELTATRORongYaoAwake>();
+    public TianJiBaoGeData TianJiBaoGeData;
+    public AcTreasureHuntData AcTreasureHuntDataList = new AcTreasureHuntData();
+    public List<int> XingYuFanPaiItemIDList = new List<int>();
+    public List<int> XingYuFanPaiItemNumList = new List<int>();
+    public List<int> XingYuCopySceneItemIDList = new List<int>();
+    public List<int> XingYuCopySceneItemNumList = new List<int>();
+    public List<WELTATROPrivilegeUnit> PrivilegeUnitList = new List<WELTATROPrivilegeUnit>();
+    public ShenYuData ShenYuData = new ShenYuData();
+    public bool IsShenYuGoToShop;
 
     public int CurSceneClassId
     {

@@ -13,6 +13,9 @@ namespace Games.GameModule
 namespace Games.GlobeDefine
 {
 }
+namespace Games.Item
+{
+}
 
 namespace Games.LogicObj
 {

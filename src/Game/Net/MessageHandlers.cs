@@ -33,6 +33,18 @@ namespace Shark
             { typeof(GC_UpdateWanGuPropReward), GC_UpdateWanGuPropRewardHandler.Execute },
             { typeof(GC_AddNewArtifact), GC_AddNewArtifactHandler.Execute },
             { typeof(GC_ArtifactLevelUp_Ret), GC_ArtifactLevelUp_RetHandler.Execute },
+            { typeof(GC_TianJiBaoGe_Ret), GC_TianJiBaoGe_Ret_Handler.Execute },
+            { typeof(GC_AncientSealShopData), GC_AncientSealShopData_RetHandler.Execute },
+            { typeof(GC_BuyAncientSealShop), GC_BuyAncientSealShop_RetHandler.Execute },
+            { typeof(GC_OpenSearchAncientSealUI), GC_OpenSearchAncientSealUI_RetHandler.Execute },
+            { typeof(GC_SearchAncientSeal), GC_SearchAncientSeal_RetHandler.Execute },
+            { typeof(GC_RewardAncientSeal), GC_RewardAncientSeal_RetHandler.Execute },
+            { typeof(GC_XingYuData_Ret), GC_XingYuData_RetHandler.Execute },
+            { typeof(GC_UpdateXingYuData_Ret), GC_UpdateXingYuData_RetHandler.Execute },
+            { typeof(GC_XingYuRank_Ret), GC_XingYuRank_RetHandler.Execute },
+            { typeof(GC_XingYuReward_Ret), GC_XingYuReward_RetHandler.Execute },
+            { typeof(GC_XingYuJiJie_Ret), GC_XingYuJiJie_RetHandler.Execute },
+            { typeof(GC_StarCraftOccupyNotice_Ret), GC_StarCraftOccupyNotice_RetHandler.Execute },
         };
 
         public static void Execute(object msg)

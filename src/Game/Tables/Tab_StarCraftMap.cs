@@ -3,5 +3,7 @@ namespace Shark
     public class Tab_StarCraftMap
     {
         public int Id { get; set; }
+        public int Group { get; set; }
+        public int StarType { get; set; }
     }
 }

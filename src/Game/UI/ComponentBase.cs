@@ -30,6 +30,13 @@ public class ComponentBase
     {
     }
 
+    // the init that CheckAndAddComp(go, false) left for later, once
+    public void ProcessInit(object param)
+    {
+        if (!IsInited)
+            ComponentFactory.Inst.Init(this);
+    }
+
     public AttributeList GetAttrList()
     {
         return gameObject.GetComponent<AttributeList>();

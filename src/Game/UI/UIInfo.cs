@@ -14,6 +14,7 @@ public class UIInfo
     public const int TmpNewFlyCutUI = 208;
     public const int ArtifactPageUI = 209;
     public const int ObtainArtifactUI = 210;
+    public const int XingYuRacingEntranceBtnPanel = 3040;
 }
 
 public enum UIDefine

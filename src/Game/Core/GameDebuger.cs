@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class GameDebuger
+{
+    public static void Log(string text)
+    {
+        Debug.Log(text);
+    }
+}

@@ -1,0 +1,8 @@
+// the ShenYu red points, from the XingYu racing data
+public class ShenYuData
+{
+    public bool RacingMenPiaoRewardRedPoint()
+    {
+        return GameManager.gameManager.XingYuRacingManager.HasMenPiaoReward;
+    }
+}

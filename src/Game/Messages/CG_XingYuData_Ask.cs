@@ -1,0 +1,10 @@
+using ProtoBuf;
+
+namespace Shark
+{
+  [global::MessageAttribute((ushort)2511)]
+  [global::ProtoBuf.ProtoContract()]
+  public class CG_XingYuData_Ask
+  {
+  }
+}

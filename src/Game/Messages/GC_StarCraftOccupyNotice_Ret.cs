@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+using ProtoBuf;
+
+namespace Shark
+{
+  [global::MessageAttribute((ushort)2517)]
+  [global::ProtoBuf.ProtoContract()]
+  public class GC_StarCraftOccupyNotice_Ret
+  {
+    [global::ProtoBuf.ProtoMemberAttribute(1, TypeName = "Shark.int")]
+    public List<int> StarCraftOccupyList = new List<int>();
+  }
+}

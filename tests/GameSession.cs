@@ -1,0 +1,42 @@
+using System;
+using System.IO;
+using Shark;
+
+// the game started once for a test class and connected to a server stand-in
+public class GameSession : IDisposable
+{
+    public readonly StringWriter Output = new StringWriter();
+    public readonly GameServer.Server Server;
+
+    public GameSession()
+    {
+        bool started = false;
+        GfxMyEventHandler onStarted = () => started = true;
+        GfxLogicBrige.GfxEventManager.RegisterEvent(GfxEventType.LoginScene_CreateComplete, onStarted);
+        StartTests.Boot();
+        StartTests.RunUntil(() => started);
+        GfxLogicBrige.GfxEventManager.UnRegisterEvent(GfxEventType.LoginScene_CreateComplete, onStarted);
+        Server = new GameServer.Server(0, Output);
+        NetworkSystem.Instance.ConnectServer("127.0.0.1", Server.Port);
+        StartTests.RunUntil(() => NetWorkHelper.Instance.IsConnected && Output.ToString().Contains("connected"));
+    }
+
+    // the server sends the message; frames run until done()
+    public void Send(string message, Func<bool> done)
+    {
+        Server.Execute("send " + message);
+        StartTests.RunUntil(done);
+    }
+
+    // the message the client sent, as the server printed it
+    public void Received(string message)
+    {
+        Server.Execute("wait " + message.Split(' ')[0]);
+        Xunit.Assert.Contains("recv " + message, Output.ToString());
+    }
+
+    public void Dispose()
+    {
+        Server.Execute("quit");
+    }
+}
