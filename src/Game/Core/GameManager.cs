@@ -64,7 +64,6 @@ public class GameManager
     public int RunningScene;
     public float RebateRate;
     public bool IsUseVoucher;
-    public ServerConfig ServerCfg = new ServerConfig();
     public XingYuRacingManager XingYuRacingManager = new XingYuRacingManager();
 
     public void SetProjectManager(ProjectorManager projectorManager)

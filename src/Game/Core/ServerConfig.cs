@@ -4,4 +4,6 @@ using System;
 public class ServerConfig
 {
     public DateTime ServerOpenDate;
+    public DateTime TreasureHuntEndTime;
+    public DateTime StarCraftEndTime;
 }

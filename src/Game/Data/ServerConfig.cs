@@ -1,8 +1,0 @@
-using System;
-
-// the activity times the server sets for this server
-public class ServerConfig
-{
-    public DateTime TreasureHuntEndTime;
-    public DateTime StarCraftEndTime;
-}
