@@ -6,11 +6,18 @@ public class EventDelegate
 {
     public delegate void Callback();
 
+    public delegate void CallbackWithGO(GameObject go);
+
     private readonly Callback m_Callback;
 
     public EventDelegate(Callback call)
     {
         m_Callback = call;
+    }
+
+    public EventDelegate(CallbackWithGO call, GameObject go)
+    {
+        m_Callback = () => call(go);
     }
 
     public void Execute()

@@ -56,4 +56,8 @@ public class UITexture : UIWidget
 public class UIPanel : UIRect
 {
     public int depth { get; set; }
+
+    public Vector2 clipOffset { get; set; }
+
+    public Vector4 baseClipRegion { get; set; }
 }

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine: Vector3, Quaternion, Color, Mathf and Random.
+// Stand-in for UnityEngine: Vector2, Vector3, Vector4, Quaternion, Color, Mathf and Random.
 using System;
 
 namespace UnityEngine
@@ -55,6 +55,25 @@ namespace UnityEngine
         {
             return string.Format("({0:F1}, {1:F1}, {2:F1})", x, y, z);
         }
+    }
+
+    public struct Vector2
+    {
+        public float x;
+        public float y;
+
+        public static Vector2 zero
+        {
+            get { return new Vector2(); }
+        }
+    }
+
+    public struct Vector4
+    {
+        public float x;
+        public float y;
+        public float z;
+        public float w;
     }
 
     public struct Quaternion

@@ -58,6 +58,8 @@ public class GameManager
     public PillarLogicHelper PillarLogicHelper;
     public SoundManager SoundManager = new SoundManager();
     public MissionManager MissionManager = new MissionManager();
+    public TeamManager TeamManager = new TeamManager();
+    public Dictionary<int, long> CopySceneCDTime = new Dictionary<int, long>();
     public OtherPlayerData OtherPlayerData = new OtherPlayerData();
     public ServerConfig ServerCfg = new ServerConfig();
     public RenderTexture FakeTexture;
@@ -122,6 +124,13 @@ public class GameManager
     {
         Tab_SceneClass scene = DataInstance<Tab_SceneClass>.Instance.GetDataById(RunningScene);
         return scene != null && scene.CopySceneID > 0;
+    }
+
+    // the copy scene may not be entered again until its cool-down ends
+    public bool IsCopySceneCD(int copySceneId)
+    {
+        long endTime;
+        return CopySceneCDTime.TryGetValue(copySceneId, out endTime) && endTime > Shark.ServerTimeHelper.CurServerTime;
     }
 
     // the old scene's data and items go before another scene loads

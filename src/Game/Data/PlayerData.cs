@@ -52,6 +52,10 @@ public class PlayerData
     public List<WELTATROPrivilegeUnit> PrivilegeUnitList = new List<WELTATROPrivilegeUnit>();
     public ShenYuData ShenYuData = new ShenYuData();
     public bool IsShenYuGoToShop;
+    public WorldBossData WorldBossData = new WorldBossData();
+    public OtherWorldData OtherWorldData = new OtherWorldData();
+    public long CoinSCDamage;
+    public long CoinSCRankDamage;
 
     public int CurSceneClassId
     {
@@ -194,6 +198,12 @@ public class ItemPack
         int count;
         return m_ItemCount.TryGetValue(dataId, out count) ? count : 0;
     }
+}
+
+// the other world (ShenYu): the level its bosses are chosen by
+public class OtherWorldData
+{
+    public int ShenYuLevel;
 }
 
 public class InheritData

@@ -64,3 +64,11 @@ namespace Games.Mission
 namespace GfxModule
 {
 }
+
+namespace DG.Tweening
+{
+}
+
+namespace Games.Item
+{
+}

@@ -26,10 +26,22 @@ public class Obj_MainPlayer : Obj_OtherPlayer
     public List<int> ShowMaiDianStarSoulId = new List<int>();
     public Obj_Character MaiDianStarSoulObj;
     public Obj_Character MaiDianStarSoulObj2;
+    public int ServerID = -1;
+    public Obj_Character SelectTarget;
 
     public override BaseAttr BaseAttr
     {
         get { return GameManager.gameManager.PlayerDataPool.MainPlayerBaseAttr; }
+    }
+
+    public bool IsInTeam()
+    {
+        return GameManager.gameManager.TeamManager.IsInTeam();
+    }
+
+    public void OnSelectTarget(Obj_Character target, bool bByClick)
+    {
+        SelectTarget = target;
     }
 
     public bool BeginAutoCombat()

@@ -1,13 +1,19 @@
-// the ranking lists: which list and page the player asked for last
+using Shark;
+
+// the ranking lists: which list and page the player asked for last, and the list the rank screen opens on
 public class RankManager
 {
     public int AskRankId = -1;
     public int AskPage;
+    public int CacheRankeBaseId = -1;
 
     public void GetRankList(int rankId, int page)
     {
         AskRankId = rankId;
         AskPage = page;
-        LogModule.DebugLog("rank list {0} page {1} asked", rankId, page);
+        CG_RankList_Ask msg = new CG_RankList_Ask();
+        msg.RankId = rankId;
+        msg.Page = page;
+        NetworkSystem.Instance.SendMessage(msg);
     }
 }

@@ -45,6 +45,8 @@ namespace Shark
             { typeof(GC_XingYuReward_Ret), GC_XingYuReward_RetHandler.Execute },
             { typeof(GC_XingYuJiJie_Ret), GC_XingYuJiJie_RetHandler.Execute },
             { typeof(GC_StarCraftOccupyNotice_Ret), GC_StarCraftOccupyNotice_RetHandler.Execute },
+            { typeof(GC_Community_Ret), GC_Community_Ret_Handler.Execute },
+            { typeof(GC_RankList_Ret), GC_RankList_RetHandler.Execute },
         };
 
         public static void Execute(object msg)

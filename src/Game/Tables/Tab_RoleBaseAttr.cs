@@ -4,5 +4,7 @@ namespace Shark
     {
         public int Id { get; set; }
         public int CharModelID { get; set; }
+        public int Level { get; set; }
+        public string Name { get; set; }
     }
 }

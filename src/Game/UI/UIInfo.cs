@@ -15,6 +15,25 @@ public class UIInfo
     public const int ArtifactPageUI = 209;
     public const int ObtainArtifactUI = 210;
     public const int XingYuRacingEntranceBtnPanel = 3040;
+    public const int CoinSceneDamagePanel = 3065;
+    public const int ShenMoStageUI = 3066;
+    public const int IOSTiShenUI = 3067;
+}
+
+public class UITYPE
+{
+    public const int UI_TYPE_COINSECNE = 3060;
+    public const int UI_TYPE_COINSCENESELECT = 3061;
+    public const int TEAM_LIST = 3068;
+    public const int UI_TYPE_TEAM = 3069;
+    public const int UI_TYPE_RANK = 3070;
+}
+
+public class EUIID
+{
+    public const int FBCommunityPanel = 3062;
+    public const int FBKefuPanel = 3063;
+    public const int BindSdkAccountPanel = 3064;
 }
 
 public enum UIDefine

@@ -45,6 +45,14 @@ public class UIManager
         }
     }
 
+    public static void SetSprite(UISprite sprite, string spriteName)
+    {
+        if (sprite != null)
+        {
+            sprite.spriteName = spriteName;
+        }
+    }
+
     public static string GetUIDir(string path)
     {
         return "Prefab/UI/";
