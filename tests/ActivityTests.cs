@@ -227,4 +227,125 @@ public class ActivityTests : IDisposable
         Send("GC_First_Device_Add {\"country\":\"CN\",\"country_code\":\"86\",\"province\":\"GD\",\"city\":\"SZ\"}");
         Assert.Contains("{\\\"country\\\":\\\"CN\\\",\\\"country_code\\\":\\\"86\\\",\\\"province\\\":\\\"GD\\\",\\\"city\\\":\\\"SZ\\\"}", m_Log.ToString());
     }
+
+    [Fact]
+    public void ArenaFightSyncsHpCountsDownAndEnds()
+    {
+        Listen(EEventType.Event_UpdateTargetHp_Other, EEventType.Event_UpdateTargetLingGang, EEventType.Event_RestOfflineCompetitionCountTime,
+            EEventType.Event_UpdateTowerCountDownEnterPanel, EEventType.Event_OfflineCompetitionResetTargetHp);
+        Send("GC_ArenaMatchTarget {\"Name\":\"Foe\",\"Level\":30}",
+            "GC_ArenaMatch_Ret {\"OptType\":0,\"CurHp\":50,\"HpMax\":100,\"CurLingGang\":3}",
+            "GC_ArenaMatch_Ret {\"OptType\":1,\"StartTime\":" + (ServerTimeHelper.CurServerTime + 5500) + "}",
+            "GC_ArenaPKEnd_Ret {}");
+        Assert.Equal("Foe", Data.OfflineCompetionTarget.Name);
+        Assert.Equal(new[] { "UpdateTargetHp_Other(-1,50,100)", "UpdateTargetLingGang(3,0,False)", "RestOfflineCompetitionCountTime",
+            "UpdateTowerCountDownEnterPanel(5,)", "OfflineCompetitionResetTargetHp" }, m_Fired);
+        Assert.Contains("no UI 129", m_Log.ToString());
+        Player.Wait(1.8f);
+        Assert.DoesNotContain("no UI 845", m_Log.ToString());
+        Player.Wait(0.3f);
+        Assert.Contains("no UI 845", m_Log.ToString());
+    }
+
+    [Fact]
+    public void ArenaRulesStoreByAction()
+    {
+        Listen(EEventType.Event_OfflineCompetitionSyncData, EEventType.Event_OfflineCompetitionTopThreeData,
+            EEventType.Event_OfflineCompetitionBuyTicketRet, EEventType.Event_OfflineCompetitionUpdatePanelAfterGetReward);
+        Send("GC_Arena_Ret {\"UserRank\":5,\"Action\":0,\"UserData\":{\"Ticket\":3},\"RankList\":[{\"Rank\":1,\"Name\":\"A\"}]," +
+            "\"RecordList\":[{\"Name\":\"B\",\"IsWin\":true}]}",
+            "GC_Arena_Ret {\"UserRank\":4,\"Action\":0,\"UserData\":{\"Ticket\":2}}");
+        Assert.Equal((4, 2), (Data.OfflineCompetionCurRank, Data.OfflineCompetionUserData.Ticket));
+        Assert.Equal(("A", "B"), (Data.OfflineCompetionRankList.Single().Name, Data.OfflineCompetionRecordList.Single().Name));
+        Send("GC_Arena_Ret {\"UserRank\":4,\"Action\":1,\"RankList\":[{\"Rank\":2,\"Name\":\"C\"}]}");
+        Assert.Equal("C", Data.OfflineCompetionRankList.Single().Name);
+        Send("GC_Arena_Ret {\"UserRank\":4,\"Action\":2,\"UserData\":{\"Ticket\":9}}",
+            "GC_Arena_Ret {\"UserRank\":4,\"Action\":3,\"UserData\":{\"Ticket\":8}}");
+        Assert.Equal(8, Data.OfflineCompetionUserData.Ticket);
+        Send("GC_Arena_Ret {\"UserRank\":3,\"Action\":4,\"UserData\":{\"Ticket\":7}}",
+            "GC_Arena_Ret {\"UserRank\":3,\"Action\":5,\"RankList\":[{\"Rank\":1,\"Name\":\"D\"}]}");
+        Assert.Equal((3, 7, "D"), (Data.OfflineCompetionCurRank, Data.OfflineCompetionUserData.Ticket, Data.OfflineCompetionRankList.Single().Name));
+        Assert.Equal(new[] { "OfflineCompetitionSyncData", "OfflineCompetitionSyncData", "OfflineCompetitionTopThreeData",
+            "OfflineCompetitionBuyTicketRet", "OfflineCompetitionUpdatePanelAfterGetReward", "OfflineCompetitionTopThreeData" }, m_Fired);
+    }
+
+    [Fact]
+    public void JuBaoFuDaiAndPenStoreTheirDataAndShowThePrize()
+    {
+        Listen(EEventType.Event_UpdateJuBaoPenPanel, EEventType.Event_InitFuDaiShowPanel, EEventType.Event_UpdateJFuDaiReward,
+            EEventType.Event_UpdateFuDaiPanel, EEventType.Event_JuBaoPen_SyncData, EEventType.Event_JuBaoPen_DrawResult, EEventType.Event_JuBaoPen_GlobalList);
+        Send("GC_JuBaoFuDai_Ret {\"GlobalData\":{\"DrawCount\":100},\"UserData\":{\"DrawCount\":3}}",
+            "GC_JuBaoFuDaiLottery_Ret {\"Action\":2,\"PrizeItem\":77,\"Data\":{\"FuDaiCount\":1,\"WarehouseItemId\":[77]},\"Records\":[{\"Name\":\"A\",\"ItemId\":77}]}",
+            "GC_JuBaoFuDaiLottery_Ret {\"Action\":3,\"Data\":{\"FuDaiCount\":0},\"Records\":[{\"Name\":\"A\",\"ItemId\":77},{\"Name\":\"B\",\"ItemId\":5}]}",
+            "GC_JuBaoPen_Ret {\"Action\":1,\"Data\":{\"Pool\":400,\"DrawCount\":0}}",
+            "GC_JuBaoPen_Ret {\"Action\":2,\"Data\":{\"Pool\":500,\"DrawCount\":1}}",
+            "GC_JuBaoPenGrandPrize_Ret {}");
+        var jubao = Data.JubaoData;
+        Assert.Equal((100, 3), (jubao.PenGlobalData.DrawCount, jubao.PenUserData.DrawCount));
+        Assert.Equal((77, 0), (jubao.FuDiaPeize, jubao.FuDaiData.FuDaiCount));
+        Assert.Equal(new[] { "A", "B" }, jubao.FuDaiRecordsList.Select(r => r.Name));
+        Assert.Equal(500, Data.JuBaoPenData.Pool);
+        Assert.Contains("no UI 840", m_Log.ToString());
+        Assert.Equal(new[] { "UpdateJuBaoPenPanel", "InitFuDaiShowPanel([77])", "UpdateFuDaiPanel", "UpdateJFuDaiReward", "UpdateFuDaiPanel",
+            "JuBaoPen_SyncData(Shark.GC_JuBaoPen_Ret)", "JuBaoPen_DrawResult(Shark.GC_JuBaoPen_Ret)", "JuBaoPen_GlobalList(Shark.GC_JuBaoPenGrandPrize_Ret)" }, m_Fired);
+    }
+
+    [Fact]
+    public void NiuDanJiAndQiYuanBaoGeHandOnTheirDraws()
+    {
+        Listen(EEventType.Event_NiuDanJi, EEventType.Event_OpenNiuDanJi, EEventType.Event_QiYuanBaoGe_AwardRecord, EEventType.Event_QiYuanBaoGe_PlayRewardsAnim);
+        Send("GC_NiuDanJi_Ret {\"ItemId\":5}",
+            "GC_OpenNiuDanJi_Ret {\"NiuDanJiBigRecord\":[{\"Name\":\"A\",\"ItemId\":6}]}",
+            "GC_OpenQiYuanBaoGe_Ret {}",
+            "GC_QiYuanBaoGe_Ret {\"QiYuanBaoGeFreeEndTime\":123}",
+            "GC_QiYuanBaoGe_Ret {\"QiYuanBaoGeFreeEndTime\":0}");
+        Assert.Equal(123, Data.QiYuanBaoGeFreeEndTime);
+        Assert.Contains("no UI " + UIInfo.QiYuanBaoGeUI, m_Log.ToString());
+        Assert.Equal(new[] { "NiuDanJi(5)", "OpenNiuDanJi([Shark.WELTATROJuBaoRecord])", "QiYuanBaoGe_AwardRecord(Shark.GC_OpenQiYuanBaoGe_Ret)",
+            "QiYuanBaoGe_PlayRewardsAnim(Shark.GC_QiYuanBaoGe_Ret,True)", "QiYuanBaoGe_PlayRewardsAnim(Shark.GC_QiYuanBaoGe_Ret,True)" }, m_Fired);
+    }
+
+    [Fact]
+    public void ZaDanUpdatesByAction()
+    {
+        Listen(EEventType.Event_ActivityZaDanList, EEventType.Event_ActivityZaDanAwardUpdate, EEventType.Event_ActivityZaDanFreeUpdate,
+            EEventType.Event_ActivityZaDanRecordUpdate, EEventType.Event_ActivityZaDanRedPointUpdate);
+        Send("GC_ActivityZaDan_Ret {\"Action\":1,\"FreeCount\":2,\"EggState\":[0,1],\"Records\":[{\"Name\":\"A\",\"ItemId\":1}]}");
+        Assert.Equal(new[] { "ActivityZaDanList", "ActivityZaDanAwardUpdate", "ActivityZaDanFreeUpdate", "ActivityZaDanRecordUpdate",
+            "ActivityZaDanRedPointUpdate" }, m_Fired);
+        m_Fired.Clear();
+        Send("GC_ActivityZaDan_Ret {\"Action\":0,\"Records\":[{\"Name\":\"B\",\"ItemId\":2}]}",
+            "GC_ActivityZaDan_Ret {\"Action\":3,\"FreeCount\":0}",
+            "GC_ActivityZaDan_Ret {\"Action\":4,\"EggState\":[1,1]}");
+        var zadan = Data.ActivityZaDanData;
+        Assert.Equal((0, "B"), (zadan.FreeCount, zadan.Records.Single().Name));
+        Assert.Equal(new[] { 1, 1 }, zadan.EggState);
+        Assert.Equal(new[] { "ActivityZaDanRecordUpdate", "ActivityZaDanRedPointUpdate", "ActivityZaDanFreeUpdate", "ActivityZaDanRedPointUpdate",
+            "ActivityZaDanAwardUpdate", "ActivityZaDanRedPointUpdate" }, m_Fired);
+    }
+
+    [Fact]
+    public void MergeRankAndDreamlandFetterAreStoredAndChecked()
+    {
+        Listen(EEventType.Event_MergeConsumeRankUpdate, EEventType.Event_UpdateShenWangFetterView, EEventType.Event_UpdateBottomMenuRedPoint);
+        Send("GC_MergeRankActivity_Ret {\"SelfRank\":2,\"SelfValue\":900,\"RankName\":[\"A\",\"B\"],\"RankValue\":[1000,900]}",
+            "GC_DreamlandFetter_Ret {\"Type\":4,\"Data\":{\"HuntTimes\":2,\"FetterId\":[1]}}");
+        Assert.Equal((2, 900L, "B"), (Data.MergeConsumeRankData.SelfRank, Data.MergeConsumeRankData.SelfValue, Data.MergeConsumeRankData.RankName[1]));
+        Assert.Equal(new[] { 1 }, Data.ShenWangDianData.FetterIds);
+        Assert.True(GameManager.gameManager.UpAndRedPointManager.ShenWangDianHuntRedPoint);
+        Send("GC_DreamlandFetter_Ret {\"Type\":1,\"Data\":{\"HuntTimes\":0,\"FetterId\":[1,2]}}");
+        Assert.False(GameManager.gameManager.UpAndRedPointManager.ShenWangDianHuntRedPoint);
+        Assert.Equal(new[] { "MergeConsumeRankUpdate", "UpdateShenWangFetterView()", "UpdateBottomMenuRedPoint", "UpdateBottomMenuRedPoint" }, m_Fired);
+    }
+
+    [Fact]
+    public void ShenMoJiangYuBuyTipsItsResult()
+    {
+        Listen(EEventType.Event_InitShenMoJiangYuBuyCountUI, EEventType.Event_InitBossInfo);
+        Send("GC_ShenMoJiangYuBuyKillBossTire_Ret {\"IsSuccess\":true}");
+        Assert.Equal(StrDictionary.GetClientDictionaryString(26814), Tip);
+        Send("GC_ShenMoJiangYuBuyKillBossTire_Ret {\"IsSuccess\":false}");
+        Assert.Equal(StrDictionary.GetClientDictionaryString(26807), Tip);
+        Assert.Equal(new[] { "InitShenMoJiangYuBuyCountUI", "InitBossInfo" }, m_Fired);
+    }
 }

@@ -54,6 +54,7 @@ public class GameManager
     public AreaItemManager AreaItemManager = new AreaItemManager();
     public PowerSavingModel PowerSavingModel = new PowerSavingModel();
     public ChatManager ChatManager = new ChatManager();
+    public UpAndRedPointManager UpAndRedPointManager = new UpAndRedPointManager();
     public List<MeshControlHelper> m_MeshCtrHelpers = new List<MeshControlHelper>();
     public PillarLogicHelper PillarLogicHelper;
     public SoundManager SoundManager = new SoundManager();

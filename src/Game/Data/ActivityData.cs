@@ -164,3 +164,83 @@ public class AcWGQiBaoDataList
         }
     }
 }
+
+// the JuBao activity: the pen's shared and own draws, the fu-dai bags and their warehouse, the records, the last prize
+public class JubaoData
+{
+    public WELTATROJuBaoGlobalData PenGlobalData;
+    public WELTATROJuBaoUserData PenUserData;
+    public WELTATROFuDaiData FuDaiData;
+    public List<WELTATROJuBaoRecord> FuDaiRecordsList = new List<WELTATROJuBaoRecord>();
+    public int FuDiaPeize;
+
+    public void InitJuBaoPenData(WELTATROJuBaoGlobalData globalData, WELTATROJuBaoUserData userData)
+    {
+        PenGlobalData = globalData;
+        PenUserData = userData;
+    }
+
+    public void InitFuDaiData(WELTATROFuDaiData data, List<WELTATROJuBaoRecord> records)
+    {
+        FuDaiData = data;
+        FuDaiRecordsList = new List<WELTATROJuBaoRecord>(records);
+    }
+}
+
+// the egg smashing: the free smashes left, the eggs' state, the records; a message brings the parts of its action
+public class ActivityZaDanData
+{
+    public int FreeCount;
+    public List<int> EggState = new List<int>();
+    public List<WELTATROJuBaoRecord> Records = new List<WELTATROJuBaoRecord>();
+
+    public void SetActivityZaDanDataByMessage(GC_ActivityZaDan_Ret msg)
+    {
+        if (msg.FreeCountSpecified)
+        {
+            FreeCount = msg.FreeCount;
+        }
+        if (msg.EggState.Count > 0)
+        {
+            EggState = msg.EggState;
+        }
+        if (msg.Records.Count > 0)
+        {
+            Records = msg.Records;
+        }
+    }
+}
+
+// the merged servers' spending rank: the player's place and amount, the list's names and amounts
+public class MergeConsumeRankData
+{
+    public int SelfRank;
+    public long SelfValue;
+    public List<string> RankName = new List<string>();
+    public List<long> RankValue = new List<long>();
+
+    public void UpdateMergeConsumeRankData(GC_MergeRankActivity_Ret msg)
+    {
+        SelfRank = msg.SelfRank;
+        SelfValue = msg.SelfValue;
+        RankName = msg.RankName;
+        RankValue = msg.RankValue;
+    }
+}
+
+// the ShenWangDian's dreamland: the fetters activated and the hunts left
+public class ShenWangDianData
+{
+    public int HuntTimes;
+    public List<int> FetterIds = new List<int>();
+
+    public void UpdateDreamlandFetterData(WELTATRODreamlandFetterData data)
+    {
+        if (data == null)
+        {
+            return;
+        }
+        HuntTimes = data.HuntTimes;
+        FetterIds = data.FetterId;
+    }
+}

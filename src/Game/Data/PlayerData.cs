@@ -56,6 +56,17 @@ public class PlayerData
     public OtherWorldData OtherWorldData = new OtherWorldData();
     public long CoinSCDamage;
     public long CoinSCRankDamage;
+    public JubaoData JubaoData = new JubaoData();
+    public WELTATROJuBaoPenData JuBaoPenData;
+    public ActivityZaDanData ActivityZaDanData = new ActivityZaDanData();
+    public MergeConsumeRankData MergeConsumeRankData = new MergeConsumeRankData();
+    public ShenWangDianData ShenWangDianData = new ShenWangDianData();
+    public long QiYuanBaoGeFreeEndTime;
+    public int OfflineCompetionCurRank;
+    public WELTATROArenaUserData OfflineCompetionUserData;
+    public List<WELTATROArenaRankUnit> OfflineCompetionRankList = new List<WELTATROArenaRankUnit>();
+    public List<WELTATROArenaRecord> OfflineCompetionRecordList = new List<WELTATROArenaRecord>();
+    public GC_ArenaMatchTarget OfflineCompetionTarget;
 
     public int CurSceneClassId
     {
@@ -65,6 +76,12 @@ public class PlayerData
     public AttrData m_AttrData
     {
         get { return AttrData; }
+    }
+
+    // the opponent the arena matched
+    public void FillOfflineCompetionData(GC_ArenaMatchTarget msg)
+    {
+        OfflineCompetionTarget = msg;
     }
 
     // the scene the server put the player in: its Tab_SceneClass id and its instance

@@ -71,3 +71,21 @@ public enum ESystemMessageType
     System_Item,
     System_BaGuaLu,
 }
+
+// what a GC_ArenaMatch_Ret reports during an arena fight
+public enum EArenaOptType
+{
+    SyncHp,
+    StartCountTime,
+}
+
+// what a GC_Arena_Ret answers
+public enum EArenaAction
+{
+    Sync,
+    Opponents,
+    Ticket,
+    Challenge,
+    Reward,
+    Titles,
+}

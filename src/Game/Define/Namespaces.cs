@@ -72,3 +72,7 @@ namespace DG.Tweening
 namespace Games.Item
 {
 }
+
+namespace UnityEngine.EventSystems
+{
+}

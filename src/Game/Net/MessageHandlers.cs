@@ -47,6 +47,23 @@ namespace Shark
             { typeof(GC_StarCraftOccupyNotice_Ret), GC_StarCraftOccupyNotice_RetHandler.Execute },
             { typeof(GC_Community_Ret), GC_Community_Ret_Handler.Execute },
             { typeof(GC_RankList_Ret), GC_RankList_RetHandler.Execute },
+            { typeof(GC_Arena_Ret), GC_Arena_Ret_RetHandler.Execute },
+            { typeof(GC_ArenaMatch_Ret), GC_ArenaMatch_RetHandler.Execute },
+            { typeof(GC_ArenaPKEnd_Ret), GC_ArenaPKEnd_RetHandler.Execute },
+            { typeof(GC_ArenaMatchTarget), GC_ArenaMatchTargetHandler.Execute },
+            { typeof(GC_JuBaoFuDai_Ret), GC_JuBaoFuDai_Ret_Handler.Execute },
+            { typeof(GC_JuBaoFuDaiLottery_Ret), GC_JuBaoFuDaiLottery_Ret_Handler.Execute },
+            { typeof(GC_JuBaoPen_Ret), GC_JuBaoPen_Ret_Handler.Execute },
+            { typeof(GC_JuBaoPenGrandPrize_Ret), GC_JuBaoPenGrandPrize_Ret_Handler.Execute },
+            { typeof(GC_NiuDanJi_Ret), GC_NiuDanJi_RetHandler.Execute },
+            { typeof(GC_OpenNiuDanJi_Ret), GC_OpenNiuDanJi_RetHandler.Execute },
+            { typeof(GC_OpenQiYuanBaoGe_Ret), GC_OpenQiYuanBaoGe_Ret_Handler.Execute },
+            { typeof(GC_QiYuanBaoGe_Ret), GC_QiYuanBaoGe_Ret_Handler.Execute },
+            { typeof(GC_ActivityZaDan_Ret), GC_ActivityZaDan_RetHandler.Execute },
+            { typeof(GC_MergeRankActivity_Ret), GC_MergeRankActivity_RetHandler.Execute },
+            { typeof(GC_DreamlandFetter_Ret), GC_DreamlandFetter_RetHandler.Execute },
+            { typeof(GC_ShenMoJiangYuBuyKillBossTire_Ret), GC_ShenMoJiangYuBuyKillBossTire_Ret_Handler.Execute },
+            { typeof(GC_BloodLongHunShow_Ret), GC_BloodLongHunShow_RetHandler.Execute },
         };
 
         public static void Execute(object msg)

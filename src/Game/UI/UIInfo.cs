@@ -15,6 +15,7 @@ public class UIInfo
     public const int ArtifactPageUI = 209;
     public const int ObtainArtifactUI = 210;
     public const int XingYuRacingEntranceBtnPanel = 3040;
+    public const int QiYuanBaoGeUI = 3050;
     public const int CoinSceneDamagePanel = 3065;
     public const int ShenMoStageUI = 3066;
     public const int IOSTiShenUI = 3067;

@@ -86,6 +86,17 @@ public class UIManager
         }
     }
 
+    // the screens under the tip layer go
+    public static void CloseAllTipUI()
+    {
+        foreach (var id in new List<int>(Instance().m_Opened.Keys))
+        {
+            var info = DataInstance<Tab_UIInfo>.Instance.GetDataById(id);
+            if (info != null && info.Root == "TipUIRoot")
+                CloseUI(id);
+        }
+    }
+
     // a tap on the scene is ignored while a pop-up screen or a message box is up
     public static bool IsFilterInput()
     {

@@ -1,0 +1,10 @@
+using ProtoBuf;
+
+namespace Shark
+{
+  [global::MessageAttribute((ushort)2624)]
+  [global::ProtoBuf.ProtoContract()]
+  public class GC_ArenaPKEnd_Ret
+  {
+  }
+}

@@ -1,0 +1,10 @@
+using ProtoBuf;
+
+namespace Shark
+{
+  [global::MessageAttribute((ushort)2639)]
+  [global::ProtoBuf.ProtoContract()]
+  public class GC_BloodLongHunShow_Ret
+  {
+  }
+}

@@ -1,0 +1,14 @@
+using System.Collections.Generic;
+using ProtoBuf;
+
+namespace Shark
+{
+  [global::MessageAttribute((ushort)2631)]
+  [global::ProtoBuf.ProtoContract()]
+  public class GC_OpenNiuDanJi_Ret
+  {
+    [global::ProtoBuf.ProtoMemberAttribute(1, TypeName = "Shark.WELTATROJuBaoRecord")]
+    public List<WELTATROJuBaoRecord> NiuDanJiBigRecord = new List<WELTATROJuBaoRecord>();
+
+  }
+}

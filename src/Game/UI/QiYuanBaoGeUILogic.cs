@@ -1,0 +1,5 @@
+// the QiYuan BaoGe screen (not in this program): whether its reward animation is playing
+public class QiYuanBaoGeUILogic
+{
+    public static bool m_isInAnim;
+}
