@@ -84,6 +84,11 @@ public class ActivityTests : IDisposable
 
     static string Show(object x)
     {
+        var item = x as Games.Item.CItem;
+        if (item != null)
+        {
+            return item.ItemId + "x" + item.ItemCount;
+        }
         var list = x as IEnumerable;
         return list != null && !(x is string) ? "[" + string.Join(" ", list.Cast<object>().Select(Show)) + "]" : x + "";
     }
@@ -347,5 +352,43 @@ public class ActivityTests : IDisposable
         Send("GC_ShenMoJiangYuBuyKillBossTire_Ret {\"IsSuccess\":false}");
         Assert.Equal(StrDictionary.GetClientDictionaryString(26807), Tip);
         Assert.Equal(new[] { "InitShenMoJiangYuBuyCountUI", "InitBossInfo" }, m_Fired);
+    }
+
+    [Fact]
+    public void RongYaoLotteryDrawsLocksAndRefreshes()
+    {
+        Listen(EEventType.Event_DZGDBottomItemStageUpdate, EEventType.Event_DZGDrawItemUpdate, EEventType.Event_DZGDrawPointUpdate, EEventType.Event_UpdateItem);
+        Send("GC_RongYaoLottery_Ret {\"Type\":0,\"Result\":1,\"ItemId\":[1001,9999],\"ItemCount\":[2,1]}",
+            "GC_RongYaoLottery_Ret {\"Type\":0,\"Result\":0,\"ItemId\":[1001],\"ItemCount\":[1]}",
+            "GC_RongYaoLottery_Ret {\"Type\":1,\"Result\":1,\"ItemId\":[1003]}",
+            "GC_RongYaoLottery_Ret {\"Type\":2,\"Result\":1}");
+        Assert.Contains("no UI 883", m_Log.ToString());
+        Assert.Equal(new[] { "DZGDBottomItemStageUpdate(1001)", "DZGDBottomItemStageUpdate(9999)", "DZGDrawItemUpdate([1001x2],[-1])",
+            "DZGDrawPointUpdate", "DZGDBottomItemStageUpdate(1003)", "UpdateItem" }, m_Fired);
+    }
+
+    [Fact]
+    public void JianBaoGeRulesFilterTheResultItems()
+    {
+        Listen(EEventType.Event_JianBaoGe, EEventType.Event_JianBaoGeResult);
+        Send("GC_JianBaoGe_Ret {\"Result\":0,\"ItemId\":[1001],\"ItemCount\":[1]}",
+            "GC_JianBaoGe_Ret {\"Result\":1,\"ItemId\":[1001,1002,9999,1003],\"ItemCount\":[2,3,4,5]}");
+        Assert.Contains("no UI " + UIInfo.JianBaoGeResultUI, m_Log.ToString());
+        Assert.Equal(new[] { "JianBaoGe", "JianBaoGeResult([1001x2 -1x0 1003x5],[-1 -1],System.Action)" }, m_Fired);
+    }
+
+    [Fact]
+    public void ActivityPrayRulesByAction()
+    {
+        Listen(EEventType.Event_ActivityPrayRecordUpdate, EEventType.Event_ActivityPrayDrawOne, EEventType.Event_ActivityPrayDrawTen,
+            EEventType.Event_ActivityPrayShopUpdate, EEventType.Event_CheckAllRedPoint);
+        Send("GC_ActivityPray_Ret {\"Action\":1,\"Score\":10,\"Records\":[{\"Name\":\"A\",\"ItemId\":5}]}",
+            "GC_ActivityPray_Ret {\"Action\":2,\"ItemId\":[5],\"ItemNum\":[2]}",
+            "GC_ActivityPray_Ret {\"Action\":3,\"ItemId\":[5,6],\"ItemNum\":[1,2],\"Score\":30}",
+            "GC_ActivityPray_Ret {\"Action\":4,\"Score\":5}");
+        Assert.Equal((5, "A"), (Data.ActivityPrayData.Score, Data.ActivityPrayData.Records.Single().Name));
+        Assert.Equal(new[] { "System_Item 5 1", "System_Item 5 1", "System_Item 6 1" }, GameManager.gameManager.ChatManager.PersonMessages);
+        Assert.Equal(new[] { "ActivityPrayRecordUpdate", "CheckAllRedPoint", "ActivityPrayDrawOne(5x2)", "CheckAllRedPoint",
+            "ActivityPrayDrawTen([5x1 6x2])", "CheckAllRedPoint", "ActivityPrayShopUpdate", "CheckAllRedPoint" }, m_Fired);
     }
 }

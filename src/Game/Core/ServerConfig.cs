@@ -6,4 +6,6 @@ public class ServerConfig
     public DateTime ServerOpenDate;
     public DateTime TreasureHuntEndTime;
     public DateTime StarCraftEndTime;
+    public int ActivityPrayActivityId;
+    public int ActivityPrayWorldLevel;
 }

@@ -244,3 +244,22 @@ public class ShenWangDianData
         FetterIds = data.FetterId;
     }
 }
+
+// the prayer activity: the score to spend in its shop and the draw records
+public class ActivityPrayData
+{
+    public int Score;
+    public List<WELTATROJuBaoRecord> Records = new List<WELTATROJuBaoRecord>();
+
+    public void UpdateDataByMessage(GC_ActivityPray_Ret msg)
+    {
+        if (msg.ScoreSpecified)
+        {
+            Score = msg.Score;
+        }
+        if (msg.Records.Count > 0)
+        {
+            Records = msg.Records;
+        }
+    }
+}

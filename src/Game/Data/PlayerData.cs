@@ -61,6 +61,7 @@ public class PlayerData
     public ActivityZaDanData ActivityZaDanData = new ActivityZaDanData();
     public MergeConsumeRankData MergeConsumeRankData = new MergeConsumeRankData();
     public ShenWangDianData ShenWangDianData = new ShenWangDianData();
+    public ActivityPrayData ActivityPrayData = new ActivityPrayData();
     public long QiYuanBaoGeFreeEndTime;
     public int OfflineCompetionCurRank;
     public WELTATROArenaUserData OfflineCompetionUserData;

@@ -64,6 +64,9 @@ namespace Shark
             { typeof(GC_DreamlandFetter_Ret), GC_DreamlandFetter_RetHandler.Execute },
             { typeof(GC_ShenMoJiangYuBuyKillBossTire_Ret), GC_ShenMoJiangYuBuyKillBossTire_Ret_Handler.Execute },
             { typeof(GC_BloodLongHunShow_Ret), GC_BloodLongHunShow_RetHandler.Execute },
+            { typeof(GC_RongYaoLottery_Ret), GC_RongYaoLottery_Ret_Handler.Execute },
+            { typeof(GC_JianBaoGe_Ret), GC_JianBaoGe_RetHandler.Execute },
+            { typeof(GC_ActivityPray_Ret), GC_ActivityPray_RetHandler.Execute },
         };
 
         public static void Execute(object msg)

@@ -16,6 +16,8 @@ public class UIInfo
     public const int ObtainArtifactUI = 210;
     public const int XingYuRacingEntranceBtnPanel = 3040;
     public const int QiYuanBaoGeUI = 3050;
+    public const int JianBaoGeResultUI = 3051;
+    public const int ActivityPrayUI = 3052;
     public const int CoinSceneDamagePanel = 3065;
     public const int ShenMoStageUI = 3066;
     public const int IOSTiShenUI = 3067;
