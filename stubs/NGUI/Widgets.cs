@@ -1,4 +1,4 @@
-// Stand-in for NGUI: UIRect, UIWidget, UILabel, UISprite, UITexture and UIPanel.
+// Stand-in for NGUI: UIRect, UIWidget, UILabel, UISprite, UITexture, UIPanel and UIAtlas.
 using UnityEngine;
 
 public class UIRect : MonoBehaviour
@@ -46,6 +46,8 @@ public class UILabel : UIWidget
 public class UISprite : UIWidget
 {
     public string spriteName { get; set; } = "";
+
+    public UIAtlas atlas { get; set; }
 }
 
 public class UITexture : UIWidget
@@ -60,4 +62,8 @@ public class UIPanel : UIRect
     public Vector2 clipOffset { get; set; }
 
     public Vector4 baseClipRegion { get; set; }
+}
+
+public class UIAtlas : MonoBehaviour
+{
 }

@@ -1,10 +1,28 @@
+using Shark;
+
 namespace Games.Item
 {
-    // an item as the screens show it: which row of the item table and how many
+    // an item as the screens show it: which row of the item table, which one, how many, its stars and whether it is bound
     public class CItem
     {
+        public long ItemGuid { get; set; }
         public int ItemId { get; set; } = -1;
         public int ItemCount { get; set; }
+        public int StartCount { get; set; }
+        public bool BindFlag { get; set; }
+
+        public CItem()
+        {
+        }
+
+        public CItem(WELTATROEquipItem item)
+        {
+            ItemGuid = item.ItemGuid;
+            ItemId = item.ItemId;
+            ItemCount = 1;
+            StartCount = item.StarCount;
+            BindFlag = item.ItemBind;
+        }
 
         // the item classes (Tab_CommonItem.ClassID) the code singles out
         public enum EItemType

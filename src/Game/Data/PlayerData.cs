@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Shark;
+using Games.Item;
 using UnityEngine;
 
 // the main player's data
@@ -15,7 +16,9 @@ public class PlayerData
     public MoneyData Money = new MoneyData();
     public BaseAttr MainPlayerBaseAttr = new BaseAttr();
     public YuanShenData YuanShenData = new YuanShenData();
-    public ItemPack BackPack = new ItemPack();
+    public CItemContainer BackPack = new CItemContainer { ContainerSize = 100 };
+    public SiXiangData SiXiangData = new SiXiangData();
+    public CItem TipItem;
     public int ChangeJobId;
     public int VipLvl;
     public long PlayerCreateTime;
@@ -204,18 +207,6 @@ public class MoneyData
 public class YuanShenData
 {
     public int YuanShenLevel;
-}
-
-// the items in the player's bag: count by item table id
-public class ItemPack
-{
-    readonly Dictionary<int, int> m_ItemCount = new Dictionary<int, int>();
-
-    public int GetItemCountByDataId(int dataId)
-    {
-        int count;
-        return m_ItemCount.TryGetValue(dataId, out count) ? count : 0;
-    }
 }
 
 // the other world (ShenYu): the level its bosses are chosen by

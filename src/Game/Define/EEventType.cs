@@ -146,6 +146,9 @@ public enum EEventType
     Event_UpdateBindSdkAccountPanel,
     Event_UpdateOwnedAccountList,
     Event_UpdatePing,
+    Event_UpdateSXBagList,
+    Event_UpdateSXPetBagList,
+    Event_UpdateSXSuitID,
     Event_WorldBossRefresh,
     Event_XingYuFanPaiAfterClick,
 }

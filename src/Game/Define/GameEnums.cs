@@ -89,3 +89,20 @@ public enum EArenaAction
     Reward,
     Titles,
 }
+
+// the equipment slots; 0-10 are the character sheet's slots in this order
+public enum EEquipPoint
+{
+    EEquip_Invalid = -1,
+    EEquip_Weapon,
+    EEquip_Clothes,
+    EEquip_Glove,
+    EEquip_YaoDai,
+    EEquip_HuTui,
+    EEquip_Shoe,
+    EEquip_Necklace,
+    EEquip_ViceWeapon,
+    EEquip_JieZhiFrist,
+    EEquip_JieZhiSec,
+    EEquip_ShouHu,
+}

@@ -67,6 +67,10 @@ namespace Shark
             { typeof(GC_RongYaoLottery_Ret), GC_RongYaoLottery_Ret_Handler.Execute },
             { typeof(GC_JianBaoGe_Ret), GC_JianBaoGe_RetHandler.Execute },
             { typeof(GC_ActivityPray_Ret), GC_ActivityPray_RetHandler.Execute },
+            { typeof(GC_SiXiangEquipInfo_Res), GC_SiXiangEquipInfo_Res_Handler.Execute },
+            { typeof(GC_SiXiangEquipEnable_Res), GC_SiXiangEquipEnable_Res_Handler.Execute },
+            { typeof(GC_EquipSiXiang_Res), GC_EquipSiXiang_Res_Handler.Execute },
+            { typeof(GC_UnequipSiXiang_Res), GC_UnequipSiXiang_Res_Handler.Execute },
         };
 
         public static void Execute(object msg)

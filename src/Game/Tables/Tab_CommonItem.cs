@@ -4,5 +4,7 @@ namespace Shark
     {
         public int Id { get; set; }
         public int ClassID { get; set; }
+        public string Name { get; set; }
+        public int Quality { get; set; }
     }
 }

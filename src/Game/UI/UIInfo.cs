@@ -21,6 +21,7 @@ public class UIInfo
     public const int CoinSceneDamagePanel = 3065;
     public const int ShenMoStageUI = 3066;
     public const int IOSTiShenUI = 3067;
+    public const int EquipTipsUI = 3000;
 }
 
 public class UITYPE

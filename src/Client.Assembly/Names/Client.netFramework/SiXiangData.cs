@@ -269,6 +269,7 @@ public class SiXiangData
    {
        if (m_SXEquipInfo_Res == null) return;
        var lstList =m_SXEquipInfo_Res.EquipList;
+       m_SXEquipDic.Clear();
        for (int i = 0; i < lstList.Count; i++)
        {
            m_SXEquipDic.Add(i, lstList[i].Equips);

@@ -18,6 +18,7 @@ public class GC_SiXiangEquipInfo_Res_Handler
         GameManager.gameManager.PlayerDataPool.SiXiangData.SiXiangEquipList.Clear();
         GameManager.gameManager.PlayerDataPool.SiXiangData.SiXiangEquipList.AddRange(mMsg.EquipList);
         GameManager.gameManager.PlayerDataPool.SiXiangData.SiXiangPetEquip = mMsg.RidingEquip;
+        GameManager.gameManager.PlayerDataPool.SiXiangData.SetSXEquip(mMsg);
     }
 }
 

@@ -1,0 +1,123 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Shark;
+using Xunit;
+
+// SiXiang equipment: the server's messages through the handler table, on a fresh player's data
+public class SiXiangTests : IDisposable
+{
+    readonly PlayerData m_OldData;
+    readonly List<EEventType> m_Fired = new List<EEventType>();
+    readonly Action m_OnBag, m_OnPetBag, m_OnSuit;
+
+    public SiXiangTests()
+    {
+        if (GameManager.gameManager == null)
+            new GameManager().Awake();
+        m_OldData = GameManager.gameManager.PlayerDataPool;
+        GameManager.gameManager.PlayerDataPool = new PlayerData();
+        m_OnBag = () => m_Fired.Add(EEventType.Event_UpdateSXBagList);
+        m_OnPetBag = () => m_Fired.Add(EEventType.Event_UpdateSXPetBagList);
+        m_OnSuit = () => m_Fired.Add(EEventType.Event_UpdateSXSuitID);
+        CEventManager.Instance.RegisterEvent(EEventType.Event_UpdateSXBagList, m_OnBag);
+        CEventManager.Instance.RegisterEvent(EEventType.Event_UpdateSXPetBagList, m_OnPetBag);
+        CEventManager.Instance.RegisterEvent(EEventType.Event_UpdateSXSuitID, m_OnSuit);
+    }
+
+    public void Dispose()
+    {
+        CEventManager.Instance.UnRegisterEvent(EEventType.Event_UpdateSXBagList, m_OnBag);
+        CEventManager.Instance.UnRegisterEvent(EEventType.Event_UpdateSXPetBagList, m_OnPetBag);
+        CEventManager.Instance.UnRegisterEvent(EEventType.Event_UpdateSXSuitID, m_OnSuit);
+        GameManager.gameManager.PlayerDataPool = m_OldData;
+    }
+
+    static SiXiangData SX
+    {
+        get { return GameManager.gameManager.PlayerDataPool.SiXiangData; }
+    }
+
+    public static WELTATROEquipItem E(long guid, int id)
+    {
+        return new WELTATROEquipItem { ItemGuid = guid, ItemId = id, StarCount = 0, ItemBind = false };
+    }
+
+    public static SiXiangEquipList L(params WELTATROEquipItem[] equips)
+    {
+        var list = new SiXiangEquipList();
+        list.Equips.AddRange(equips);
+        return list;
+    }
+
+    // four role suits (0 and 2 worn) and the mount's suit
+    public static GC_SiXiangEquipInfo_Res Info(int enabled)
+    {
+        var msg = new GC_SiXiangEquipInfo_Res { Enabled = enabled, RidingEquip = L(E(10, 6100)) };
+        msg.EquipList.AddRange(new[] { L(E(1, 5110)), L(), L(E(3, 5130), E(4, 5131)), L() });
+        return msg;
+    }
+
+    static long[] Guids(List<WELTATROEquipItem> items)
+    {
+        return items.Select(e => e.ItemGuid).ToArray();
+    }
+
+    [Fact]
+    public void InfoStoresTheSuitsEachTime()
+    {
+        MessageHandlers.Execute(Info(0));
+        var second = Info(2);
+        second.EquipList[1].Equips.Add(E(5, 5111));
+        MessageHandlers.Execute(second);
+        Assert.Equal(2, SX.SXActivityID);
+        Assert.Equal(new long[] { 5 }, Guids(SX.SXEquipDic[1]));
+        Assert.Equal(new long[] { 3, 4 }, Guids(SX.SXEquipDic[2]));
+        Assert.Equal(new long[] { 10 }, Guids(SX.SiXiangPetEquip.Equips));
+
+        MessageHandlers.Execute(new GC_SiXiangEquipEnable_Res { Result = 1 });
+        Assert.Equal(1, SX.SXActivityID);
+        Assert.Equal(new[] { EEventType.Event_UpdateSXSuitID }, m_Fired);
+    }
+
+    [Fact]
+    public void EquipAndUnequipMoveItemsBetweenBagAndSlot()
+    {
+        MessageHandlers.Execute(Info(0));
+        SX.SiXiangBagList.AddRange(new[] { E(20, 5112), E(21, 5111) });
+        SX.SiXiangPetList.Add(E(11, 6102));
+
+        // role: the new weapon takes the old one's place, which goes to the bag; clothes go beside it
+        MessageHandlers.Execute(new GC_EquipSiXiang_Res { EquipGuid = 20, OptResult = 30 });
+        MessageHandlers.Execute(new GC_EquipSiXiang_Res { EquipGuid = 21, OptResult = 29 });
+        Assert.Equal(new long[] { 20, 21 }, Guids(SX.SXEquipDic[0]));
+        Assert.Equal(new long[] { 1 }, Guids(SX.SiXiangBagList));
+        Assert.Equal(new[] { EEventType.Event_UpdateSXBagList, EEventType.Event_UpdateSXBagList }, m_Fired);
+
+        // any other result changes nothing
+        m_Fired.Clear();
+        MessageHandlers.Execute(new GC_EquipSiXiang_Res { EquipGuid = 1, OptResult = 5 });
+        MessageHandlers.Execute(new GC_UnequipSiXiang_Res { EquipGuid = 21, OptResult = 1 });
+        Assert.Equal(new long[] { 20, 21 }, Guids(SX.SXEquipDic[0]));
+        Assert.Equal(new long[] { 1 }, Guids(SX.SiXiangBagList));
+        Assert.DoesNotContain(EEventType.Event_UpdateSXBagList, m_Fired);
+
+        // unequip goes back to the bag
+        m_Fired.Clear();
+        MessageHandlers.Execute(new GC_UnequipSiXiang_Res { EquipGuid = 21, OptResult = 0 });
+        Assert.Equal(new long[] { 20 }, Guids(SX.SXEquipDic[0]));
+        Assert.Equal(new long[] { 1, 21 }, Guids(SX.SiXiangBagList));
+        Assert.Equal(new[] { EEventType.Event_UpdateSXBagList, EEventType.Event_UpdateSXPetBagList }, m_Fired);
+
+        // the mount: the same swap against its own bag and slots
+        m_Fired.Clear();
+        MessageHandlers.Execute(new GC_EquipSiXiang_Res { EquipGuid = 11, OptResult = 30 });
+        Assert.Equal(new long[] { 11 }, Guids(SX.SiXiangPetEquip.Equips));
+        Assert.Equal(new long[] { 10 }, Guids(SX.SiXiangPetList));
+        MessageHandlers.Execute(new GC_UnequipSiXiang_Res { EquipGuid = 11, OptResult = 0 });
+        Assert.Empty(SX.SiXiangPetEquip.Equips);
+        Assert.Equal(new long[] { 10, 11 }, Guids(SX.SiXiangPetList));
+        Assert.Equal(3, m_Fired.Count(e => e == EEventType.Event_UpdateSXPetBagList));
+        Assert.DoesNotContain(EEventType.Event_UpdateSXBagList, m_Fired);
+    }
+}
