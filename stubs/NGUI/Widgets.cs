@@ -62,6 +62,8 @@ public class UIPanel : UIRect
     public Vector2 clipOffset { get; set; }
 
     public Vector4 baseClipRegion { get; set; }
+
+    public string sortingLayerName { get; set; } = "";
 }
 
 public class UIAtlas : MonoBehaviour

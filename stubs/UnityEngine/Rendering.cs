@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine: Camera, Renderer, SkinnedMeshRenderer, MaterialPropertyBlock, Shader, Texture and AudioClip.
+// Stand-in for UnityEngine: Camera, Renderer, ParticleSystemRenderer, SkinnedMeshRenderer, MaterialPropertyBlock, Shader, Texture and AudioClip.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -58,6 +58,11 @@ namespace UnityEngine
             m_Block = new MaterialPropertyBlock();
             m_Block.CopyFrom(properties);
         }
+    }
+
+    public class ParticleSystemRenderer : Renderer
+    {
+        public string sortingLayerName { get; set; } = "";
     }
 
     public class SkinnedMeshRenderer : Renderer

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -19,10 +20,35 @@ public class TimerManager
 
     readonly Dictionary<UpdateTimerType, List<ComponentBase>> m_UpdateTimers = new Dictionary<UpdateTimerType, List<ComponentBase>>();
     float m_NextSecond;
+    readonly List<Timer> m_Timers = new List<Timer>();
+    int m_LastTimerId;
+
+    class Timer
+    {
+        public int Id;
+        public float Due;
+        public float Interval;
+        public int Times;
+        public Action OnTime;
+        public Action OnFinish;
+    }
+
+    // onTime after delay, then every interval, times in all (0: until removed); onFinish after the last
+    public int CreateTimer(float delay, float interval, int times, bool ignoreTimeScale, Action onTime, Action onFinish, Action onRemove, object userData)
+    {
+        m_Timers.Add(new Timer { Id = ++m_LastTimerId, Due = Time.time + delay, Interval = interval, Times = times, OnTime = onTime, OnFinish = onFinish });
+        return m_LastTimerId;
+    }
+
+    public void RemoveTimer(int id)
+    {
+        m_Timers.RemoveAll(timer => timer.Id == id);
+    }
 
     public void Init()
     {
         m_UpdateTimers.Clear();
+        m_Timers.Clear();
         m_NextSecond = Time.time + 1f;
     }
 
@@ -44,6 +70,18 @@ public class TimerManager
 
     public void Update()
     {
+        foreach (var timer in m_Timers.ToArray())
+        {
+            if (Time.time < timer.Due || !m_Timers.Contains(timer))
+                continue;
+            timer.Due += timer.Interval;
+            if (--timer.Times == 0)
+                m_Timers.Remove(timer);
+            if (timer.OnTime != null)
+                timer.OnTime();
+            if (timer.Times == 0 && timer.OnFinish != null)
+                timer.OnFinish();
+        }
         Run(UpdateTimerType.FRAME);
         if (Time.time >= m_NextSecond)
         {

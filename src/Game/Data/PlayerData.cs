@@ -71,6 +71,7 @@ public class PlayerData
     public List<WELTATROArenaRankUnit> OfflineCompetionRankList = new List<WELTATROArenaRankUnit>();
     public List<WELTATROArenaRecord> OfflineCompetionRecordList = new List<WELTATROArenaRecord>();
     public GC_ArenaMatchTarget OfflineCompetionTarget;
+    public TreasureActivityData TreasureActivityData = new TreasureActivityData();
 
     public int CurSceneClassId
     {
@@ -201,6 +202,16 @@ public class MoneyData
     {
         long value;
         return m_Money.TryGetValue(type, out value) ? value : 0;
+    }
+
+    public int GetMoney_YuanBao()
+    {
+        return (int)GetMoneyByType((int)MONEYTYPE.MONEYTYPE_YUANBAO);
+    }
+
+    public int GetMoney_BindYuanBao()
+    {
+        return (int)GetMoneyByType((int)MONEYTYPE.MONEYTYPE_BindYuanBao);
     }
 }
 

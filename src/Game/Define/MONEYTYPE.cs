@@ -2,6 +2,7 @@ namespace Shark
 {
     public enum MONEYTYPE
     {
+        MONEYTYPE_INVALID = -1,
         MONEYTYPE_Money,
         MONEYTYPE_BindMoney,
         MONEYTYPE_YUANBAO,
@@ -66,5 +67,7 @@ namespace Shark
         MONEYTYPE_PrayPoint,
         MONEYTYPE_MoYuPoint,
         MONEYTYPE_StarCraftMenPiao,
+        MONEY_COIN = MONEYTYPE_YUANBAO,
+        MONEY_FLEXIBLE = MONEYTYPE_BindYuanBao,
     }
 }

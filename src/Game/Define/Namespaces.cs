@@ -16,6 +16,9 @@ namespace Games.GlobeDefine
 namespace Games.Item
 {
 }
+namespace Games.UI
+{
+}
 
 namespace Games.LogicObj
 {

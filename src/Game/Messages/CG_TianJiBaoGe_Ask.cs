@@ -34,3 +34,11 @@ namespace Shark
     }
   }
 }
+
+namespace Shark
+{
+  public enum TianJiBaoGeAskType
+  {
+    TianJiBaoGe_OpenCell = 5,
+  }
+}

@@ -71,6 +71,7 @@ namespace Shark
             { typeof(GC_SiXiangEquipEnable_Res), GC_SiXiangEquipEnable_Res_Handler.Execute },
             { typeof(GC_EquipSiXiang_Res), GC_EquipSiXiang_Res_Handler.Execute },
             { typeof(GC_UnequipSiXiang_Res), GC_UnequipSiXiang_Res_Handler.Execute },
+            { typeof(GC_TreasureHunt_Ret), GC_TreasureHunt_RetHandler.Execute },
         };
 
         public static void Execute(object msg)

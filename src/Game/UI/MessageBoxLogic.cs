@@ -49,6 +49,30 @@ public class MessageBoxLogic : ComponentBase
         Open(text, title, okAction, cancelAction, true);
     }
 
+    public static void OpenOKCancelBox(string text, string title, Action<object> okAction, Action<object> cancelAction, object okParam, object cancelParam,
+        NGUIText.Alignment alignment, int okCountDown, int cancelCountDown, string okText, string cancelText)
+    {
+        OpenOKCancelBox(text, title, okAction == null ? (Action)null : () => okAction(okParam), cancelAction == null ? (Action)null : () => cancelAction(cancelParam));
+        GameObject go = UIManager.GetUIByUIInfo(UIInfo.MessageBox);
+        if (go == null)
+        {
+            return;
+        }
+        MessageBoxLogic box = ComponentFactory.Inst.GetComponent<MessageBoxLogic>(go);
+        box.m_Content.alignment = alignment;
+        SetButtonText(box.m_OK, okText);
+        SetButtonText(box.m_Cancel, cancelText);
+    }
+
+    static void SetButtonText(UIButton button, string text)
+    {
+        UILabel label = button.GetComponentInChildren<UILabel>();
+        if (label != null)
+        {
+            label.text = text;
+        }
+    }
+
     static void Open(string text, string title, Action okAction, Action cancelAction, bool withCancel)
     {
         UIManager.ShowUI(UIInfo.MessageBox, (bSucc, param) =>

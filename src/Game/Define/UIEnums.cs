@@ -1,0 +1,10 @@
+// the item cell's ways of showing an item: a Tab_CommonItemParamTypeList id
+public enum UIShowType
+{
+    ItemNormalView = 1,
+}
+
+public enum AnimationType
+{
+    PopUp,
+}
