@@ -24,6 +24,15 @@ namespace Games.Item
             BindFlag = item.ItemBind;
         }
 
+        public void CleanUp()
+        {
+            ItemGuid = 0;
+            ItemId = -1;
+            ItemCount = 0;
+            StartCount = 0;
+            BindFlag = false;
+        }
+
         // the item classes (Tab_CommonItem.ClassID) the code singles out
         public enum EItemType
         {

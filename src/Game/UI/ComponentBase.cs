@@ -37,6 +37,11 @@ public class ComponentBase
             ComponentFactory.Inst.Init(this);
     }
 
+    public void SetRootObjActive(bool active)
+    {
+        gameObject.SetActive(active);
+    }
+
     public AttributeList GetAttrList()
     {
         return gameObject.GetComponent<AttributeList>();

@@ -174,11 +174,6 @@ public class ServerItemProperty : ComponentBase
 // the login screen's tip box: shown while a tip is up
 public class MessageTips : ComponentBase
 {
-    public void SetRootObjActive(bool active)
-    {
-        gameObject.SetActive(active);
-    }
-
     public void HideAllLabel()
     {
         foreach (UILabel label in gameObject.GetComponentsInChildren<UILabel>(true))

@@ -64,8 +64,15 @@ public class UIItemCtrl : ComponentBase
         SetText(m_Name, tab != null ? tab.Name : item != null ? item.ItemId.ToString() : "");
         SetText(m_ItemCount, item != null && item.ItemCount > 1 ? item.ItemCount.ToString() : "");
         SetText(m_Star, item != null && item.StartCount > 0 ? item.StartCount.ToString() : "");
-        m_QualityIcon.spriteName = tab != null ? Utils.GetItemQualityContent(tab.Quality) : "";
+        SetItemQuality();
         m_Add.SetActive(item == null && m_ShowAdd);
+    }
+
+    // the frame of the item's quality
+    public void SetItemQuality()
+    {
+        var tab = Item == null ? null : DataInstance<Tab_CommonItem>.Instance.GetDataById(Item.ItemId);
+        m_QualityIcon.spriteName = tab != null ? Utils.GetItemQualityContent(tab.Quality) : "";
     }
 
     public void SetRolaAtlas(UIAtlas atlas)
