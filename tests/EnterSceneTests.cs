@@ -19,16 +19,7 @@ public class EnterSceneTests : IDisposable
     // the game started and connected to the server stand-in; the loading events recorded
     public EnterSceneTests()
     {
-        bool started = false;
-        GfxMyEventHandler onStarted = () => started = true;
-        GfxLogicBrige.GfxEventManager.RegisterEvent(GfxEventType.LoginScene_CreateComplete, onStarted);
-        StartTests.Boot();
-        StartTests.RunUntil(() => started);
-        GfxLogicBrige.GfxEventManager.UnRegisterEvent(GfxEventType.LoginScene_CreateComplete, onStarted);
-        var output = new StringWriter();
-        m_Server = new GameServer.Server(0, output);
-        NetworkSystem.Instance.ConnectServer("127.0.0.1", m_Server.Port);
-        StartTests.RunUntil(() => NetWorkHelper.Instance.IsConnected && output.ToString().Contains("connected"));
+        m_Server = StartTests.BootAndConnect(new StringWriter());
         m_OnBegin = () => m_Fired.Add("LoadingBegin");
         m_OnEnd = () => m_Fired.Add("LoadingEnd");
         m_OnSceneEnd = () => m_Fired.Add("OnSceneLoadEnd");

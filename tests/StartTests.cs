@@ -13,6 +13,21 @@ public class StartTests
         new GameObject("Launcher").AddComponent<Launcher>();
     }
 
+    // the game started to its login screen and connected to a server stand-in that writes to output
+    public static GameServer.Server BootAndConnect(StringWriter output)
+    {
+        bool started = false;
+        GfxMyEventHandler onStarted = () => started = true;
+        GfxLogicBrige.GfxEventManager.RegisterEvent(GfxEventType.LoginScene_CreateComplete, onStarted);
+        Boot();
+        RunUntil(() => started);
+        GfxLogicBrige.GfxEventManager.UnRegisterEvent(GfxEventType.LoginScene_CreateComplete, onStarted);
+        var server = new GameServer.Server(0, output);
+        NetworkSystem.Instance.ConnectServer("127.0.0.1", server.Port);
+        RunUntil(() => NetWorkHelper.Instance.IsConnected && output.ToString().Contains("connected"));
+        return server;
+    }
+
     public static void RunUntil(Func<bool> done, int seconds = 20)
     {
         var end = DateTime.Now.AddSeconds(seconds);

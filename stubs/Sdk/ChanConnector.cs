@@ -43,6 +43,11 @@ public static class ChanConnector
         Debug.Log("ChanConnector.Pay(" + productName + ", " + productId + ", " + productCount + ", " + price + ", " + productDesc + ", " + leftCoinCount + ", " + roleId + ", " + roleLevel + ", " + roleName + ", " + serverId + ", " + serverName + ", " + vipLevel + ", " + platformProductId + ", " + shopId + ", " + productQuantity + ")");
     }
 
+    public static void SetTradeInfo(string tradeInfo)
+    {
+        Debug.Log("ChanConnector.SetTradeInfo(" + tradeInfo + ")");
+    }
+
     public static void GetProductInfo(string platformProductId)
     {
         Debug.Log("ChanConnector.GetProductInfo(" + platformProductId + ")");

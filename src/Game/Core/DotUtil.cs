@@ -12,6 +12,11 @@ public class DotUtil
         ChanConnector.CustomizedEvent("ScreenDot", (int)screenPos.x + "," + (int)screenPos.y, "");
     }
 
+    public void SDKDot(int dotId)
+    {
+        ChanConnector.CustomizedEvent("SDKDot", dotId.ToString(), "");
+    }
+
     public void TishenDot(int dotId)
     {
         ChanConnector.CustomizedEvent("TishenDot", dotId.ToString(), "");

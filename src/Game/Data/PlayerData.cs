@@ -72,6 +72,12 @@ public class PlayerData
     public List<WELTATROArenaRecord> OfflineCompetionRecordList = new List<WELTATROArenaRecord>();
     public GC_ArenaMatchTarget OfflineCompetionTarget;
     public TreasureActivityData TreasureActivityData = new TreasureActivityData();
+    public List<WELTATROGoldenBadgeData> HuiJiData = new List<WELTATROGoldenBadgeData>();
+    public int TianZunCardDailyGift;
+    public WELTATROVipHaoliData VipHaoliData;
+    public List<WELTATRORechargeActivityData> NewRechareDataList = new List<WELTATRORechargeActivityData>();
+    public WELTATRO_BlackCard BlackCardData;
+    public long FirstRechargeTime;
 
     public int CurSceneClassId
     {
@@ -212,6 +218,11 @@ public class MoneyData
     public int GetMoney_BindYuanBao()
     {
         return (int)GetMoneyByType((int)MONEYTYPE.MONEYTYPE_BindYuanBao);
+    }
+
+    public int GetMoney_TianYu()
+    {
+        return (int)GetMoneyByType((int)MONEYTYPE.MONEYTYPE_TianYuMoney);
     }
 }
 

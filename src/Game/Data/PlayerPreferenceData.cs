@@ -15,6 +15,12 @@ public class PlayerPreferenceData
         set { PlayerPrefs.SetInt("ShowReporterOnStart", value ? 1 : 0); }
     }
 
+    public static int FirstRecharge
+    {
+        get { return PlayerPrefs.GetInt("FirstRecharge", 0); }
+        set { PlayerPrefs.SetInt("FirstRecharge", value); }
+    }
+
     public static int SystemMusic
     {
         get { return PlayerPrefs.GetInt("SystemMusic", 1); }

@@ -72,10 +72,10 @@ namespace DG.Tweening
 {
 }
 
-namespace Games.Item
+namespace UnityEngine.EventSystems
 {
 }
 
-namespace UnityEngine.EventSystems
+namespace Framework.DataStatistics
 {
 }

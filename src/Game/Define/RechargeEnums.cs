@@ -22,5 +22,25 @@ namespace Shark
         Daily = 1,
         Weekly = 2,
         Month = 3,
+        Never = 4,
+        OnlyBonus = 5,
+        SaveMoney = 6,
     }
+}
+
+// PayTip's buttons, in the order of its prefab's button list
+public enum PayTipButtonName
+{
+    Confirm,
+    Cancel,
+    Close,
+    Mnius,
+    Add,
+}
+
+// the string table's rows that code names by enum
+public enum StringDictionaryIdEnum
+{
+    StringDictionaryIdEnum_DQJPayTip = 30001231,
+    StringDictionaryIdEnum_PayTipInCharge = 30001232,
 }

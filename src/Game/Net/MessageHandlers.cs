@@ -72,6 +72,17 @@ namespace Shark
             { typeof(GC_EquipSiXiang_Res), GC_EquipSiXiang_Res_Handler.Execute },
             { typeof(GC_UnequipSiXiang_Res), GC_UnequipSiXiang_Res_Handler.Execute },
             { typeof(GC_TreasureHunt_Ret), GC_TreasureHunt_RetHandler.Execute },
+            { typeof(GC_UseVoucher), GC_UseVoucher_RetHandler.Execute },
+            { typeof(GC_MibeNorGetTradeInfo_Ret), GC_MibeNorGetTradeInfo_RetHandler.Execute },
+            { typeof(GC_RebateRate), GC_RebateRate_RetHandler.Execute },
+            { typeof(GC_ChongJiGift_Ret), GC_ChongJiGift_Ret_RetHandler.Execute },
+            { typeof(GC_ContinueBuy_Ret), GC_ContinueBuy_Ret_Handler.Execute },
+            { typeof(GC_Privilege_Ret), GC_Privilege_Ret_RetHandler.Execute },
+            { typeof(GC_VipHaoli_Ret), GC_VipHaoli_RetHandler.Execute },
+            { typeof(GC_GoldenBadge_Ret), GC_GoldenBadge_Ret_Ret_RetHandler.Execute },
+            { typeof(GC_RechargeActivity_Ret), GC_RechargeActivity_Ret_RetHandler.Execute },
+            { typeof(GC_GetStoreCoin_Ret), GC_GetStoreCoin_Ret_Handler.Execute },
+            { typeof(GC_BlackCard_Ret), GC_BlackCard_Ret_Handler.Execute },
         };
 
         public static void Execute(object msg)

@@ -2,6 +2,11 @@ namespace Shark
 {
     public class Tab_RMB
     {
+        public static DataInstance<Tab_RMB> Instance
+        {
+            get { return DataInstance<Tab_RMB>.Instance; }
+        }
+
         public int ID { get; set; }
         public int Price { get; set; }
         public int ChannelType { get; set; }
@@ -12,5 +17,12 @@ namespace Shark
         public int RefreshType { get; set; }
         public int MDId { get; set; }
         public int LimitValue { get; set; }
+        public string Name { get; set; }
+        public int ShopId { get; set; }
+        public int TianYu { get; set; }
+        public string AOSProductId { get; set; }
+        public string AOS9SProductId { get; set; }
+        public int BuyLevelLimit { get; set; }
+        public int BuyVipLimit { get; set; }
     }
 }

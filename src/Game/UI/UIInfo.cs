@@ -22,6 +22,17 @@ public class UIInfo
     public const int ShenMoStageUI = 3066;
     public const int IOSTiShenUI = 3067;
     public const int EquipTipsUI = 3000;
+    public const int TraditionalPayTip = 864;
+    public const int ConPurchaseItemPanel2003 = 2003;
+    public const int ConPurchaseItemPanel2011 = 2011;
+    public const int PayTip = 3020;
+    public const int ActivityConPurchasePanel = 3021;
+    public const int WingMainUI = 3022;
+    public const int LingGangMainUI = 3023;
+    public const int ShenBingMainUI = 3024;
+    public const int JingPinTeHuiMaiZengSongUI = 3025;
+    public const int XianShiTeMaiMaiZengSongUI = 3026;
+    public const int GanEnHuiKuiMaiZengSongUI = 3027;
 }
 
 public class UITYPE

@@ -1,0 +1,23 @@
+using ProtoBuf;
+
+namespace Shark
+{
+  [global::MessageAttribute((ushort)2306)]
+  [global::ProtoBuf.ProtoContract()]
+  public class GC_ContinueBuy_Ret
+  {
+    private bool IdHasVal;
+    public int _Id;
+
+    [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true)]
+    public int Id
+    {
+      get { return _Id; }
+      set { _Id = value; IdHasVal = true; }
+    }
+    public bool IdSpecified
+    {
+      get { var x = this.Id; return IdHasVal; }
+    }
+  }
+}

@@ -1,0 +1,9 @@
+using ProtoBuf;
+
+namespace Shark
+{
+  [global::ProtoBuf.ProtoContract()]
+  public class WELTATRORechargeActivityData
+  {
+  }
+}
