@@ -1,0 +1,7 @@
+namespace Shark
+{
+    public class Tab_EquipCompoundType
+    {
+        public int Id { get; set; }
+    }
+}

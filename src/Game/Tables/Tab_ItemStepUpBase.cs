@@ -1,0 +1,7 @@
+namespace Shark
+{
+    public class Tab_ItemStepUpBase
+    {
+        public int Id { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Shark
+{
+    public class Tab_OldGodItemBase
+    {
+        public int Id { get; set; }
+        public string Name { get; set; }
+        public string Icon { get; set; }
+    }
+}
