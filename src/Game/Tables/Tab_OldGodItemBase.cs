@@ -4,6 +4,5 @@ namespace Shark
     {
         public int Id { get; set; }
         public string Name { get; set; }
-        public string Icon { get; set; }
     }
 }
