@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using Games.Item;
 using Games.LogicObj;
 using Shark;
 using UnityEngine;
@@ -145,5 +146,112 @@ public class CollectMaiDianTests : IDisposable
         info.ShowHeadInfo(false);
         info.ShowHeadInfo(true);
         Assert.False(board.activeSelf);
+    }
+
+    void Bag(params int[] itemIdAndCount)
+    {
+        for (int i = 0; i < itemIdAndCount.Length; i += 2)
+        {
+            Data.BackPack.GetList().Add(new CItem { ItemId = itemIdAndCount[i], ItemCount = itemIdAndCount[i + 1] });
+        }
+    }
+
+    [Fact]
+    public void SuitItemShowsItsUnlockedPiecesAndTheNextRewardsRedPoint()
+    {
+        Data.AttrData.MenPai = 20;
+        var go = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Prefab/UI/CollectSuit/SuitItem"));
+        var item = ComponentFactory.Inst.CheckAndCreateComponent<SuitItem>(go);
+        var attr = item.GetAttrList();
+        var row = DataInstance<Tab_TaoZhuangBase>.Instance.GetDataById(5);
+        item.Init(row);
+        Assert.Equal("（0/7）", attr.m_lstLabel[1].text);
+        Assert.True(attr.m_lstGameObj[1].activeSelf);
+
+        Bag(30101, 1, 30202, 1, 30201, 1);
+        Data.CollectSuitData.Suits.Add(new WELTATROWuShuangSuit { BaseID = 5, SuitID = -1 });
+        item.Init(row);
+        item.CheckRedPoint();
+        Assert.Equal("青云套装", attr.m_lstLabel[0].text);
+        Assert.Equal("（2/7）", attr.m_lstLabel[1].text);
+        Assert.True(attr.m_lstGameObj[0].activeSelf);
+        Assert.False(attr.m_lstGameObj[1].activeSelf);
+        Assert.True(attr.m_lstGameObj[4].activeSelf);
+
+        Data.CollectSuitData.Suits[0].SuitID = 501;
+        item.CheckRedPoint();
+        Assert.False(attr.m_lstGameObj[4].activeSelf);
+    }
+
+    [Fact]
+    public void GuiZeLingYuSuitShowsByBagLevelOrOpenServerDays()
+    {
+        var data = Data.GuiZeLingYuData;
+        var cfg = GameManager.gameManager.ServerCfg;
+        var oldOpen = cfg.ServerOpenDate;
+        try
+        {
+            Data.AttrData.Level = 50;
+            cfg.ServerOpenDate = DateTime.Now.AddDays(-1);
+            Assert.False(data.IsSuitCanShow(601001));
+            Assert.False(data.IsSuitCanShow(601002));
+            cfg.ServerOpenDate = DateTime.Now.AddDays(-4);
+            Assert.True(data.IsSuitCanShow(601001));
+            Data.AttrData.Level = 49;
+            Assert.False(data.IsSuitCanShow(601001));
+            data.Init(new List<int>(), new List<WELTATROMaiDianSuit> { Suit(601001, 0, 0, 1) });
+            Assert.True(data.IsSuitCanShow(601001));
+
+            cfg.ServerOpenDate = DateTime.Now.AddDays(-6.5);
+            Assert.False(data.IsSuitCanShow(601002));
+            cfg.ServerOpenDate = DateTime.Now.AddDays(-7.5);
+            Assert.True(data.IsSuitCanShow(601002));
+
+            cfg.ServerOpenDate = DateTime.Now;
+            Bag(9002, 1);
+            Assert.True(data.IsSuitCanShow(601001));
+            Assert.False(data.IsSuitCanShow(701001));
+            Assert.False(data.IsSuitCanShow(1));
+        }
+        finally
+        {
+            cfg.ServerOpenDate = oldOpen;
+        }
+    }
+
+    static WELTATROMaiDianSuit Suit(int id, int level, params int[] partLevels)
+    {
+        var suit = new WELTATROMaiDianSuit { Id = id, Level = level };
+        for (int i = 0; i < partLevels.Length; i++)
+        {
+            suit.Parts.Add(new WELTATROMaiDianPart { Id = 60100110 + i * 10, Level = partLevels[i] });
+        }
+        return suit;
+    }
+
+    [Fact]
+    public void GuiZeLingYuRedPointsFollowTheBagAndThePartLevels()
+    {
+        var data = Data.GuiZeLingYuData;
+        data.Init(new List<int>(), new List<WELTATROMaiDianSuit> { Suit(601001, 0, 1, 0) });
+        Assert.False(data.CanShowGuiZeLingYuRedPoint());
+        Bag(9001, 1);
+        Assert.False(data.CanShowPartUnitLvUpRedPoint(601001, 60100110));
+        Bag(9001, 1);
+        Assert.True(data.CanShowPartUnitLvUpRedPoint(601001, 60100110));
+        Assert.True(data.CanShowGuiZeLingYuRedPoint());
+        Assert.False(data.CanShowSuitUnitActiveRedPoint(601001));
+
+        data.Init(new List<int>(), new List<WELTATROMaiDianSuit> { Suit(601001, 0, 2, 1) });
+        Assert.False(data.CanShowPartUnitLvUpRedPoint(601001, 60100110));
+        Assert.True(data.CanShowSuitUnitActiveRedPoint(601001));
+        data.Init(new List<int>(), new List<WELTATROMaiDianSuit> { Suit(601001, 1, 2, 1) });
+        Assert.False(data.CanShowSuitUnitRedPoint(601001));
+        Assert.False(data.CanShowSuitUnitRedPoint(601002));
+
+        Assert.False(data.CanLevelUp(601001));
+        Bag(60100110, 2);
+        Assert.True(data.CanLevelUp(601001));
+        Assert.True(data.CanShowSuitUnitRedPoint(601001));
     }
 }
