@@ -78,6 +78,8 @@ public class PlayerData
     public List<WELTATRORechargeActivityData> NewRechareDataList = new List<WELTATRORechargeActivityData>();
     public WELTATRO_BlackCard BlackCardData;
     public long FirstRechargeTime;
+    public SoulPowerData SoulPowerData = new SoulPowerData();
+    public WarPetData WarPetData = new WarPetData();
 
     public int CurSceneClassId
     {

@@ -1,0 +1,33 @@
+using Shark;
+
+// the strengthen guide's entries: which rule measures a Tab_StrengthenBase row
+public enum EAnalyzeLogiceId
+{
+    ID_SoulPowerCombatPower,
+    ID_WarPet,
+}
+
+// a strengthen-guide rule: how far the player has come toward its row's goal
+public class AnalyzeLogic
+{
+    public EAnalyzeLogiceId AnalyzeId;
+    public Tab_StrengthenBase CurStrengthenBaseData;
+    public int CurValue;
+
+    public void InitAnalyze(EAnalyzeLogiceId id)
+    {
+        AnalyzeId = id;
+    }
+
+    public virtual string GetCurRate(Tab_StrengthenBase vTargetBase = null)
+    {
+        return string.Empty;
+    }
+
+    // the rate shown: the current value over the goal
+    public string SetCurRate(int curValue, string goal)
+    {
+        CurValue = curValue;
+        return curValue + "/" + goal;
+    }
+}
