@@ -105,8 +105,15 @@ namespace Shark
                 LogModule.WarningLog("SendMessage " + msg.GetType().Name + ": not connected");
                 return;
             }
-            lock (m_SendLock)
-                WritePacket(client.GetStream(), msg);
+            try
+            {
+                lock (m_SendLock)
+                    WritePacket(client.GetStream(), msg);
+            }
+            catch (Exception e) when (e is IOException || e is ObjectDisposedException || e is InvalidOperationException)
+            {
+                LogModule.WarningLog("SendMessage " + msg.GetType().Name + ": connection lost: " + e.Message);
+            }
         }
 
         public void Update()
