@@ -1,4 +1,4 @@
-// Stand-in for NGUI: EventDelegate, UIButton, UIEventListener, UIInput, UIProgressBar, UISlider and UICamera.
+// Stand-in for NGUI: EventDelegate, UIButton, UIEventListener, UIEventTrigger, UIInput, UIProgressBar, UISlider and UICamera.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -81,6 +81,17 @@ public class UIEventListener : MonoBehaviour
         {
             onClick(gameObject);
         }
+    }
+}
+
+public class UIEventTrigger : MonoBehaviour
+{
+    public List<EventDelegate> onPress = new List<EventDelegate>();
+    public List<EventDelegate> onRelease = new List<EventDelegate>();
+
+    private void OnPress(bool isPressed)
+    {
+        EventDelegate.Execute(isPressed ? onPress : onRelease);
     }
 }
 

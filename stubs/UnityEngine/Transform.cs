@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine: Transform (parent, ordered children, Find by path, local/world position).
+// Stand-in for UnityEngine: Transform (parent, ordered children, Find by path, local/world position and rotation).
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -13,6 +13,12 @@ namespace UnityEngine
         public Quaternion localRotation { get; set; } = Quaternion.identity;
 
         public Vector3 localScale { get; set; } = Vector3.one;
+
+        public Quaternion rotation
+        {
+            get { return m_Parent == null ? localRotation : m_Parent.rotation * localRotation; }
+            set { localRotation = m_Parent == null ? value : Quaternion.Inverse(m_Parent.rotation) * value; }
+        }
 
         public Vector3 position
         {

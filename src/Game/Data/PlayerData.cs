@@ -38,6 +38,8 @@ public class PlayerData
     public Dictionary<int, bool> RMBRedDic = new Dictionary<int, bool>();
     public bool IsWelcomePanelClose;
     public CollectSuitData CollectSuitData = new CollectSuitData();
+    public GuShenData GuShenData = new GuShenData();
+    public bool IsAreadyShowedBindMessageOnEquipCompound;
     public EquipCollData EquipCollData = new EquipCollData();
     public GuiZeLingYuData GuiZeLingYuData = new GuiZeLingYuData();
     public LongHunData LongHunData = new LongHunData();
