@@ -5,7 +5,7 @@ using Shark;
 using UnityEngine;
 using Xunit;
 
-// the game started and connected to the server stand-in (as EnterSceneTests does), the log captured;
+// the game started and connected to the server stand-in, the login screen sending no login, the log captured;
 // screens are opened with ShowUI, as the host's `show ID` does
 public abstract class GameSessionTests : IDisposable
 {
@@ -16,19 +16,15 @@ public abstract class GameSessionTests : IDisposable
 
     protected GameSessionTests()
     {
-        StartTests.Boot();
-        StartTests.RunUntil(() => UIManager.GetUIByUIInfo(UIInfo.LoginUI) != null);
-        m_Server = new GameServer.Server(0, m_Output);
-        NetworkSystem.Instance.ConnectServer("127.0.0.1", m_Server.Port);
-        StartTests.RunUntil(() => NetWorkHelper.Instance.IsConnected && m_Output.ToString().Contains("connected"));
+        m_Server = StartTests.BootAndConnect(m_Output);
+        NetworkSystem.Instance.IsSendLogin = true;
         Console.SetOut(m_Log);
     }
 
-    public virtual void Dispose()
+    public void Dispose()
     {
         Console.SetOut(m_OldOut);
         Singleton<ObjManager>.Instance.MainPlayer = null;
-        NetworkSystem.Instance.Close();
         m_Server.Execute("quit");
     }
 

@@ -29,6 +29,8 @@ public class UIWidget : UIRect
     public int width { get; set; } = 100;
 
     public int height { get; set; } = 100;
+
+    public Color color { get; set; } = Color.white;
 }
 
 public class UILabel : UIWidget

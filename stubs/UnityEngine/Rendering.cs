@@ -138,6 +138,11 @@ namespace UnityEngine
 
     public class Collider : Component
     {
+        public bool enabled { get; set; } = true;
+    }
+
+    public class BoxCollider : Collider
+    {
     }
 
     public static class Physics

@@ -82,6 +82,7 @@ public class PlayerData
     public long FirstRechargeTime;
     public SoulPowerData SoulPowerData = new SoulPowerData();
     public WarPetData WarPetData = new WarPetData();
+    public CombatPetData m_combatPetData = new CombatPetData();
 
     public int CurSceneClassId
     {
@@ -190,6 +191,12 @@ public class ProductInfoData
     public string realPrice;
     public string currencyCode;
     public string currencySymbol;
+
+    // the price as the store shows it
+    public string GetAllShowInfo()
+    {
+        return currencySymbol + realPrice;
+    }
 }
 
 public class WingData

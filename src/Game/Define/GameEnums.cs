@@ -106,3 +106,23 @@ public enum EEquipPoint
     EEquip_JieZhiSec,
     EEquip_ShouHu,
 }
+
+// the sounds the screens play on a click (Tab_Sounds ids)
+public enum SoundSetting
+{
+    SOUND_BTN_ON_CLICK = 22003,
+    SOUND_HELP_ON_CLICK = 22021,
+}
+
+// how an item slot shows its item: rows of Tab_CommonItemParamTypeList
+public enum ItemShowType
+{
+    IST_WAREHOUSE = 2101,
+    IST_COMBATPET_COPYSCENE = 2109,
+}
+
+// the kinds of the combat-pet copy scene's stages
+public enum StageType
+{
+    ST_SimpleStage = 1,
+}

@@ -26,4 +26,12 @@ namespace Shark
         EMD_Activit,
         EMD_TotalRMBRechargeMoney,
     }
+
+    public enum EMissionFlagId
+    {
+        EMF_AlreadyClickFBCommunityPanel,
+        EMF_AlreadyClickFacebookUrl,
+        EMF_AlreadyGetFacebookReward,
+        EMF_AlreadyGetBindSdkAccountReward,
+    }
 }

@@ -32,10 +32,24 @@ public class MissionManager
 public class MissionList
 {
     public Dictionary<EMissionDataId, int> MissionData = new Dictionary<EMissionDataId, int>();
+    public HashSet<EMissionFlagId> MissionFlags = new HashSet<EMissionFlagId>();
 
     public int GetMissionDataById(EMissionDataId id)
     {
         int value;
         return MissionData.TryGetValue(id, out value) ? value : 0;
+    }
+
+    public bool GetMissionFlagById(EMissionFlagId id)
+    {
+        return MissionFlags.Contains(id);
+    }
+
+    public void SetMissionFlagById(EMissionFlagId id, bool value)
+    {
+        if (value)
+            MissionFlags.Add(id);
+        else
+            MissionFlags.Remove(id);
     }
 }

@@ -4,5 +4,7 @@ namespace Shark
     {
         public int Id { get; set; }
         public int SceneId { get; set; }
+        public int CostItemID { get; set; }
+        public int CostNum { get; set; }
     }
 }

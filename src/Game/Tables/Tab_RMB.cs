@@ -24,5 +24,8 @@ namespace Shark
         public string AOS9SProductId { get; set; }
         public int BuyLevelLimit { get; set; }
         public int BuyVipLimit { get; set; }
+        public int YuanBao { get; set; }
+        public int ShowLevelLimit { get; set; }
+        public int ShowVipLimit { get; set; }
     }
 }

@@ -16,5 +16,11 @@ namespace Shark
         public int CopySceneID { get; set; }
         public bool ChangeSceneFlyEffect { get; set; }
         public bool IsShowBossMov { get; set; }
+        public bool CanEnterCopyScene { get; set; }
+
+        public int SceneID
+        {
+            get { return CopySceneID; }
+        }
     }
 }

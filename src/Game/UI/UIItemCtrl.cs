@@ -18,6 +18,7 @@ public class UIItemCtrl : ComponentBase
     bool m_ShowTipsBtn = true;
     bool m_ShowGetWay = true;
     bool m_ShowAdd;
+    int m_NeedCount = -1;
 
     public CItem Item { get; private set; }
 
@@ -62,7 +63,7 @@ public class UIItemCtrl : ComponentBase
         Item = item;
         var tab = item == null ? null : DataInstance<Tab_CommonItem>.Instance.GetDataById(item.ItemId);
         SetText(m_Name, tab != null ? tab.Name : item != null ? item.ItemId.ToString() : "");
-        SetText(m_ItemCount, item != null && item.ItemCount > 1 ? item.ItemCount.ToString() : "");
+        SetText(m_ItemCount, item == null ? "" : m_NeedCount >= 0 ? item.ItemCount + "/" + m_NeedCount : item.ItemCount > 1 ? item.ItemCount.ToString() : "");
         SetText(m_Star, item != null && item.StartCount > 0 ? item.StartCount.ToString() : "");
         SetItemQuality();
         m_Add.SetActive(item == null && m_ShowAdd);
@@ -117,6 +118,20 @@ public class UIItemCtrl : ComponentBase
     public void SetNoneBtnOnClick()
     {
         m_ClickNone = true;
+    }
+
+    // the count shows as owned/needed
+    public void SetNeedCount(int needCount, bool bShowNeed)
+    {
+        m_NeedCount = bShowNeed ? needCount : -1;
+    }
+
+    // a click shows the tips without their buttons
+    public void SetBtnOnClickNoneBtn()
+    {
+        m_Click = null;
+        m_ClickNone = false;
+        m_ShowTipsBtn = false;
     }
 
     // a click shows the tips without their buttons and without where the item is got

@@ -53,6 +53,11 @@ public class UIManager
         }
     }
 
+    public static void SetCardIcon(UISprite sprite, string iconName)
+    {
+        SetSprite(sprite, iconName);
+    }
+
     public static string GetUIDir(string path)
     {
         return "Prefab/UI/";

@@ -127,7 +127,7 @@ public class CoinSceneSelect : ComponentBase
             m_Label_1.text = StrDictionary.GetClientDictionaryString(30006010);
             UIChecker.SetActive(m_Label, true);
             m_Label_2.text = StrDictionary.GetClientDictionaryString(30006011, (int)nTime);
-            if (nTime <= 0)
+            if (nTime <= 0 && !bHasSelectOne)
             {
                 for (int i = 0; i < vList.Count; i++)
                 {

@@ -1,0 +1,7 @@
+namespace Shark
+{
+    public class Tab_GoldCopyAward
+    {
+        public int ID { get; set; }
+    }
+}
