@@ -1,4 +1,4 @@
-// Stand-in for NGUI: UIGrid, UIScrollView and UIDragScrollView.
+// Stand-in for NGUI: UIGrid, UIScrollView, UIDragScrollView and SpringPanel.
 using UnityEngine;
 
 public class UIGrid : MonoBehaviour
@@ -29,4 +29,18 @@ public class UIScrollView : MonoBehaviour
 public class UIDragScrollView : MonoBehaviour
 {
     public UIScrollView scrollView;
+}
+
+public class SpringPanel : MonoBehaviour
+{
+    public Vector3 target;
+
+    // springs the panel to the position: here it is there at once
+    public static SpringPanel Begin(GameObject go, Vector3 pos, float strength)
+    {
+        SpringPanel sp = go.GetComponent<SpringPanel>() ?? go.AddComponent<SpringPanel>();
+        sp.target = pos;
+        go.transform.localPosition = pos;
+        return sp;
+    }
 }

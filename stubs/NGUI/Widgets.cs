@@ -26,11 +26,11 @@ public class UIWidget : UIRect
 
     public float alpha { get; set; } = 1f;
 
+    public Color color { get; set; } = Color.white;
+
     public int width { get; set; } = 100;
 
     public int height { get; set; } = 100;
-
-    public Color color { get; set; } = Color.white;
 }
 
 public class UILabel : UIWidget

@@ -9,6 +9,11 @@ namespace UnityEngine
         public float y;
         public float z;
 
+        public Vector3(float x, float y)
+            : this(x, y, 0f)
+        {
+        }
+
         public Vector3(float x, float y, float z)
         {
             this.x = x;

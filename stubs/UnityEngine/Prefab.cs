@@ -372,6 +372,11 @@ namespace UnityEngine
             {
                 foreach (FieldInfo f in t.GetFields(Members))
                 {
+                    if (f.IsNotSerialized)
+                    {
+                        f.SetValue(c, null);
+                        continue;
+                    }
                     object value = f.GetValue(c);
                     object copy = RemapValue(value, map);
                     if (!ReferenceEquals(copy, value))

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine: Camera, Renderer, ParticleSystemRenderer, SkinnedMeshRenderer, MaterialPropertyBlock, Shader, Texture and AudioClip.
+// Stand-in for UnityEngine: Camera, Renderer, ParticleSystem, ParticleSystemRenderer, SkinnedMeshRenderer, MaterialPropertyBlock, Shader, Texture and AudioClip.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -58,6 +58,10 @@ namespace UnityEngine
             m_Block = new MaterialPropertyBlock();
             m_Block.CopyFrom(properties);
         }
+    }
+
+    public class ParticleSystem : Component
+    {
     }
 
     public class ParticleSystemRenderer : Renderer

@@ -58,6 +58,7 @@ public class GameManager
     public List<MeshControlHelper> m_MeshCtrHelpers = new List<MeshControlHelper>();
     public PillarLogicHelper PillarLogicHelper;
     public SoundManager SoundManager = new SoundManager();
+    public SceneHelper SceneHelper = new SceneHelper();
     public MissionManager MissionManager = new MissionManager();
     public TeamManager TeamManager = new TeamManager();
     public Dictionary<int, long> CopySceneCDTime = new Dictionary<int, long>();
@@ -100,6 +101,7 @@ public class GameManager
         NetworkSystem.Instance.Update();
         TimerManager.Inst.Update();
         ABManager.Update();
+        EffectManager.Instance.Update();
     }
 
     public void LateUpdate()

@@ -9,4 +9,9 @@ public class StartCoroutineManager : MonoBehaviour
     {
         inst = this;
     }
+
+    public void StopCor(Coroutine routine)
+    {
+        StopCoroutine(routine);
+    }
 }

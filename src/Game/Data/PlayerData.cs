@@ -19,6 +19,7 @@ public class PlayerData
     public CItemContainer BackPack = new CItemContainer { ContainerSize = 100 };
     public SiXiangData SiXiangData = new SiXiangData();
     public CItem TipItem;
+    public InlayData InlayData = new InlayData();
     public int ChangeJobId;
     public int VipLvl;
     public long PlayerCreateTime;

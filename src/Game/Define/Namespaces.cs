@@ -79,3 +79,11 @@ namespace UnityEngine.EventSystems
 namespace Framework.DataStatistics
 {
 }
+
+namespace Games.Seven
+{
+}
+
+namespace CustomLitJson
+{
+}

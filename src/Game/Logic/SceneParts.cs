@@ -115,3 +115,12 @@ public class PillarLogicHelper
         IsEnabled = false;
     }
 }
+
+// which scene is running: a scene change is seen by its index changing
+public class SceneHelper
+{
+    public int GetCurActiveSceneIndex()
+    {
+        return GameManager.gameManager.RunningScene;
+    }
+}

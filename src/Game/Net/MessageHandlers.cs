@@ -83,6 +83,7 @@ namespace Shark
             { typeof(GC_RechargeActivity_Ret), GC_RechargeActivity_Ret_RetHandler.Execute },
             { typeof(GC_GetStoreCoin_Ret), GC_GetStoreCoin_Ret_Handler.Execute },
             { typeof(GC_BlackCard_Ret), GC_BlackCard_Ret_Handler.Execute },
+            { typeof(GC_NewCompound_Ret), GC_NewCompound_RetHandler.Execute },
         };
 
         public static void Execute(object msg)

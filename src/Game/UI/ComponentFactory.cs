@@ -4,6 +4,7 @@ using UnityEngine;
 // carries Unity's OnEnable/OnDisable/OnDestroy to the ComponentBase it holds
 public class ComponentBehaviour : MonoBehaviour
 {
+    [System.NonSerialized]
     public ComponentBase Component;
 
     void OnEnable()

@@ -33,6 +33,7 @@ public class UIInfo
     public const int JingPinTeHuiMaiZengSongUI = 3025;
     public const int XianShiTeMaiMaiZengSongUI = 3026;
     public const int GanEnHuiKuiMaiZengSongUI = 3027;
+    public const int SelectListTipsUI = 482;
 }
 
 public class UITYPE

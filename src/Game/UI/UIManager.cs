@@ -37,6 +37,19 @@ public class UIManager
         return node;
     }
 
+    // colour: "[RRGGBB]" or "[RRGGBBAA]"
+    public static void SetLabelColor(UILabel label, string color)
+    {
+        label.color = Instance().getColorByString(color);
+    }
+
+    // "have/need", have in green when enough, else in red
+    public static void SetItemNumLabelByTowColor(UILabel label, int have, int need)
+    {
+        label.text = (have >= need ? "[34BA45]" : "[FF5D6B]") + have + "[-]/" + need;
+        label.gameObject.SetActive(true);
+    }
+
     public static void SetLabel(UILabel label, string text)
     {
         if (label != null)

@@ -3302,4 +3302,9 @@ public class Utils
     {
         return GfxLogicBrige.IsUse2UI && !Utils.IsUseChineseRes();
     }
+
+    public enum EItemShowType
+    {
+        MarketBase = 1600,
+    }
 }

@@ -1,0 +1,145 @@
+using System;
+using System.Collections.Generic;
+using Games.Item;
+using Shark;
+using UnityEngine;
+using Xunit;
+
+// the SiXiang compound page on its own prefab, the select list (UI 482) it opens, the server stand-in answering
+public class SXCompoundTests : IClassFixture<GameSession>, IDisposable
+{
+    const string P = "BaseUIRoot/SXEquipCompoundPanel/";
+    readonly GameSession m_Session;
+    readonly PlayerData m_OldData;
+    readonly List<bool> m_CzEffect = new List<bool>();
+    readonly Action<bool> m_OnCzEffect;
+    GameObject m_Page;
+
+    public SXCompoundTests(GameSession session)
+    {
+        m_Session = session;
+        m_OldData = GameManager.gameManager.PlayerDataPool;
+        GameManager.gameManager.PlayerDataPool = new PlayerData();
+        GameManager.gameManager.PlayerDataPool.BackPack.GetList().Add(new CItem { ItemId = 9001, ItemCount = 1 });
+        m_OnCzEffect = on => m_CzEffect.Add(on);
+        CEventManager.Instance.RegisterEvent(EEventType.Event_SetDiamondCzEffectActive, m_OnCzEffect);
+    }
+
+    public void Dispose()
+    {
+        CEventManager.Instance.UnRegisterEvent(EEventType.Event_SetDiamondCzEffectActive, m_OnCzEffect);
+        UnityEngine.Object.Destroy(m_Page);
+        UIManager.CloseUI(UIInfo.SelectListTipsUI);
+        Player.Frame();
+        GameManager.gameManager.PlayerDataPool = m_OldData;
+    }
+
+    static SiXiangData SX
+    {
+        get { return GameManager.gameManager.PlayerDataPool.SiXiangData; }
+    }
+
+    SXEquipCompoundPanel Open(bool init = true)
+    {
+        m_Page = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Prefab/UI/SiXiang/SXEquipCompoundPanel"), GameObject.Find("UI Root/BaseUIRoot").transform);
+        m_Page.name = "SXEquipCompoundPanel";
+        var panel = ComponentFactory.Inst.CheckAndCreateComponent<SXEquipCompoundPanel>(m_Page);
+        if (init)
+            panel.Init(DataInstance<Tab_ItemCompoundType>.Instance.ListData);
+        return panel;
+    }
+
+    static void Click(string path)
+    {
+        Assert.Null(UIDriver.Click(path));
+    }
+
+    static string Text(string path)
+    {
+        return UIDriver.Find(path).GetComponent<UILabel>().text;
+    }
+
+    static bool Active(string path)
+    {
+        var go = UIDriver.Find(path);
+        return go != null && go.activeInHierarchy;
+    }
+
+    static string Tip
+    {
+        get { return Text("TipUIRoot/Tip"); }
+    }
+
+    [Fact]
+    public void CompoundPageFillsItsSlotsAndSendsTheCompound()
+    {
+        SX.SiXiangPetList.AddRange(new[] { SiXiangTests.E(31, 6100), SiXiangTests.E(32, 6100), SiXiangTests.E(33, 6101) });
+        Open();
+
+        // the role tab opens on its first compound: target, material count, cost, two slots open, rate
+        Assert.Equal(2, UIDriver.Find(P + "Tabs/SubGrid").transform.childCount);
+        Assert.EndsWith("青龙·戟", Text(P + "Center/TargetName"));
+        Assert.Equal("[34BA45]1[-]/1", Text(P + "Center/Material/Count"));
+        Assert.Equal("100", Text(P + "Right/Bottom/Money/Cost"));
+        Assert.True(Active(P + "Center/Slot2/Empty") && Active(P + "Center/Slot3/Lock"));
+        Assert.Equal("成功率：0%", Text(P + "Right/Bottom/Rate"));
+
+        // the mount tab has one compound; an empty slot offers the fitting items, a pick fills it
+        Click(P + "Tabs/MainGrid/1");
+        Assert.EndsWith("麒麟·角", Text(P + "Center/TargetName"));
+        Click(P + "Center/Slot1");
+        Assert.Equal(2, UIDriver.Find("PopUIRoot/SelectEquipListPanel/List/Grid").transform.childCount);
+        Click("PopUIRoot/SelectEquipListPanel/List/Grid/Row(Clone)");
+        Assert.Null(UIManager.GetUIByUIInfo(UIInfo.SelectListTipsUI));
+        Assert.Equal("麒麟·角", Text(P + "Center/Slot1/Item/Name"));
+        Assert.Equal("成功率：0%", Text(P + "Right/Bottom/Rate"));
+
+        // all-compound fills the other slot; compound sends the slots' items
+        Click(P + "Right/AllCompound");
+        Assert.True(Active(P + "Center/Slot2/Item"));
+        Assert.Equal("成功率：100%", Text(P + "Right/Bottom/Rate"));
+        Click(P + "Right/Compound");
+        m_Session.Received("CG_NewCompound_Ask {\"ItemId\":6102,\"IsEquipCompound\":false,\"MaterialEquip\":[31,32]}");
+        Assert.Equal(new long[] { 33 }, SX.SiXiangPetList.ConvertAll(e => e.ItemGuid));
+
+        // success: the effects show, then after 1.666 s the page's effect comes back, and the effects go after their time
+        m_CzEffect.Clear();
+        m_Session.Send("GC_NewCompound_Ret {\"Result\":true}", () => Active(P + "Center/Effect1/WS_UI_hecheng_02") && Active(P + "Center/Effect1/WS_UI_hecheng_03"));
+        Assert.Equal(new[] { false }, m_CzEffect);
+        float start = Time.time;
+        StartTests.RunUntil(() => m_CzEffect.Count == 2);
+        Assert.InRange(Time.time - start, 1.6f, 1.8f);
+        Assert.True(m_CzEffect[1]);
+        StartTests.RunUntil(() => UIDriver.Find(P + "Center/Effect1").transform.childCount == 0);
+    }
+
+    [Fact]
+    public void CompoundChecksStopItWithTheirTips()
+    {
+        var panel = Open(false);
+        Click(P + "Right/Compound");
+        Assert.Equal("请选择要合成的物品", Tip);
+
+        panel.Init(DataInstance<Tab_ItemCompoundType>.Instance.ListData);
+        GameManager.gameManager.PlayerDataPool.BackPack.ContainerSize = 1;
+        Click(P + "Right/Compound");
+        Assert.Equal("背包已满，请先清理背包", Tip);
+        GameManager.gameManager.PlayerDataPool.BackPack.ContainerSize = 100;
+        Click(P + "Right/Compound");
+        Assert.Equal("合成材料不足", Tip);
+
+        // no fitting item: the list opens empty with its tip
+        Click(P + "Center/Slot1");
+        Assert.Equal(0, UIDriver.Find("PopUIRoot/SelectEquipListPanel/List/Grid").transform.childCount);
+        Assert.Equal("没有可放入的装备", Tip);
+        Click("PopUIRoot/SelectEquipListPanel/Close");
+
+        SX.SiXiangBagList.AddRange(new[] { SiXiangTests.E(41, 5110), SiXiangTests.E(42, 5110) });
+        Click(P + "Right/AllCompound");
+        Assert.Equal("成功率：100%", Text(P + "Right/Bottom/Rate"));
+        Click(P + "Right/Compound");
+        Assert.Equal("绑定银两不足", Tip);
+
+        m_Session.Send("GC_NewCompound_Ret {\"Result\":false}", () => Tip == "合成失败");
+    }
+}
