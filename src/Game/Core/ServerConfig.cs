@@ -8,4 +8,5 @@ public class ServerConfig
     public DateTime StarCraftEndTime;
     public int ActivityPrayActivityId;
     public int ActivityPrayWorldLevel;
+    public int DZGDrawActivityIndex;
 }

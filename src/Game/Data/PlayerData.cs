@@ -83,11 +83,20 @@ public class PlayerData
     public long FirstRechargeTime;
     public SoulPowerData SoulPowerData = new SoulPowerData();
     public WarPetData WarPetData = new WarPetData();
+    public List<int> FunctionOpen = new List<int>();
+    public List<int> BaiWanHaoLiRewardList = new List<int>();
+    public GC_QianKunDuoBao GMHaoLiData;
+    public DestinyData DestinyData = new DestinyData();
     public CombatPetData m_combatPetData = new CombatPetData();
 
     public int CurSceneClassId
     {
         get { return SceneClassID; }
+    }
+
+    public List<int> m_FunctionOpen
+    {
+        get { return FunctionOpen; }
     }
 
     public AttrData m_AttrData

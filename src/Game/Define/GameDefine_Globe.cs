@@ -18,4 +18,10 @@ namespace Games.GlobeDefine
             KINGMOBAI_BOMB,
         }
     }
+
+    // the red points of the main screen's top-left buttons
+    public enum ETopLeftRedPointType
+    {
+        Type_DestinyUI,
+    }
 }

@@ -25,6 +25,12 @@ namespace Shark
         EMD_Pay_Numer,
         EMD_Activit,
         EMD_TotalRMBRechargeMoney,
+        EMD_ChongJiGiftAward,
+        EMD_TotalLoginDays,
+        EMD_VipDailyGiftNew,
+        EMD_VipDailyGiftGetFlag,
+        EMD_RongYaoLotteryGeRewardId,
+        EMD_RongYaoLotteryCount,
     }
 
     public enum EMissionFlagId
@@ -33,5 +39,13 @@ namespace Shark
         EMF_AlreadyClickFacebookUrl,
         EMF_AlreadyGetFacebookReward,
         EMF_AlreadyGetBindSdkAccountReward,
+        EMF_VipProbationFlag,
+    }
+
+    // the bits of PlayerData.FunctionOpen: the functions the player has opened
+    public enum EFunctionOpened
+    {
+        Hebi,
+        Destiny,
     }
 }

@@ -87,3 +87,11 @@ namespace Games.Seven
 namespace CustomLitJson
 {
 }
+
+namespace GCGame.Table
+{
+}
+
+namespace PriraVioLogicDll
+{
+}

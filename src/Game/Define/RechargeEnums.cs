@@ -25,6 +25,10 @@ namespace Shark
         Never = 4,
         OnlyBonus = 5,
         SaveMoney = 6,
+        ForEver = 4,
+        Activity = 5,
+        Limit = -1,
+        NoOpen = 0,
     }
 }
 
@@ -43,4 +47,11 @@ public enum StringDictionaryIdEnum
 {
     StringDictionaryIdEnum_DQJPayTip = 30001231,
     StringDictionaryIdEnum_PayTipInCharge = 30001232,
+}
+
+// the kinds of Tab_OperationActivityGift rows
+public enum EOperationActivityType
+{
+    Type_FirRecharge = 1,
+    Type_FirDailyRecharge = 2,
 }

@@ -1,0 +1,7 @@
+namespace Shark
+{
+    public class Tab_GoldenBadgeBase
+    {
+        public int Id { get; set; }
+    }
+}
