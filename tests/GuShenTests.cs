@@ -106,4 +106,52 @@ public class GuShenTests : IClassFixture<GameSession>, IDisposable
             UnityEngine.Object.DestroyImmediate(sub.gameObject);
         }
     }
+
+    [Fact]
+    public void SelectListOffersTheFittingItemsAndARowFillsTheSlot()
+    {
+        var page = Page();
+        var bag = GameManager.gameManager.PlayerDataPool.GuShenData.BagItemList;
+        bag.Add(new WELTATROOldGodItemUnit { Guid = 1, Id = 4001 });
+        bag.Add(new WELTATROOldGodItemUnit { Guid = 2, Id = 4001 });
+        bag.Add(new WELTATROOldGodItemUnit { Guid = 3, Id = 4009 });
+        bag.Add(new WELTATROOldGodItemUnit { Guid = 4, Id = 4001 });
+        Slot(page, 0).SetSate(GuShenEquipItemInfo.EState.Item, bag[1]);
+        var list = Open(page);
+        var grid = UIDriver.Find("PopUIRoot/SelectEquipListPanel/List/Grid").transform;
+        Assert.Equal(2, grid.childCount);
+        var row = grid.GetChild(0).gameObject;
+        var item = ComponentFactory.Inst.GetComponent<GuShenEquipTableItem>(row);
+        Assert.Equal("古神之刃", item.m_nameLabel.text);
+        Assert.Equal("选择古神装备", list.GetAttrList().m_lstLabel[0].text);
+
+        row.SendMessage("OnPress", true);
+        Assert.True(item.Selected && !item.m_unSelectedBg.activeSelf);
+        row.SendMessage("OnPress", false);
+        Assert.False(item.Selected);
+
+        Assert.Null(UIDriver.Click("PopUIRoot/SelectEquipListPanel/List/Grid/" + row.name));
+        Player.Frames(1);
+        Assert.Null(UIManager.GetUIByUIInfo(UIInfo.SelectListTipsUI));
+        Assert.Same(item.m_equipInfo, Slot(page, 1).m_CItem);
+        Assert.NotSame(bag[1], item.m_equipInfo);
+        Assert.Equal("成功率：100%", page.GetAttrList().m_lstLabel[0].text);
+
+        bag.RemoveAll(u => u.Id == 4001 && u.Guid != 2);
+        bag.Add(new WELTATROOldGodItemUnit { Guid = 5, Id = 4001 });
+        Slot(page, 1).SetSate(GuShenEquipItemInfo.EState.Item, bag[2]);
+        Open(page);
+        Assert.Null(UIDriver.Find("PopUIRoot/SelectEquipListPanel/List/Grid/GuShenRow(Clone)"));
+        Assert.Equal("没有可放入的装备", UIDriver.Find("TipUIRoot/Tip").GetComponent<UILabel>().text);
+        UIManager.CloseUI(UIInfo.SelectListTipsUI);
+    }
+
+    // the page's opener is not in this program: the test opens UI 482 with the GuShen list on it, as the page's slot would
+    static SelectGuShenEquipListPanel Open(GuShenEquipCompoundPanel page)
+    {
+        UIManager.ShowUI(UIInfo.SelectListTipsUI);
+        var list = ComponentFactory.Inst.CheckAndCreateComponent<SelectGuShenEquipListPanel>(UIManager.GetUIByUIInfo(UIInfo.SelectListTipsUI));
+        list.Init(page, Slot(page, 1));
+        return list;
+    }
 }
