@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Shark;
+using UnityEngine;
 using Xunit;
 
 // SiXiang equipment: the server's messages through the handler table, on a fresh player's data
@@ -119,5 +120,41 @@ public class SiXiangTests : IDisposable
         Assert.Equal(new long[] { 10, 11 }, Guids(SX.SiXiangPetList));
         Assert.Equal(3, m_Fired.Count(e => e == EEventType.Event_UpdateSXPetBagList));
         Assert.DoesNotContain(EEventType.Event_UpdateSXBagList, m_Fired);
+    }
+
+    static UILabel Label(GameObject root, string path)
+    {
+        return root.transform.Find(path).GetComponent<UILabel>();
+    }
+
+    [Fact]
+    public void TipsShowTheSuitStagesByThePiecesWorn()
+    {
+        MessageHandlers.Execute(Info(0));
+        var go = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Prefab/UI/SiXiang/SiXiangTipsItem"));
+        try
+        {
+            var tips = ComponentFactory.Inst.CheckAndCreateComponent<SiXiangTipsItem>(go);
+            tips.Init(5111);
+            Assert.Equal("青龙套装", Label(go, "Title").text);
+            Assert.Equal("[34BA45]1件套[-]", Label(go, "Table/Stage0/Type").text);
+            Assert.Equal(new[] { "[34BA45]生命[-]", "[34BA45]+ 500[-]", "[34BA45]攻击[-]" }, new[] { "N0", "V0", "N1" }.Select(n => Label(go, "Table/Stage0/" + n).text));
+            Assert.False(Label(go, "Table/Stage0/N2").gameObject.activeSelf);
+            Assert.Equal("[7D7D7D]2件套[-]", Label(go, "Table/Stage1/Type").text);
+            Assert.False(go.transform.Find("Table/Stage2").gameObject.activeSelf);
+            Assert.Equal(25 + 2 * 10 + 3 * 30, tips.Height);
+
+            // another player's fusion suit: its pieces counted, its active attribute in green
+            var data = new WELTATROEquipFusionData { BaseId = 7 };
+            data.ActiveSuitAttr.Add(701);
+            tips.InitOtherPlayer(7, 1, data, new List<WELTATROEquipFusionData> { data, new WELTATROEquipFusionData { BaseId = 7 }, new WELTATROEquipFusionData { BaseId = 8 } });
+            Assert.Equal(new[] { "炎煌套装", "已装备2件", "攻击", "+ 80" }, new[] { "Title", "Count", "N0", "V0" }.Select(n => Label(go, n).text));
+            Assert.Equal(UIManager.Instance().getColorByString("[5fffb9ff]"), Label(go, "N0").color);
+            Assert.False(Label(go, "N1").gameObject.activeSelf);
+        }
+        finally
+        {
+            UnityEngine.Object.DestroyImmediate(go);
+        }
     }
 }

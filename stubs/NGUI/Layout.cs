@@ -1,4 +1,4 @@
-// Stand-in for NGUI: UIGrid, UIScrollView, UIDragScrollView and SpringPanel.
+// Stand-in for NGUI: UIGrid, UITable, UIScrollView, UIDragScrollView, UICenterOnChild and SpringPanel.
 using UnityEngine;
 
 public class UIGrid : MonoBehaviour
@@ -43,4 +43,29 @@ public class SpringPanel : MonoBehaviour
         go.transform.localPosition = pos;
         return sp;
     }
+}
+
+public class UITable : MonoBehaviour
+{
+    public Vector2 padding;
+
+    // lays the active children out in a column, each below the one before by its height
+    public void Reposition()
+    {
+        float y = 0f;
+        for (int i = 0; i < transform.childCount; i++)
+        {
+            Transform child = transform.GetChild(i);
+            if (child.gameObject.activeSelf)
+            {
+                child.localPosition = new Vector3(0f, y, 0f);
+                UIWidget w = child.GetComponent<UIWidget>();
+                y -= (w != null ? w.height : 0) + padding.y;
+            }
+        }
+    }
+}
+
+public class UICenterOnChild : MonoBehaviour
+{
 }

@@ -59,6 +59,7 @@ public class GameManager
     public PillarLogicHelper PillarLogicHelper;
     public SoundManager SoundManager = new SoundManager();
     public SceneHelper SceneHelper = new SceneHelper();
+    public EquipFusionManager EquipFusionManager = new EquipFusionManager();
     public MissionManager MissionManager = new MissionManager();
     public TeamManager TeamManager = new TeamManager();
     public Dictionary<int, long> CopySceneCDTime = new Dictionary<int, long>();

@@ -37,6 +37,19 @@ public class UIManager
         return node;
     }
 
+    // an attribute's name (Tab_AttrBase)
+    public static string GetAttrNameById(int attrId)
+    {
+        Tab_AttrBase attr = DataInstance<Tab_AttrBase>.Instance.GetDataById(attrId);
+        return attr != null ? attr.Name : "";
+    }
+
+    // an attribute's value as shown: the attributes of this program are plain numbers
+    public static string GetAttrValueTxt(int value, EPropertyType type)
+    {
+        return value.ToString();
+    }
+
     // colour: "[RRGGBB]" or "[RRGGBBAA]"
     public static void SetLabelColor(UILabel label, string color)
     {
