@@ -151,6 +151,7 @@ public class BaiWanHaoLiMainPanel : PopUIControl
     {
 
         UIManager.AddCacheUIInfo(tabIndex);
+        GameManager.gameManager.PlayerDataPool.BaiWanHaoLiTabID = tabIndex + 1;
 
         m_rightTabs.SwitchTab(tabIndex);
         switch (tabIndex)
@@ -164,7 +165,5 @@ public class BaiWanHaoLiMainPanel : PopUIControl
                 SetPanelActiveOfCommond((int)TabType.Day);
                 break;
         }
-
-        GameManager.gameManager.PlayerDataPool.BaiWanHaoLiTabID = tabIndex + 1;
     }
 }

@@ -35,7 +35,16 @@ public static class NGUITools
 
     public static void HideChildren(this UIGrid grid, GameObject pool, int start = 0)
     {
-        Transform t = grid.transform;
+        HideChildren(grid.transform, pool, start);
+    }
+
+    public static void HideChildren(this UITable table, GameObject pool, int start = 0)
+    {
+        HideChildren(table.transform, pool, start);
+    }
+
+    static void HideChildren(Transform t, GameObject pool, int start)
+    {
         while (t.childCount > start)
         {
             Transform child = t.GetChild(start);

@@ -77,6 +77,12 @@ namespace UnityEngine
             return x.GetHashCode() ^ y.GetHashCode() << 2 ^ z.GetHashCode() >> 2;
         }
 
+        public static float Distance(Vector3 a, Vector3 b)
+        {
+            Vector3 d = a - b;
+            return (float)Math.Sqrt(d.x * d.x + d.y * d.y + d.z * d.z);
+        }
+
         public override string ToString()
         {
             return string.Format("({0:F1}, {1:F1}, {2:F1})", x, y, z);
@@ -201,6 +207,11 @@ namespace UnityEngine
         public static Color green
         {
             get { return new Color(0f, 1f, 0f, 1f); }
+        }
+
+        public static Color red
+        {
+            get { return new Color(1f, 0f, 0f, 1f); }
         }
     }
 

@@ -65,6 +65,8 @@ public class GameManager
     public Dictionary<int, long> CopySceneCDTime = new Dictionary<int, long>();
     public OtherPlayerData OtherPlayerData = new OtherPlayerData();
     public ServerConfig ServerCfg = new ServerConfig();
+    public GroupPointsManager GroupPointsManager = new GroupPointsManager();
+    public MessageTipManager MessagtTipManager = new MessageTipManager();
     public RenderTexture FakeTexture;
     public int RunningScene;
     public float RebateRate;
@@ -103,6 +105,7 @@ public class GameManager
         TimerManager.Inst.Update();
         ABManager.Update();
         EffectManager.Instance.Update();
+        AutoSearch.Update();
     }
 
     public void LateUpdate()

@@ -88,6 +88,12 @@ public class PlayerData
     public GC_QianKunDuoBao GMHaoLiData;
     public DestinyData DestinyData = new DestinyData();
     public CombatPetData m_combatPetData = new CombatPetData();
+    public int BaiWanHaoLiTabID = 1;
+    public List<WELTATROBaiWanHaoLiRewardData> BaiWanHaoLiRecordList = new List<WELTATROBaiWanHaoLiRewardData>();
+    public List<int> BaiWanGetItemList = new List<int>();
+    public List<int> BaiWanGetItemList2 = new List<int>();
+    public CardGameData CardGameData = new CardGameData();
+    public CardExpandData CardExpandData = new CardExpandData();
 
     public int CurSceneClassId
     {
@@ -261,4 +267,27 @@ public class OtherWorldData
 public class InheritData
 {
     public int MovStatu;
+}
+
+// the card game: where its card shop was opened from
+public class CardGameData
+{
+    public enum eGoToCardShopType
+    {
+        None,
+        FromCardTab,
+    }
+
+    public eGoToCardShopType GoToCardShopType;
+}
+
+// the card expansion: whether its main icon shows a red point
+public class CardExpandData
+{
+    public bool MainIconRedPoint;
+
+    public bool CheckRedPointOfMainIcon()
+    {
+        return MainIconRedPoint;
+    }
 }

@@ -103,6 +103,18 @@ public class PlayerPreferenceData
         set { PlayerPrefs.SetInt("IsFirstLogin", value ? 1 : 0); }
     }
 
+    public static int ShownChestBubble
+    {
+        get { return PlayerPrefs.GetInt("ShownChestBubble", 0); }
+        set { PlayerPrefs.SetInt("ShownChestBubble", value); }
+    }
+
+    public static int ShownMineBubble
+    {
+        get { return PlayerPrefs.GetInt("ShownMineBubble", 0); }
+        set { PlayerPrefs.SetInt("ShownMineBubble", value); }
+    }
+
     public static float BGMVolume
     {
         get { return PlayerPrefs.GetFloat("BGMVolume", 1f); }

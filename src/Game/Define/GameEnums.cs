@@ -126,3 +126,14 @@ public enum StageType
 {
     ST_SimpleStage = 1,
 }
+
+// the group points (Tab ids) the collect messages name: mines of scenes 999/114, chests of the PiaoMiao scenes
+public enum EGroupPointId
+{
+    GroupPointID_SendBigMine,
+    GroupPointID_SendSmallMine,
+    GroupPointID_XPM_Xc_BigChest = 6021,
+    GroupPointID_XPM_Xc_SmallChest = 6022,
+    GroupPointID_XPM_Zs_BigChest = 6023,
+    GroupPointID_XPM_Zs_SmallChest = 6024,
+}

@@ -95,3 +95,7 @@ namespace GCGame.Table
 namespace PriraVioLogicDll
 {
 }
+
+namespace SharkCommonConfig
+{
+}

@@ -17,6 +17,17 @@ public class ObjManager : Singleton<ObjManager>
         m_Characters.Clear();
     }
 
+    public Obj_GroupPoint FindObjGroupPointInScene(int serverObjId)
+    {
+        foreach (var comp in ComponentFactory.allShowComponents)
+        {
+            var point = comp as Obj_GroupPoint;
+            if (point != null && point.ServerID == serverObjId)
+                return point;
+        }
+        return null;
+    }
+
     public Obj_Character FindObjCharacterInScene(int serverObjId)
     {
         Obj_Character obj;

@@ -22,6 +22,11 @@ public class Obj_Character : ComponentBase
 
     public bool Dead;
 
+    public Vector3 Position
+    {
+        get { return transform.position; }
+    }
+
     public bool IsDie()
     {
         return Dead;

@@ -44,12 +44,48 @@ public class ArtifactCameraLogic
     }
 }
 
-// the auto path search: the scene its map connections were built for, and whether it is searching
+// the auto path search: the scene its map connections were built for, and whether it is searching;
+// a path in the running scene sends the main player walking and calls back when the player is within its stop range
 public class AutoSearchAgent
 {
     public bool IsAutoSearching;
     public int MapConnectSceneId = -1;
     public AutoSearchPoint SceneCached = new AutoSearchPoint();
+    AutoSearchPoint m_EndPoint;
+    float m_StopRange;
+    System.Action<object[]> m_OnArrive;
+
+    public bool BuildPath(AutoSearchPoint point, bool bAutoFight, bool bSendToServer, float stopRange, System.Action<object[]> onArrive)
+    {
+        Obj_MainPlayer player = ObjManager.Instance.MainPlayer;
+        if (player == null || point.SceneId != GameManager.gameManager.RunningScene)
+        {
+            return false;
+        }
+        m_EndPoint = point;
+        m_StopRange = stopRange;
+        m_OnArrive = onArrive;
+        IsAutoSearching = true;
+        player.RequestMoveTo(point.Pos, stopRange, bSendToServer, false, null);
+        return true;
+    }
+
+    public void Update()
+    {
+        Obj_MainPlayer player = ObjManager.Instance.MainPlayer;
+        if (!IsAutoSearching || m_OnArrive == null || player == null)
+        {
+            return;
+        }
+        Vector3 offset = player.Position - m_EndPoint.Pos;
+        if (offset.x * offset.x + offset.z * offset.z <= m_StopRange * m_StopRange)
+        {
+            var onArrive = m_OnArrive;
+            m_OnArrive = null;
+            IsAutoSearching = false;
+            onArrive(null);
+        }
+    }
 
     public void InitMapConnectPath()
     {
@@ -63,6 +99,16 @@ public class AutoSearchPoint
 {
     public int SceneId = -1;
     public Vector3 Pos;
+
+    public AutoSearchPoint()
+    {
+    }
+
+    public AutoSearchPoint(int sceneId, float posX, float posZ, int npcId)
+    {
+        SceneId = sceneId;
+        Pos = new Vector3(posX, 0f, posZ);
+    }
 
     public bool IsEmpty()
     {

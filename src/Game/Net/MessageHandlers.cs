@@ -84,6 +84,11 @@ namespace Shark
             { typeof(GC_GetStoreCoin_Ret), GC_GetStoreCoin_Ret_Handler.Execute },
             { typeof(GC_BlackCard_Ret), GC_BlackCard_Ret_Handler.Execute },
             { typeof(GC_NewCompound_Ret), GC_NewCompound_RetHandler.Execute },
+            { typeof(GC_GetBaiWanHaoLiReward_Ret), GC_GetBaiWanHaoLiReward_RetHandler.Execute },
+            { typeof(GC_BaiWanJiJieItems), GC_BaiWanJiJieItems_RetHandler.Execute },
+            { typeof(GC_BaiWanJiJieItems2), GC_BaiWanJiJieItems2_RetHandler.Execute },
+            { typeof(GC_SyncAllGroupPointObjPos), GC_SyncAllGroupPointObjPos_Handler.Execute },
+            { typeof(GC_SkillOnGroupPointFinish), GC_SkillOnGroupPointFinish_Handler.Execute },
         };
 
         public static void Execute(object msg)

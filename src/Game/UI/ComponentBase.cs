@@ -52,6 +52,16 @@ public class ComponentBase
         return ComponentFactory.Inst.CheckAndCreateComponent<T>(go, bInit);
     }
 
+    // a component added without its start (CheckAndAddComp(go, false)) starts here; its Awake goes on to OnEnable
+    public void ProcessInit(object param)
+    {
+        if (!IsInited)
+        {
+            IsInited = true;
+            Awake();
+        }
+    }
+
     public void CreateUpdateTimer(UpdateTimerType type)
     {
         TimerManager.Inst.AddUpdateTimer(type, this);

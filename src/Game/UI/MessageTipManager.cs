@@ -8,6 +8,11 @@ public class MessageTipManager
         ShowTips(StrDictionary.GetClientDictionaryString(id, args));
     }
 
+    public void ShowTip(string text)
+    {
+        ShowTips(text);
+    }
+
     public static void ShowTips(string text)
     {
         Debug.Log("Tip: " + text);

@@ -13,6 +13,8 @@ public class UIManager
     }
 
     readonly Dictionary<int, GameObject> m_Opened = new Dictionary<int, GameObject>();
+    readonly Dictionary<int, int> m_CacheUIInfo = new Dictionary<int, int>();
+    int m_CurUIId = -1;
     public bool IsAutoFindWayUIShow;
 
     // "RRGGBB" or "RRGGBBAA", optionally in [] or after #; white when it is not a colour
@@ -87,6 +89,18 @@ public class UIManager
     public static string GetUIDir(string path)
     {
         return "Prefab/UI/";
+    }
+
+    // what the screen last shown keeps for its next opening (its tab); -1 when nothing
+    public static int GetCacheUIInfo()
+    {
+        int info;
+        return Instance().m_CacheUIInfo.TryGetValue(Instance().m_CurUIId, out info) ? info : -1;
+    }
+
+    public static void AddCacheUIInfo(int info)
+    {
+        Instance().m_CacheUIInfo[Instance().m_CurUIId] = info;
     }
 
     public static void ShowUI(int id, Action<bool, object[]> callback = null, params object[] param)
@@ -213,6 +227,7 @@ public class UIManager
 
     GameObject Show(int id)
     {
+        m_CurUIId = id;
         var go = GetUIByUIInfo(id);
         if (go != null)
         {

@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+using ProtoBuf;
+
+namespace Shark
+{
+  [global::MessageAttribute((ushort)2403)]
+  [global::ProtoBuf.ProtoContract()]
+  public class GC_BaiWanJiJieItems2
+  {
+    [global::ProtoBuf.ProtoMemberAttribute(1, TypeName = "Shark.int")]
+    public List<int> BaiWanJiJieItems = new List<int>();
+  }
+}

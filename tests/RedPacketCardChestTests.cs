@@ -1,0 +1,201 @@
+using System;
+using System.IO;
+using Games.LogicObj;
+using Shark;
+using UnityEngine;
+using Xunit;
+
+// BaiWanHaoLi (863), the card-expand shell (874) and the chest counters (3030), with the server stand-in
+public class RedPacketCardChestTests : IDisposable
+{
+    const string Level = "PopUIRoot/BaiWanHaoLiMainPanel/MainPanel/LevelPage/";
+    const string Day = "PopUIRoot/BaiWanHaoLiMainPanel/MainPanel/DayPage/";
+    const string Chest = "BaseUIRoot/ChestCountInfo/";
+    readonly StringWriter m_Output = new StringWriter();
+    readonly GameServer.Server m_Server;
+    readonly PlayerData m_Data;
+
+    public RedPacketCardChestTests()
+    {
+        StartTests.Boot();
+        StartTests.RunUntil(() => UIManager.GetUIByUIInfo(UIInfo.LoginUI) != null);
+        UIManager.CloseUI(UIInfo.LoginUI);
+        Player.Frames(1);
+        m_Server = new GameServer.Server(0, m_Output);
+        NetworkSystem.Instance.ConnectServer("127.0.0.1", m_Server.Port);
+        StartTests.RunUntil(() => NetWorkHelper.Instance.IsConnected && m_Output.ToString().Contains("connected"));
+        m_Data = GameManager.gameManager.PlayerDataPool;
+    }
+
+    public void Dispose()
+    {
+        ObjManager.Instance.MainPlayer = null;
+        NetworkSystem.Instance.Close();
+        m_Server.Execute("quit");
+    }
+
+    void Send(string line, Func<bool> done)
+    {
+        m_Server.Execute("send " + line);
+        StartTests.RunUntil(done);
+    }
+
+    void Received(string line)
+    {
+        StartTests.RunUntil(() => m_Output.ToString().Contains("recv " + line + "\n"));
+    }
+
+    static bool Active(string path)
+    {
+        var go = UIDriver.Find(path);
+        return go != null && go.activeInHierarchy;
+    }
+
+    static string Text(string path)
+    {
+        return UIDriver.Find(path).GetComponent<UILabel>().text;
+    }
+
+    static void Click(string path)
+    {
+        Assert.Null(UIDriver.Click(path));
+        Player.Frames(2);
+    }
+
+    // (open button, red point, mask, background sprite) of the packet named by its level or days
+    static (bool, bool, bool, string) Packet(string page, int charLv)
+    {
+        var p = page + "LScroll/LGrid/" + charLv + "/";
+        return (Active(p + "Open"), Active(p + "RedPoint"), Active(p + "Mask"), UIDriver.Find(p + "Bg").GetComponent<UISprite>().spriteName);
+    }
+
+    [Fact]
+    public void BaiWanHaoLiListsPacketsAndOpensOne()
+    {
+        m_Data.AttrData.Level = 50;
+        UIManager.ShowUI(863);
+        Received("CG_GetBaiWanHaoLiReward_Ask {\"RewardIndex\":0}");
+        Assert.Equal((true, true, false, "hongbao_1"), Packet(Level, 30));
+        Assert.Equal((false, false, true, "hongbao_1"), Packet(Level, 60));
+        Assert.True(Active("PopUIRoot/BaiWanHaoLiMainPanel/Tabs/Level/RedPoint"));
+
+        Click(Level + "LScroll/LGrid/30/Open");
+        Received("CG_GetBaiWanHaoLiReward_Ask {\"RewardIndex\":1}");
+        Send("GC_GetBaiWanHaoLiReward_Ret {\"RewardIndexList\":[1],\"GlobalRewardRecord\":[{\"Name\":\"A\",\"RewardIndex\":1}]}", () => m_Data.BaiWanHaoLiRewardList.Count == 1);
+        Assert.Equal((false, false, false, "hongbao_2"), Packet(Level, 30));
+        Assert.False(Active(Level + "LScroll/LGrid/30/Level"));
+        Assert.Equal("A开启红包获得元宝*88", Text(Level + "RScroll/RTable/RecordTpl(Clone)"));
+        Assert.Equal("已开红包：88/508", Text(Level + "PacketCount"));
+        Assert.False(Active("PopUIRoot/BaiWanHaoLiMainPanel/Tabs/Level/RedPoint"));
+    }
+
+    [Fact]
+    public void PacketStatesOnBothTabs()
+    {
+        m_Data.AttrData.Level = 30;
+        GameManager.gameManager.MissionManager.Missions.MissionData[EMissionDataId.EMD_TotalLoginDays] = 3;
+        m_Data.BaiWanHaoLiRewardList.Add(3);
+        UIManager.ShowUI(863);
+        Player.Frames(2);
+        Assert.Equal((true, true, false, "hongbao_1"), Packet(Level, 30));
+        Assert.Equal((false, false, true, "hongbao_1"), Packet(Level, 60));
+        Assert.True(Active("PopUIRoot/BaiWanHaoLiMainPanel/Tabs/Level/RedPoint"));
+        Assert.False(Active("PopUIRoot/BaiWanHaoLiMainPanel/Tabs/Day/RedPoint"));
+
+        Click("PopUIRoot/BaiWanHaoLiMainPanel/Tabs/Day");
+        Assert.False(Active(Level));
+        Assert.Equal((false, false, false, "hongbao_2"), Packet(Day, 3));
+        Assert.Equal((false, false, true, "hongbao_1"), Packet(Day, 7));
+        Assert.Null(UIDriver.Find(Day + "LScroll/LGrid/30"));
+        Assert.Equal("biaoyu_dl", UIDriver.Find("PopUIRoot/BaiWanHaoLiMainPanel/TitleSprite").GetComponent<UISprite>().spriteName);
+
+        m_Data.AttrData.Level = 60;
+        m_Data.BaiWanHaoLiRewardList.Add(1);
+        Click("PopUIRoot/BaiWanHaoLiMainPanel/Tabs/Level");
+        CEventManager.Instance.FireEvent(EEventType.Event_BaiWanHaoLiBtnUpdate);
+        Assert.Equal((false, false, false, "hongbao_2"), Packet(Level, 30));
+        Assert.Equal((true, true, false, "hongbao_1"), Packet(Level, 60));
+    }
+
+    [Fact]
+    public void JiJieItemsReplaceTheLists()
+    {
+        m_Data.BaiWanGetItemList.Add(9);
+        m_Data.BaiWanGetItemList2.Add(9);
+        Send("GC_BaiWanJiJieItems {\"BaiWanJiJieItems\":[5,6]}", () => !m_Data.BaiWanGetItemList.Contains(9));
+        Send("GC_BaiWanJiJieItems2 {\"BaiWanJiJieItems\":[7]}", () => !m_Data.BaiWanGetItemList2.Contains(9));
+        Assert.Equal(new[] { 5, 6 }, m_Data.BaiWanGetItemList);
+        Assert.Equal(new[] { 7 }, m_Data.BaiWanGetItemList2);
+    }
+
+    [Fact]
+    public void CardExpandOpensItsTabAndClosesFromTheTitle()
+    {
+        m_Data.CardGameData.GoToCardShopType = CardGameData.eGoToCardShopType.FromCardTab;
+        UIManager.ShowUI(874);
+        Assert.Equal(CardGameData.eGoToCardShopType.None, m_Data.CardGameData.GoToCardShopType);
+        Assert.True(Active("PopUIRoot/CardExpandUIRoot/Tabs/CardExpand/Select"));
+        Assert.True(Active("PopUIRoot/CardExpandUIRoot/MainPanel/CardsExpandPanel"));
+        Assert.False(Active("PopUIRoot/CardExpandUIRoot/Tabs/CardExpand/RedPoint"));
+
+        m_Data.CardExpandData.MainIconRedPoint = true;
+        CEventManager.Instance.FireEvent(EEventType.Event_UpdateCardGamePanel);
+        Assert.True(Active("PopUIRoot/CardExpandUIRoot/Tabs/CardExpand/RedPoint"));
+
+        Click("PopUIRoot/CardExpandUIRoot/Title/Close");
+        Assert.Null(UIManager.GetUIByUIInfo(874));
+    }
+
+    // a main player at (x, 0, z) and the chest objects 11 and 12 in the scene
+    void PlacePlayerAndChests(float x, float z)
+    {
+        var player = new GameObject("MainPlayer");
+        player.transform.position = new Vector3(x, 0, z);
+        ObjManager.Instance.MainPlayer = (Obj_MainPlayer)ComponentFactory.Inst.Create(typeof(Obj_MainPlayer), player);
+        foreach (var id in new[] { 11, 12 })
+            ((Obj_GroupPoint)ComponentFactory.Inst.Create(typeof(Obj_GroupPoint), new GameObject("Chest" + id))).ServerID = id;
+    }
+
+    [Fact]
+    public void ChestCountsFollowTheServerAndAClickWalksToTheNearest()
+    {
+        UIManager.ShowUI(3030);
+        var big = UIDriver.Find(Chest + "BigChest/Count").GetComponent<UILabel>();
+        Send("GC_SyncAllGroupPointObjPos {\"GroupPointId\":6021,\"Count\":3,\"ObjIdList\":[11,12,13],\"ObjXPosList\":[0,10,50],\"ObjZPosList\":[0,10,50]}", () => big.text == "3");
+        Assert.Equal(Color.green, big.color);
+        Send("GC_SyncAllGroupPointObjPos {\"GroupPointId\":6024,\"Count\":0}", () => UIDriver.Find(Chest + "SmallChest/Count").GetComponent<UILabel>().color.Equals(Color.red));
+        Assert.Equal("0", Text(Chest + "SmallChest/Count"));
+
+        GameManager.gameManager.RunningScene = 118;
+        Send("GC_SkillOnGroupPointFinish {\"GroupPointId\":6023,\"ObjId\":13}", () => big.text == "2");
+
+        Click(Chest + "SmallChest");
+        Assert.Equal("当前没有可拾取的宝箱", Text("TipUIRoot/Tip"));
+
+        PlacePlayerAndChests(9, 7);
+        Click(Chest + "BigChest");
+        Assert.True(GameManager.gameManager.AutoSearch.IsAutoSearching);
+        Assert.True(Active(Chest + "Tip"));
+        ObjManager.Instance.MainPlayer.transform.position = new Vector3(10, 0, 9);
+        Player.Frames(1);
+        Assert.False(GameManager.gameManager.AutoSearch.IsAutoSearching);
+        Assert.Equal(12, GameManager.gameManager.GroupPointsManager.m_CurrentGroupPoint);
+        Assert.False(Active(Chest + "Tip"));
+        Assert.Equal(1, PlayerPreferenceData.ShownMineBubble);
+        PlayerPrefs.DeleteAll();
+    }
+
+    [Fact]
+    public void TheNearestChestIsChosen()
+    {
+        UIManager.ShowUI(3030);
+        Send("GC_SyncAllGroupPointObjPos {\"GroupPointId\":6022,\"Count\":2,\"ObjIdList\":[11,12],\"ObjXPosList\":[0,10],\"ObjZPosList\":[0,10]}", () => Text(Chest + "SmallChest/Count") == "2");
+        PlacePlayerAndChests(1, 1);
+        Click(Chest + "SmallChest");
+        Assert.Equal(11, GameManager.gameManager.GroupPointsManager.m_CurrentGroupPoint);
+        ObjManager.Instance.MainPlayer.transform.position = new Vector3(8.8f, 0, 9);
+        Click(Chest + "SmallChest");
+        Assert.Equal(12, GameManager.gameManager.GroupPointsManager.m_CurrentGroupPoint);
+        PlayerPrefs.DeleteAll();
+    }
+}
