@@ -69,6 +69,5 @@ namespace Shark
         MONEYTYPE_StarCraftMenPiao,
         MONEY_COIN = MONEYTYPE_YUANBAO,
         MONEY_FLEXIBLE = MONEYTYPE_BindYuanBao,
-        MONEYTYPE_INVALID = -1,
     }
 }

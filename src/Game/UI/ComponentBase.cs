@@ -30,13 +30,6 @@ public class ComponentBase
     {
     }
 
-    // the init that CheckAndAddComp(go, false) left for later, once
-    public void ProcessInit(object param)
-    {
-        if (!IsInited)
-            ComponentFactory.Inst.Init(this);
-    }
-
     public void SetRootObjActive(bool active)
     {
         gameObject.SetActive(active);

@@ -6,7 +6,6 @@ using UnityEngine;
 public class UIManager
 {
     static UIManager s_Instance;
-    static int s_CacheUIInfo = -1;
     public static UIManager Instance()
     {
         return s_Instance ?? (s_Instance = new UIManager());
@@ -108,17 +107,6 @@ public class UIManager
         var go = Instance().Show(id);
         if (callback != null)
             callback(go != null, param);
-    }
-
-    // the screen or tab to open again next time
-    public static void AddCacheUIInfo(int id)
-    {
-        s_CacheUIInfo = id;
-    }
-
-    public static int GetCacheUIInfo()
-    {
-        return s_CacheUIInfo;
     }
 
     public static void CloseUI(int id)
