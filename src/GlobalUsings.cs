@@ -2,3 +2,5 @@ global using Shark;
 global using Games.LogicObj;
 global using TimeCheck = Shark.TimeCheckHelp;
 global using UIBase = UnityEngine.GameObject;
+global using PlayerDataPool = PlayerData;
+global using CAlneVanLoginMsgInfo = LoginData;

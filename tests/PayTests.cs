@@ -166,15 +166,269 @@ public class PayTests : IDisposable
         Pay(102);
         Assert.Equal(1, Count("ChanConnector.Pay(name, 102, 1, 3000,"));
         Assert.Contains("Tip: 充值操作过于频繁，请稍后再试", m_Log.ToString());
-        Player.Wait(2f);
+        Player.Wait(2.1f);
         Pay(102);
         Assert.Equal(2, Count("ChanConnector.Pay(name, 102"));
 
         Send("GC_ENTER_SCENE {\"sceneclass\":6,\"sceneinst\":1}", () => LoadingWindow.CurSceneId == 6 && NetworkSystem.Instance.CanProcessMsg);
-        Player.Wait(2f);
+        Player.Wait(2.1f);
         Pay(102);
         Assert.Contains("Tip: 跨服场景中无法充值", m_Log.ToString());
         Assert.Equal(2, Count("ChanConnector.Pay(name, 102"));
         Send("GC_ENTER_SCENE {\"sceneclass\":2,\"sceneinst\":1}", () => LoadingWindow.CurSceneId == 2 && NetworkSystem.Instance.CanProcessMsg);
+    }
+
+    static MissionList Missions
+    {
+        get { return GameManager.gameManager.MissionManager.Missions; }
+    }
+
+    static void Click(string path)
+    {
+        Assert.Null(UIDriver.Click(path));
+    }
+
+    [Fact]
+    public void GiftPrivilegeBuysThroughTheSdkAndShowsWhatIsBought()
+    {
+        Missions.SetMissionDataById((EMissionDataId)3002, 1);
+        UIManager.ShowUI(UIInfo.GiftPrivilegePanel);
+        const string Root = "PopUIRoot/GiftPrivilege/";
+        var ui = UIDriver.Dump();
+        Assert.Contains(Root + "Gift1/Desc \"强化特权：强化成功率提升\"", ui);
+        Assert.Contains(Root + "Gift1/Scroll/Grid/Slot2/Item/Count \"10\"", ui);
+        Assert.Contains(Root + "Gift3/Buy/Price \"$14.99\"", ui);
+        Assert.Contains(Root + "Gift2/Buy/Price \"已购买\"", ui);
+        Assert.DoesNotContain(Root + "BuyAll", ui);
+        Assert.Equal(Root + "Gift2/Buy is a disabled button", UIDriver.Click(Root + "Gift2/Buy"));
+
+        Click(Root + "Gift1/Buy");
+        Click(Root + "Gift3/Buy");
+        Assert.Contains("ChanConnector.Pay(强化特权, 301, 1, 3000, 强化特权, 0, , 0, , 0, , Vip0, com.game.tequan1, 1, 1)", m_Log.ToString());
+        Assert.Contains("Tip: 充值操作过于频繁，请稍后再试", m_Log.ToString());
+        Assert.Equal(1, Count("ChanConnector.Pay("));
+
+        CEventManager.Instance.FireEvent(EEventType.Event_UpdateRechargeFirstBuyFlag, 304);
+        Assert.Equal(3, UIDriver.Dump().Split("/Buy/Price \"已购买\"").Length - 1);
+        UIManager.CloseUI(UIInfo.GiftPrivilegePanel);
+    }
+
+    [Fact]
+    public void VouchersInTheBagOpenTheVoucherChoice()
+    {
+        GameManager.gameManager.PlayerDataPool.BackPack.GetList().Add(new Games.Item.CItem { ItemId = 12001, ItemCount = 50 });
+        UIManager.ShowUI(UIInfo.GiftPrivilegePanel);
+        Click("PopUIRoot/GiftPrivilege/Gift2/Buy");
+        Assert.Contains("PopUIRoot/TraditionalPayTip/Content \"本次购买可使用30张直升代金券（拥有50张），是否使用？\"", UIDriver.Dump());
+        Assert.True(GameManager.gameManager.IsUseVoucher);
+        Click("PopUIRoot/TraditionalPayTip/Voucher");
+        m_Server.Execute("wait CG_UseVoucher");
+        Assert.Contains("recv CG_UseVoucher {\"RmbId\":302,\"Amount\":30,\"UsesType\":2}", m_Output.ToString());
+        Assert.DoesNotContain("ChanConnector.Pay(", m_Log.ToString());
+
+        Click("PopUIRoot/TraditionalPayTip/SDK");
+        Assert.Null(UIManager.GetUIByUIInfo(UIInfo.TraditionalPayTip));
+        Player.Frame();
+        Assert.False(GameManager.gameManager.IsUseVoucher);
+        Assert.Contains("ChanConnector.Pay(洗练特权, 302, 1, 6800,", m_Log.ToString());
+
+        // the server took the vouchers: the choice closes and the gift shows bought
+        Listen(EEventType.Event_UpdateRechargeFirstBuyFlag);
+        Player.Wait(2.1f);
+        Click("PopUIRoot/GiftPrivilege/Gift2/Buy");
+        Send("GC_UseVoucher {\"RmbId\":302,\"Amount\":30,\"UsesType\":2}", () => m_Fired.Count > 0);
+        Assert.Equal(new[] { "UpdateRechargeFirstBuyFlag(302)" }, m_Fired);
+        Assert.Null(UIManager.GetUIByUIInfo(UIInfo.TraditionalPayTip));
+        Assert.Contains("Gift2/Buy/Price \"已购买\"", UIDriver.Dump());
+        Assert.Contains("last_pay_time", m_Log.ToString());
+        UIManager.CloseUI(UIInfo.GiftPrivilegePanel);
+    }
+
+    [Fact]
+    public void PayTipShowsTheVoucherSumAndItsButtonsClose()
+    {
+        const string Root = "PopUIRoot/PayTip/";
+        PayTip.Buy(302);
+        Assert.Contains(Root + "Content \"拥有代金券-1，本次使用-1，抵扣-1元，还需支付69元\"", UIDriver.Dump());
+        Click(Root + "Add");
+        Click(Root + "Minus");
+        Assert.Equal("0", UIDriver.Find(Root + "Money").GetComponent<UIInput>().value);
+        Click(Root + "Confirm");
+        Assert.Null(UIManager.GetUIByUIInfo(UIInfo.PayTip));
+        PayTip.Buy(302);
+        Click(Root + "Cancel");
+        Assert.Null(UIManager.GetUIByUIInfo(UIInfo.PayTip));
+        PayTip.Buy(302);
+        Send("GC_UseVoucher {\"RmbId\":302,\"Amount\":6,\"Matched\":true,\"UsesType\":1}", () => UIManager.GetUIByUIInfo(UIInfo.PayTip) == null);
+        Assert.Contains("### GC_UseVoucher RmbId:302 Amount:6 Matched:True", m_Log.ToString());
+        Assert.DoesNotContain("ChanConnector.Pay(", m_Log.ToString());
+        Assert.DoesNotContain("CG_UseVoucher", m_Output.ToString());
+    }
+
+    [Fact]
+    public void TianYuTilesListTheRechargeRowsAndPay()
+    {
+        UIManager.ShowUI(UIInfo.TianYuRechargePanel);
+        const string Grid = "PopUIRoot/TianYuRecharge/Scroll/Grid/";
+        var ui = UIDriver.Dump();
+        Assert.Contains(Grid + "1/Money/Num \"60\"", ui);
+        Assert.Contains(Grid + "2/Price \"$4.99\"", ui);
+        Assert.DoesNotContain(Grid + "3", ui);
+        Click(Grid + "2");
+        Assert.Contains("sound 22021 Sound/UI/open", m_Log.ToString());
+        Assert.Contains("ChanConnector.Pay(300天羽, 102, 1, 3000, 300天羽, 0, , 0, , 0, , Vip0, com.game.tianyu300, 0, 300)", m_Log.ToString());
+        UIManager.CloseUI(UIInfo.TianYuRechargePanel);
+    }
+
+    [Fact]
+    public void FlashSaleAsksForItsTagsShowsTheLimitAndBuysFromTheServer()
+    {
+        Missions.SetMissionDataById(EMissionDataId.EMD_XianShiQiangGouRewardId, 1);
+        Missions.SetMissionDataById((EMissionDataId)370, 1);
+        GameManager.gameManager.ServerCfg.XianShiQiangGouEndTime = ServerTimeHelper.GetCurDateTime().AddMinutes(65.5);
+        UIManager.ShowUI(UIInfo.XianShiQiangGouPanel);
+        Player.Frame();
+        const string Root = "PopUIRoot/XianShiQiangGou/";
+        var ui = UIDriver.Dump();
+        Assert.Contains(Root + "Tags/Grid/0/Active/Label \"$0.99\"", ui);
+        Assert.Contains(Root + "Tags/Grid/1/UnActive/Label \"$4.99\"", ui);
+        Assert.Contains(Root + "Money/Price \"6\"", ui);
+        Assert.Contains(Root + "Time \"1时5分\"", ui);
+        Assert.Contains(Root + "Limit \"剩余次数：2\"", ui);
+        Click(Root + "Tags/Grid/1/UnActive");
+        Player.Frame();
+        StartTests.RunUntil(() => m_Output.ToString().Contains("recv CG_XianShiQiangGou_Ask {\"Index\":1}"));
+        Assert.Contains("recv CG_XianShiQiangGou_Ask {\"Index\":0}", m_Output.ToString());
+        ui = UIDriver.Dump();
+        Assert.Contains(Root + "Limit \"已售罄，剩余次数：0\"", ui);
+        Assert.Contains(Root + "NoOpen", ui);
+        Assert.DoesNotContain(Root + "CanOpen", ui);
+
+        Click(Root + "Tags/Grid/0/UnActive");
+        Player.Frame();
+        Click(Root + "CanOpen");
+        m_Server.Execute("wait CG_BuyTianYuGift_Ask");
+        Assert.Contains("recv CG_BuyTianYuGift_Ask {\"id\":201}", m_Output.ToString());
+        Assert.DoesNotContain("ChanConnector.Pay(", m_Log.ToString());
+
+        CEventManager.Instance.FireEvent(EEventType.Event_XianShiQiangGouItem, 0, new List<int> { 101, 102 }, new List<int> { 1, 10 });
+        ui = UIDriver.Dump();
+        Assert.Contains(Root + "Items/Item(Clone)/Name \"天机宝珠\"", ui);
+        Assert.Contains(Root + "Items/Item(Clone)#1/Count \"10\"", ui);
+        CEventManager.Instance.FireEvent(EEventType.Event_UpdateRechargeFirstBuyFlag, 201);
+        Assert.Equal(1, Missions.GetMissionDataById((EMissionDataId)369));
+        UIManager.CloseUI(UIInfo.XianShiQiangGouPanel);
+    }
+
+    [Fact]
+    public void NewIapGiftListsItsGiftsAndBuysAllWithinItsLimits()
+    {
+        const string Root = "PopUIRoot/SDirPurchase/";
+        var data = GameManager.gameManager.PlayerDataPool;
+        GameManager.gameManager.ServerCfg.NewIapGiftId = 5;
+        data.AttrData.Level = 20;
+        UIManager.ShowUI(854);
+        var ui = UIDriver.Dump();
+        Assert.Contains(Root + "Grid/Item(Clone)/Name \"直升礼包一\"", ui);
+        Assert.Contains(Root + "Grid/Item(Clone)#1/Price \"$9.99\"", ui);
+        Assert.Contains(Root + "BuyAll/Price \"一键满级\"", ui);
+        Click(Root + "BuyAll");
+        Assert.Contains("ChanConnector.Pay(一键满级, 410, 1, 19800,", m_Log.ToString());
+
+        Click(Root + "Tips");
+        Assert.Contains("MessageBox/Content \"购买直升礼包可直接提升等级，一键满级礼包每个角色限购一次。\"", UIDriver.Dump());
+        Assert.Contains("MessageBox/Title \"直升礼包说明\"", UIDriver.Dump());
+
+        Missions.SetMissionDataById((EMissionDataId)4010, 1);
+        CEventManager.Instance.FireEvent(EEventType.Event_UpdateIapGiftUI);
+        Assert.Contains(Root + "BuyAll/Price \"已达购买上限\"", UIDriver.Dump());
+        Assert.Equal(Root + "BuyAll is a disabled button", UIDriver.Click(Root + "BuyAll"));
+        Missions.SetMissionDataById((EMissionDataId)4001, 1);
+        CEventManager.Instance.FireEvent(EEventType.Event_UpdateIapGiftUI);
+        Assert.Contains(Root + "BuyAll/Price \"一键满级\"", UIDriver.Dump());
+        Assert.Equal(Root + "BuyAll is a disabled button", UIDriver.Click(Root + "BuyAll"));
+
+        Click(Root + "Close");
+        Assert.Null(UIManager.GetUIByUIInfo(854));
+        Assert.Equal(1, Count("ChanConnector.Pay("));
+    }
+
+    // buy-all is refused below the level or VIP limit and at the limit of its refresh period
+    [Fact]
+    public void BuyAllFollowsTheRowsLimits()
+    {
+        var data = GameManager.gameManager.PlayerDataPool;
+        var rmb = DataInstance<Tab_RMB>.Instance.GetDataById(410);
+        int today = TimeCheckHelp.CheckRefreshTime(0, ERefreshType.Daily);
+        GameManager.gameManager.ServerCfg.NewIapGiftId = 5;
+        UIManager.ShowUI(854);
+        Func<int, int, int, int, int, bool> buys = (level, vip, refresh, mdId, mission) =>
+        {
+            data.AttrData.Level = level;
+            data.VipLvl = vip;
+            (rmb.RefreshType, rmb.MDId) = (refresh, mdId);
+            Missions.SetMissionDataById((EMissionDataId)4010, mission);
+            int before = Count("ChanConnector.Pay(");
+            Player.Wait(2.1f);
+            Click("PopUIRoot/SDirPurchase/BuyAll");
+            return Count("ChanConnector.Pay(") > before;
+        };
+        try
+        {
+            Assert.True(buys(10, 0, 4, 4010, 0));
+            Assert.False(buys(9, 0, 4, 4010, 0));
+            rmb.BuyVipLimit = 1;
+            Assert.False(buys(10, 0, 4, 4010, 0));
+            Assert.True(buys(10, 1, 4, 4010, 0));
+            rmb.BuyVipLimit = 0;
+            Assert.False(buys(10, 0, 4, 4010, 1));
+            Assert.False(buys(10, 0, 1, -1, 0));
+            Assert.False(buys(10, 0, 1, 4010, today * 100 + 1));
+            Assert.True(buys(10, 0, 1, 4010, (today - 1) * 100 + 1));
+            Assert.True(buys(10, 0, 5, 4010, 99));
+        }
+        finally
+        {
+            (rmb.RefreshType, rmb.MDId, rmb.BuyVipLimit) = (4, 4010, 0);
+        }
+        Assert.Equal(5, Count("Tip: 未达到购买条件"));
+        UIManager.CloseUI(854);
+    }
+
+    [Fact]
+    public void VipTaskClaimsADoneTaskAndOpensTheScreenOfAnOpenOne()
+    {
+        Send("GC_VipHaoli_Ret {\"Action\":0,\"Data\":{\"CurrentStage\":1,\"Data\":[{\"TaskList\":[{\"Status\":1},{\"Status\":0}]}]}}",
+            () => GameManager.gameManager.PlayerDataPool.VipHaoliData != null);
+        var prefab = Resources.Load<GameObject>("Prefab/UI/Recharge/VIPTaskItem");
+        var tab = DataInstance<Tab_VipHaoLi>.Instance.GetDataById(1);
+        var items = new List<GameObject>();
+        for (int task = 0; task < 2; task++)
+        {
+            var go = UnityEngine.Object.Instantiate(prefab, GameObject.Find("UI Root/PopUIRoot").transform);
+            go.name = "Task" + task;
+            ComponentFactory.Inst.Create(typeof(VIPTaskItem), go);
+            ComponentFactory.Inst.GetComponent<VIPTaskItem>(go).Init(tab, 1, task);
+            items.Add(go);
+        }
+        var ui = UIDriver.Dump();
+        Assert.Contains("PopUIRoot/Task0/Progress \"[16C326](1/1)\"", ui);
+        Assert.Contains("PopUIRoot/Task0/RedPoint", ui);
+        Assert.Contains("PopUIRoot/Task1/Name \"参与一次充值\"", ui);
+        Assert.Contains("PopUIRoot/Task1/Desc \"充值任意金额\"", ui);
+        Assert.DoesNotContain("PopUIRoot/Task1/RedPoint", ui);
+
+        Click("PopUIRoot/Task0");
+        m_Server.Execute("wait CG_VipHaoli_Ask");
+        Assert.Contains("recv CG_VipHaoli_Ask {\"Action\":2,\"Param\":0}", m_Output.ToString());
+
+        Listen(EEventType.Event_OnDiamondTabSelect);
+        Click("PopUIRoot/Task1");
+        Assert.NotNull(UIManager.GetUIByUIInfo(UIInfo.TianYuRechargePanel));
+        Assert.Equal(new[] { "OnDiamondTabSelect(2)" }, m_Fired);
+        Assert.Equal(2, UIManager.GetCacheUIInfo());
+        UIManager.AddCacheUIInfoToUI(UIInfo.TianYuRechargePanel, -1);
+        UIManager.CloseUI(UIInfo.TianYuRechargePanel);
+        items.ForEach(UnityEngine.Object.Destroy);
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for NGUI: EventDelegate, UIButton, UIEventListener, UIEventTrigger, UIInput, UIProgressBar, UISlider and UICamera.
+// Stand-in for NGUI: EventDelegate, UIButton, UIButtonScale, UIEventListener, UIEventTrigger, UIInput, UIProgressBar, UISlider and UICamera.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -52,7 +52,13 @@ public class UIButton : MonoBehaviour
 {
     public List<EventDelegate> onClick = new List<EventDelegate>();
 
-    public bool isEnabled { get; set; } = true;
+    private bool m_IsEnabled = true;
+
+    public bool isEnabled
+    {
+        get { return enabled && m_IsEnabled; }
+        set { m_IsEnabled = value; }
+    }
 
     private void OnClick()
     {
@@ -61,6 +67,10 @@ public class UIButton : MonoBehaviour
             EventDelegate.Execute(onClick);
         }
     }
+}
+
+public class UIButtonScale : MonoBehaviour
+{
 }
 
 public class UIEventListener : MonoBehaviour

@@ -31,6 +31,10 @@ public class UIWidget : UIRect
     public int width { get; set; } = 100;
 
     public int height { get; set; } = 100;
+
+    public void MakePixelPerfect()
+    {
+    }
 }
 
 public class UILabel : UIWidget

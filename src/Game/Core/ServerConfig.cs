@@ -9,4 +9,7 @@ public class ServerConfig
     public int ActivityPrayActivityId;
     public int ActivityPrayWorldLevel;
     public int DZGDrawActivityIndex;
+    public DateTime XianShiQiangGouEndTime;
+    public int NewIapGiftId;
+    public DateTime NewIapGiftEndTime;
 }

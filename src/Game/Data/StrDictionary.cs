@@ -13,6 +13,15 @@ public class StrDictionary
         return args.Length > 0 ? string.Format(row.StrDictionary, args) : row.StrDictionary;
     }
 
+    // "#{id}" names a row; other text is shown as it is
+    public static string GetClientDictionaryString(string text)
+    {
+        int id;
+        if (text.StartsWith("#{") && text.EndsWith("}") && int.TryParse(text.Substring(2, text.Length - 3), out id))
+            return GetClientDictionaryString(id);
+        return text;
+    }
+
     // a string that may name the player: {0} the role name, {1} the sex
     public static string GetClientDictionaryString_WithNameSex(int id)
     {

@@ -31,6 +31,7 @@ namespace Shark
         EMD_VipDailyGiftGetFlag,
         EMD_RongYaoLotteryGeRewardId,
         EMD_RongYaoLotteryCount,
+        EMD_XianShiQiangGouRewardId = 368,
     }
 
     public enum EMissionFlagId

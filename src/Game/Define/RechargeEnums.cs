@@ -32,6 +32,18 @@ namespace Shark
     }
 }
 
+// the new IAP gifts' kinds (Tab_IapGift2.Type)
+public enum EIapGiftType_New
+{
+    Type_Privilege = 12,
+}
+
+// the sounds code names by enum
+public enum SOUNDID
+{
+    SOUND_UI_TIP = 22004,
+}
+
 // PayTip's buttons, in the order of its prefab's button list
 public enum PayTipButtonName
 {

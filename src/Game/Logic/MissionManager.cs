@@ -52,4 +52,9 @@ public class MissionList
         else
             MissionFlags.Remove(id);
     }
+
+    public void SetMissionDataById(EMissionDataId id, int value)
+    {
+        MissionData[id] = value;
+    }
 }

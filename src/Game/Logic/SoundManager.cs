@@ -28,6 +28,11 @@ public class SoundManager
         CurBGMusicId = -1;
     }
 
+    public void PlaySoundEffect(SOUNDID soundId, float volume = 1f)
+    {
+        PlaySoundEffect((int)soundId, volume);
+    }
+
     public void PlaySoundEffect(int soundId, float volume = 1f)
     {
         Tab_Sounds sound = DataInstance<Tab_Sounds>.Instance.GetDataById(soundId);

@@ -7,5 +7,6 @@ namespace Shark
         public int Id { get; set; }
         public int Type { get; set; }
         public List<int> RmbIdList { get; set; }
+        public int allBuyRmbId { get; set; }
     }
 }

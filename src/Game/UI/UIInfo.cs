@@ -25,14 +25,17 @@ public class UIInfo
     public const int TraditionalPayTip = 864;
     public const int ConPurchaseItemPanel2003 = 2003;
     public const int ConPurchaseItemPanel2011 = 2011;
+    public const int ActivityConPurchasePanel = 2012;
     public const int PayTip = 3020;
-    public const int ActivityConPurchasePanel = 3021;
-    public const int WingMainUI = 3022;
-    public const int LingGangMainUI = 3023;
-    public const int ShenBingMainUI = 3024;
-    public const int JingPinTeHuiMaiZengSongUI = 3025;
-    public const int XianShiTeMaiMaiZengSongUI = 3026;
-    public const int GanEnHuiKuiMaiZengSongUI = 3027;
+    public const int TianYuRechargePanel = 3021;
+    public const int XianShiQiangGouPanel = 3022;
+    public const int GiftPrivilegePanel = 3023;
+    public const int WingMainUI = 3024;
+    public const int LingGangMainUI = 3025;
+    public const int ShenBingMainUI = 3026;
+    public const int JingPinTeHuiMaiZengSongUI = 3027;
+    public const int XianShiTeMaiMaiZengSongUI = 3028;
+    public const int GanEnHuiKuiMaiZengSongUI = 3029;
     public const int SelectListTipsUI = 482;
 }
 

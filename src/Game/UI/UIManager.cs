@@ -102,6 +102,12 @@ public class UIManager
         Instance().m_CacheUIInfo[Instance().m_CurUIId] = info;
     }
 
+    // what a screen keeps for its next opening, set before it is shown
+    public static void AddCacheUIInfoToUI(int uiId, int info)
+    {
+        Instance().m_CacheUIInfo[uiId] = info;
+    }
+
     public static void ShowUI(int id, Action<bool, object[]> callback = null, params object[] param)
     {
         var go = Instance().Show(id);
