@@ -22,7 +22,15 @@ public static class Program
             {
                 break;
             }
-            string error = Run(command, rest);
+            string error;
+            try
+            {
+                error = Run(command, rest);
+            }
+            catch (Exception ex)
+            {
+                error = ex.ToString();
+            }
             if (error != null)
             {
                 Console.WriteLine(error);
