@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Text.RegularExpressions;
+using Games.Item;
 using Games.LogicObj;
 using Shark;
 using UnityEngine;
@@ -10,10 +11,104 @@ public class CoinSceneTests : GameSessionTests
 {
     const string Panel = "BaseUIRoot/CoinSceneDamagePanel/Bg/DamageRankPanel/";
     const string Select = "PopUIRoot/CoinSceneSelect/";
+    const string Enter = "PopUIRoot/CoinSceneEnter/";
 
     static string Unit(int guid, long damage, string name)
     {
         return "{\"RankId\":60,\"Guid\":" + guid + ",\"LongParam1\":" + damage + ",\"StrParam1\":\"" + name + "\"}";
+    }
+
+    static string Tip()
+    {
+        return Text("TipUIRoot/Tip");
+    }
+
+    static void AddToBag(int itemId, int count)
+    {
+        GameManager.gameManager.PlayerDataPool.BackPack.GetList().Add(new CItem { ItemId = itemId, ItemCount = count });
+    }
+
+    [Fact]
+    public void EnterChecksSceneCopySceneCoolDownCostAndTeamInThatOrder()
+    {
+        var gm = GameManager.gameManager;
+        Singleton<ObjManager>.Instance.MainPlayer = new Obj_MainPlayer();
+        Show(UITYPE.UI_TYPE_COINSECNE);
+        gm.RunningScene = 3;
+        Click(Enter + "Enter");
+        Assert.Equal("当前场景无法进入副本", Tip());
+        gm.RunningScene = 4;
+        Click(Enter + "Enter");
+        Assert.Equal("您已在副本中", Tip());
+        gm.RunningScene = 2;
+        gm.CopySceneCDTime[1400] = ServerTimeHelper.CurServerTime + 60000;
+        Click(Enter + "Enter");
+        Assert.Equal("您已在副本中", Tip());
+        gm.CopySceneCDTime.Clear();
+        Click(Enter + "Enter");
+        Assert.Equal("金币副本令不足", Tip());
+
+        // the cost is counted when the screen opens
+        UIManager.CloseUI(UITYPE.UI_TYPE_COINSECNE);
+        AddToBag(20001, 1);
+        gm.TeamManager.TeamId = 5;
+        bool teamInfo = false;
+        Action onTeam = () => teamInfo = true;
+        CEventManager.Instance.RegisterEvent(EEventType.Event_UpdateTeamInfo, onTeam);
+        try
+        {
+            Show(UITYPE.UI_TYPE_COINSECNE);
+            Click(Enter + "Enter");
+            Assert.Equal("组队状态下无法进入，是否离开队伍？", Text("MessageUIRoot/MessageBox/Content"));
+            Click("MessageUIRoot/MessageBox/Cancel");
+            Assert.True(teamInfo);
+            Assert.Contains("no UI " + UITYPE.UI_TYPE_TEAM, m_Log.ToString());
+            Assert.Null(UIManager.GetUIByUIInfo(UITYPE.UI_TYPE_COINSECNE));
+        }
+        finally
+        {
+            CEventManager.Instance.UnRegisterEvent(EEventType.Event_UpdateTeamInfo, onTeam);
+        }
+        Show(UITYPE.UI_TYPE_COINSECNE);
+        Click(Enter + "Enter");
+        Click("MessageUIRoot/MessageBox/OK");
+        Assert.Equal("{}", Recv("CG_LeaveTeam"));
+        Assert.Null(UIManager.GetUIByUIInfo(UITYPE.UI_TYPE_COINSECNE));
+
+        gm.TeamManager.TeamId = 0;
+        Show(UITYPE.UI_TYPE_COINSECNE);
+        Click(Enter + "Enter");
+        Assert.Null(UIManager.GetUIByUIInfo(UITYPE.UI_TYPE_COINSECNE));
+        Assert.Equal("{\"CopySceneId\":1400}", Recv("CG_RequestGoToCopyScene"));
+    }
+
+    [Fact]
+    public void EnterScreenShowsCostAndAwardsAndOpensRewardsRankAndHelp()
+    {
+        AddToBag(20001, 1);
+        Show(UITYPE.UI_TYPE_COINSECNE);
+        Assert.Equal("1/1", Text(Enter + "Cost/Count"));
+        Assert.Equal(3, UIDriver.Find(Enter + "Award/Scroll/Grid").transform.childCount);
+
+        Click(Enter + "Reward");
+        var rows = UIDriver.Find(Enter + "RewardPanel/Scroll/Grid").transform;
+        Assert.Equal(4, rows.childCount);
+        Assert.True(rows.GetChild(0).Find("Icon").gameObject.activeSelf && !rows.GetChild(0).Find("Desc").gameObject.activeSelf);
+        Assert.Equal("1", rows.GetChild(0).Find("Icon").GetComponent<UISprite>().spriteName);
+        Assert.Equal(1, rows.GetChild(0).Find("ItemList").childCount);
+        Assert.True(rows.GetChild(3).Find("Desc").gameObject.activeSelf && !rows.GetChild(3).Find("Icon").gameObject.activeSelf);
+        Assert.Equal("4", rows.GetChild(3).Find("Desc").GetComponent<UILabel>().text);
+        Click(Enter + "RewardPanel/Close");
+        Assert.False(Shown(Enter + "RewardPanel"));
+
+        Click(Enter + "Help");
+        Assert.Equal(("金币副本", "击败怪物获得金币，\n伤害越高奖励越多"), (Text("MessageUIRoot/MessageBox/Title"), Text("MessageUIRoot/MessageBox/Content")));
+        Click("MessageUIRoot/MessageBox/OK");
+
+        Click(Enter + "Rank");
+        Assert.Null(UIManager.GetUIByUIInfo(UITYPE.UI_TYPE_COINSECNE));
+        Assert.Equal(60, GameManager.gameManager.RankManager.CacheRankeBaseId);
+        Assert.Contains("no UI " + UITYPE.UI_TYPE_RANK, m_Log.ToString());
     }
 
     int Chosen()
