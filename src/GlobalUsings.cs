@@ -4,3 +4,4 @@ global using TimeCheck = Shark.TimeCheckHelp;
 global using UIBase = UnityEngine.GameObject;
 global using PlayerDataPool = PlayerData;
 global using CAlneVanLoginMsgInfo = LoginData;
+global using GCGame;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Shark;
+using UnityEngine;
 using Xunit;
 
 public class XingYuTests : IClassFixture<GameSession>
@@ -83,6 +84,105 @@ public class XingYuTests : IClassFixture<GameSession>
         {
             GameManager.gameManager.RunningScene = scene;
             CEventManager.Instance.UnRegisterEvent(EEventType.Event_XingYuFanPaiAfterClick, onFlip);
+        }
+    }
+
+    static string Label(string path)
+    {
+        return UIDriver.Find(path).GetComponent<UILabel>().text;
+    }
+
+    static string Click(string path)
+    {
+        return StartTests.WithLog(() => Assert.Null(UIDriver.Click(path)));
+    }
+
+    static string Str(int id, params object[] args)
+    {
+        return StrDictionary.GetClientDictionaryString(id, args);
+    }
+
+    [Fact]
+    public void RacingMapShowsTheSeasonAndItsButtonsWaitForTheSeason()
+    {
+        var data = GameManager.gameManager.PlayerDataPool;
+        var config = GameManager.gameManager.ServerCfg;
+        var shopTabs = new List<string>();
+        Action<int, int> onShopTab = (tab, sub) => shopTabs.Add(tab + "," + sub);
+        CEventManager.Instance.RegisterEvent(EEventType.Event_ExShopOpenTab, onShopTab);
+        var scene = (data.SceneClassID, data.SceneInstID);
+        try
+        {
+            UIManager.ShowUI(872);
+            m_Session.Send("GC_XingYuData_Ret {\"GroupId\":1,\"MenPiaoRate\":200,\"CurRacingProgress\":40,\"MenPiaoNum\":5,\"UserScore\":901,\"CurXingTuRank\":3,\"SuccessIdList\":[1,5],\"HasMenPiaoReward\":true}", () => Racing.UserScore == 901);
+            string map = "PopUIRoot/RacingMapUINew/";
+            Assert.Equal(Str(1662802, 200), Label(map + "ZhuanHuaLv"));
+            Assert.Equal(Str(1662803, 40), Label(map + "RacingProgress"));
+            Assert.Equal(Str(1662804, Str(1669185)), Label(map + "RacingRank"));
+            Assert.Equal(Str(1662805, "25.00"), Label(map + "XingTuProgress"));
+            Assert.Equal(Str(1662806, 3), Label(map + "XingTuRank"));
+            Assert.Equal((Str(1662807, 5), Str(1662808, 901)), (Label(map + "MenPiao"), Label(map + "Score")));
+            Assert.Equal(Str(1662809, 1, 0, 0, 0, 1, 0), Label(map + "ZhanLing"));
+            Assert.True(UIDriver.Find(map + "Task/RedPoint").activeSelf);
+
+            data.PrivilegeUnitList.Add(new WELTATROPrivilegeUnit { Id = 30, Enabled = true });
+            CEventManager.Instance.FireEvent(EEventType.Event_UpdateMoYuZhuanHuaLv);
+            Assert.Equal(Str(1662802, 300), Label(map + "ZhuanHuaLv"));
+
+            config.StarCraftEndTime = DateTime.MinValue;
+            var log = Click(map + "PointAward");
+            Assert.Contains("Tip: " + Str(1671001), log);
+            Assert.DoesNotContain("ShowUI", log);
+            config.StarCraftEndTime = DateTime.Now.AddDays(1);
+            Assert.Contains("ShowUI: no UI 636", Click(map + "PointAward"));
+            Assert.Contains("ShowUI: no UI 634", Click(map + "Task"));
+            Assert.Contains("ShowUI: no UI 635", Click(map + "Rank"));
+            Assert.Contains("ShowUI: no UI 18", Click(map + "Shop"));
+            Assert.True(data.IsShenYuGoToShop);
+            Assert.Equal(new[] { "2,106" }, shopTabs);
+            data.SetSceneId(981, 1);
+            Assert.Contains("Tip: " + Str(99244), Click(map + "Rank"));
+
+            Click(map + "Help");
+            Assert.Equal((Str(1662837), Str(1662838).Replace("\\n", "\n")), (Label("MessageUIRoot/MessageBox/Title"), Label("MessageUIRoot/MessageBox/Content")));
+            Click("MessageUIRoot/MessageBox/OK");
+
+            Click(map + "Notice");
+            Assert.True(UIDriver.Find("PopUIRoot/MoYuUI/MainPanel/Notice").activeSelf);
+            UIManager.CloseUI(859);
+            Click(map + "Close");
+            Assert.Null(UIManager.GetUIByUIInfo(872));
+        }
+        finally
+        {
+            data.SetSceneId(scene.Item1, scene.Item2);
+            data.PrivilegeUnitList.Clear();
+            UIManager.CloseUI(859);
+            UIManager.CloseUI(872);
+            CEventManager.Instance.UnRegisterEvent(EEventType.Event_ExShopOpenTab, onShopTab);
+        }
+    }
+
+    [Fact]
+    public void MoYuAsksForTheSeasonAndSwitchesTabs()
+    {
+        try
+        {
+            UIManager.ShowUI(859);
+            m_Session.Received("CG_XingYuData_Ask {}");
+            string ui = "PopUIRoot/MoYuUI/";
+            Click(ui + "Tabs/Racing");
+            Assert.Equal((true, false), (UIDriver.Find(ui + "MainPanel/RacingMain").activeSelf, UIDriver.Find(ui + "MainPanel/Notice").activeSelf));
+            CEventManager.Instance.FireEvent(EEventType.Event_OnDiamondTabSelect, 1);
+            Assert.Equal((false, true), (UIDriver.Find(ui + "MainPanel/RacingMain").activeSelf, UIDriver.Find(ui + "MainPanel/Notice").activeSelf));
+            Assert.True(UIDriver.Find(ui + "Tabs/Notice/Select").activeSelf);
+
+            m_Session.Send("GC_XingYuData_Ret {\"HasRacingReward\":true}", () => UIDriver.Find(ui + "Tabs/Racing/RedPoint").activeSelf);
+            m_Session.Send("GC_XingYuData_Ret {}", () => !UIDriver.Find(ui + "Tabs/Racing/RedPoint").activeSelf);
+        }
+        finally
+        {
+            UIManager.CloseUI(859);
         }
     }
 }

@@ -15,11 +15,6 @@ namespace Games.Item
         {
         }
 
-        public Tab_EquipAttr GetEquipAttrTab
-        {
-            get { return DataInstance<Tab_EquipAttr>.Instance.GetDataById(ItemId); }
-        }
-
         public CItem(WELTATROEquipItem item)
         {
             ItemGuid = item.ItemGuid;

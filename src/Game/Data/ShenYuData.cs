@@ -5,4 +5,9 @@ public class ShenYuData
     {
         return GameManager.gameManager.XingYuRacingManager.HasMenPiaoReward;
     }
+
+    public bool RacingRewardRedPoint()
+    {
+        return GameManager.gameManager.XingYuRacingManager.HasRacingReward;
+    }
 }

@@ -99,15 +99,3 @@ namespace PriraVioLogicDll
 namespace SharkCommonConfig
 {
 }
-
-namespace Games.Effect
-{
-}
-
-namespace Games.ModuleBridge
-{
-}
-
-namespace Games.Pet
-{
-}

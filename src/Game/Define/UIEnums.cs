@@ -2,11 +2,17 @@
 public enum UIShowType
 {
     ItemNormalView = 1,
-    EquipmentInfo = 2104,
-    BagItemView = 2102,
 }
 
 public enum AnimationType
 {
     PopUp,
+}
+
+namespace Shark
+{
+    public enum EPanelRenderOrder
+    {
+        UI_OtherPanel = 30000,
+    }
 }

@@ -3,5 +3,6 @@ namespace Shark
     public class Tab_FunctionBase
     {
         public int Id { get; set; }
+        public int ID { get; set; }
     }
 }

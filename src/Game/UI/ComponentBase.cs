@@ -30,15 +30,6 @@ public class ComponentBase
     {
     }
 
-    // the screen is taken into use (shown) and put back (closed)
-    public virtual void OnReUse()
-    {
-    }
-
-    public virtual void OnRecle()
-    {
-    }
-
     public void SetRootObjActive(bool active)
     {
         gameObject.SetActive(active);
@@ -62,6 +53,11 @@ public class ComponentBase
             IsInited = true;
             Awake();
         }
+    }
+
+    public void ForceInit()
+    {
+        ProcessInit(null);
     }
 
     public void CreateUpdateTimer(UpdateTimerType type)

@@ -80,8 +80,8 @@ public class ComponentFactory
 
     public void Init(ComponentBase comp)
     {
-        comp.Awake();
         comp.IsInited = true;
+        comp.Awake();
         if (comp.gameObject.activeInHierarchy)
             comp.OnEnable();
     }

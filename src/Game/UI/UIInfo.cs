@@ -37,8 +37,6 @@ public class UIInfo
     public const int XianShiTeMaiMaiZengSongUI = 3028;
     public const int GanEnHuiKuiMaiZengSongUI = 3029;
     public const int SelectListTipsUI = 482;
-    public const int MainPlayerShowRoot = 3001;
-    public const int PetEquipUI = 3002;
 }
 
 public class UITYPE
@@ -52,6 +50,8 @@ public class UITYPE
 
 public class EUIID
 {
+    public const int UI_TipBuyZuanShi = 281;
+    public const int UI_TreasureActivity = 3041;
     public const int FBCommunityPanel = 3062;
     public const int FBKefuPanel = 3063;
     public const int BindSdkAccountPanel = 3064;

@@ -3305,6 +3305,7 @@ public class Utils
 
     public enum EItemShowType
     {
+        SystemActivity = 2,
         MarketBase = 1600,
     }
 }

@@ -1,4 +1,0 @@
-// the star map page of the XingYu racing screen
-public class XingYuTuPanel : ComponentBase
-{
-}

@@ -1,0 +1,116 @@
+using System;
+using Shark;
+using Xunit;
+
+public class TreasureActivityTests : IClassFixture<GameSession>
+{
+    const string UI = "PopUIRoot/TreasureActivityUI/";
+    const string AllPeople = UI + "PanelContainer/AllPeople/ItemPanel/ItemSV/ItemGrid/";
+    const string Shop = UI + "PanelContainer/TimeLimited/ItemPanel/ItemSV/ItemGrid/";
+    readonly GameSession m_Session;
+
+    public TreasureActivityTests(GameSession session)
+    {
+        m_Session = session;
+    }
+
+    static bool Active(string path)
+    {
+        var go = UIDriver.Find(path);
+        return go != null && go.activeInHierarchy;
+    }
+
+    static string Label(string path)
+    {
+        return UIDriver.Find(path).GetComponent<UILabel>().text;
+    }
+
+    static string Click(string path)
+    {
+        return StartTests.WithLog(() => Assert.Null(UIDriver.Click(path)));
+    }
+
+    // opened, asking for the activity, the server's answer in, on the tab
+    void Open(int tab)
+    {
+        var data = GameManager.gameManager.PlayerDataPool.TreasureActivityData;
+        var missions = data.GetMissionList();
+        UIManager.ShowUI(EUIID.UI_TreasureActivity);
+        m_Session.Received("CG_TreasureHunt_Ask {\"Action\":1}");
+        m_Session.Send("GC_TreasureHunt_Ret {\"MissionList\":[{\"Id\":1,\"Status\":1},{\"Id\":2,\"Progress\":1,\"Target\":3,\"Status\":0},{\"Id\":3,\"Status\":2}]," +
+            "\"ShopList\":[{\"Id\":1,\"Sold\":2},{\"Id\":2},{\"Id\":3,\"Sold\":1}]}", () => data.GetMissionList() != missions);
+        Click(UI + "Scroll View/RightTabBtns/TabBtn" + tab);
+    }
+
+    [Fact]
+    public void AllPeopleMissionsAskForRewardsOrGoToTheirScreenAndTheTabIsKept()
+    {
+        var config = GameManager.gameManager.ServerCfg;
+        try
+        {
+            config.TreasureHuntEndTime = ServerTimeHelper.GetCurDateTime().AddDays(2).AddHours(3).AddMinutes(1);
+            Open(0);
+            Assert.True(Active(UI + "Scroll View/RightTabBtns/TabBtn0/RedPoint"));
+            Assert.Equal(StrDictionary.GetClientDictionaryString(1671102, 1, 3), Label(AllPeople + "2/Condition"));
+            Assert.Equal((true, false, false), (Active(AllPeople + "1/GetBtn"), Active(AllPeople + "1/GoBtn"), Active(AllPeople + "1/Get")));
+            Assert.Equal((false, true), (Active(AllPeople + "2/GetBtn"), Active(AllPeople + "2/GoBtn")));
+            Assert.True(Active(AllPeople + "3/Get"));
+            Assert.Equal(101, ComponentFactory.Inst.GetComponent<UIItemCtrl>(UIDriver.Find(AllPeople + "1/Grid").transform.GetChild(0).gameObject).Item.ItemId);
+            StartTests.RunUntil(() => Label(UI + "PanelContainer/AllPeople/TimeLabel").Length > 0);
+            Assert.Equal("2" + Utils.Day + "3" + Utils.Hour, Label(UI + "PanelContainer/AllPeople/TimeLabel"));
+            config.TreasureHuntEndTime = ServerTimeHelper.GetCurDateTime();
+            StartTests.RunUntil(() => Label(UI + "PanelContainer/AllPeople/TimeLabel") == StrDictionary.GetClientDictionaryString(1671001));
+
+            Click(AllPeople + "1/GetBtn");
+            m_Session.Received("CG_TreasureHunt_Ask {\"Action\":2,\"Param\":1}");
+            Click(AllPeople + "2/GoBtn");
+            Assert.NotNull(UIManager.GetUIByUIInfo(872));
+            UIManager.CloseUI(872);
+
+            Click(UI + "Scroll View/RightTabBtns/TabBtn1");
+            Assert.Equal((false, true), (Active(UI + "PanelContainer/AllPeople"), Active(UI + "PanelContainer/TimeLimited")));
+            Click(UI + "CloseBtn");
+            Assert.Null(UIManager.GetUIByUIInfo(EUIID.UI_TreasureActivity));
+            UIManager.ShowUI(EUIID.UI_TreasureActivity);
+            Assert.True(Active(UI + "PanelContainer/TimeLimited"));
+            Assert.True(Active(UI + "Scroll View/RightTabBtns/TabBtn1/Select"));
+        }
+        finally
+        {
+            UIManager.CloseUI(872);
+            UIManager.CloseUI(EUIID.UI_TreasureActivity);
+        }
+    }
+
+    // coin short: the buy-diamond screen; flexible money counts the coins too; other money is the server's to check
+    [Fact]
+    public void LimitedShopBuysOnlyWhatTheMoneyCovers()
+    {
+        try
+        {
+            Open(1);
+            Assert.Equal(("天机礼包", StrDictionary.GetClientDictionaryString(2010012, 8)), (Label(Shop + "1/Name"), Label(Shop + "1/Discount")));
+            Assert.Equal(("100", "80", "2/5"), (Label(Shop + "1/Before/Price"), Label(Shop + "1/Now/Price"), Label(Shop + "1/Limited")));
+            Assert.Equal(Utils.GetMoneyIcon(MONEYTYPE.MONEYTYPE_YUANBAO), UIDriver.Find(Shop + "1/Now/Icon").GetComponent<UISprite>().spriteName);
+
+            GameSession.SetMoney(MONEYTYPE.MONEY_COIN, 79);
+            GameSession.SetMoney(MONEYTYPE.MONEY_FLEXIBLE, 10);
+            Assert.Contains("ShowUI: no UI " + EUIID.UI_TipBuyZuanShi, Click(Shop + "1/BuyBtn"));
+            GameSession.SetMoney(MONEYTYPE.MONEY_COIN, 19);
+            Assert.Contains("ShowUI: no UI " + EUIID.UI_TipBuyZuanShi, Click(Shop + "2/BuyBtn"));
+            Click(Shop + "3/BuyBtn");
+            m_Session.Received("CG_TreasureHunt_Ask {\"Action\":3,\"Param\":3}");
+            GameSession.SetMoney(MONEYTYPE.MONEY_COIN, 20);
+            Click(Shop + "2/BuyBtn");
+            m_Session.Received("CG_TreasureHunt_Ask {\"Action\":3,\"Param\":2}");
+            GameSession.SetMoney(MONEYTYPE.MONEY_COIN, 80);
+            Click(Shop + "1/BuyBtn");
+            m_Session.Received("CG_TreasureHunt_Ask {\"Action\":3,\"Param\":1}");
+            Assert.Equal(3, m_Session.Output.ToString().Split("recv CG_TreasureHunt_Ask {\"Action\":3").Length - 1);
+        }
+        finally
+        {
+            UIManager.CloseUI(EUIID.UI_TreasureActivity);
+        }
+    }
+}
