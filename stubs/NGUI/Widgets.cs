@@ -1,4 +1,4 @@
-// Stand-in for NGUI: UIRect, UIWidget, UILabel, UISprite, UITexture, UIPanel and UIAtlas.
+// Stand-in for NGUI: UIRect, UIWidget, UILabel, UISprite, UISpriteAnimation, UITexture, UIPanel, UIAtlas and UIRoot.
 using UnityEngine;
 
 public class UIRect : MonoBehaviour
@@ -74,4 +74,24 @@ public class UIPanel : UIRect
 
 public class UIAtlas : MonoBehaviour
 {
+}
+
+public class UISpriteAnimation : MonoBehaviour
+{
+    public string namePrefix { get; set; } = "";
+}
+
+public class UIRoot : MonoBehaviour
+{
+    public static System.Collections.Generic.List<UIRoot> list = new System.Collections.Generic.List<UIRoot>();
+
+    private void Awake()
+    {
+        list.Add(this);
+    }
+
+    private void OnDestroy()
+    {
+        list.Remove(this);
+    }
 }

@@ -222,6 +222,11 @@ namespace UnityEngine
             return (float)Math.Pow(f, p);
         }
 
+        public static int Min(int a, int b)
+        {
+            return a < b ? a : b;
+        }
+
         public static float Min(float a, float b)
         {
             return a < b ? a : b;

@@ -26,6 +26,11 @@ namespace UnityEngine
             set { localPosition = m_Parent == null ? value : value - m_Parent.position; }
         }
 
+        public Vector3 InverseTransformPoint(Vector3 worldPos)
+        {
+            return worldPos - position;
+        }
+
         public Transform parent
         {
             get { return m_Parent; }

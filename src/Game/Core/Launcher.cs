@@ -1,6 +1,6 @@
 using UnityEngine;
 
-// what the boot scene holds: the engine callbacks, the coroutine runner, the SDK's callback receiver and the UI root with its camera and layers
+// what the boot scene holds: the engine callbacks, the coroutine runner, the SDK's callback receiver, the UI root with its camera and layers, the fake-object stage
 public class Launcher : MonoBehaviour
 {
     public static readonly string[] UILayers = { "BaseUIRoot", "PopUIRoot", "TipUIRoot", "MessageUIRoot" };
@@ -12,9 +12,13 @@ public class Launcher : MonoBehaviour
         invoke.AddComponent<StartCoroutineManager>();
         new GameObject("SDKCallBack").AddComponent<SdkCallBack>();
         var uiRoot = new GameObject("UI Root");
+        uiRoot.AddComponent<UIRoot>();
         foreach (var layer in UILayers)
             new GameObject(layer).transform.SetParent(uiRoot.transform);
         new GameObject("Camera").AddComponent<Camera>().transform.SetParent(uiRoot.transform);
+        var fakeObjRoot = new GameObject("FakeObjRoot");
+        fakeObjRoot.AddComponent<Camera>().targetTexture = new RenderTexture();
+        new GameObject("FakeObjTrans").transform.SetParent(fakeObjRoot.transform);
         HotFixStart.Start();
     }
 }

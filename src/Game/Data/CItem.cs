@@ -15,6 +15,11 @@ namespace Games.Item
         {
         }
 
+        public Tab_EquipAttr GetEquipAttrTab
+        {
+            get { return DataInstance<Tab_EquipAttr>.Instance.GetDataById(ItemId); }
+        }
+
         public CItem(WELTATROEquipItem item)
         {
             ItemGuid = item.ItemGuid;

@@ -29,6 +29,38 @@ namespace Games.Item
             return Count(dataId, false);
         }
 
+        public CItem GetItemByGuid(long guid)
+        {
+            return m_Items.Find(item => item.ItemGuid == guid);
+        }
+
+        // the worn item of an equipment slot (Tab_EquipAttr.Component)
+        public CItem GetEquipedItemByComponent(int component)
+        {
+            return m_Items.Find(item => item.GetEquipAttrTab != null && item.GetEquipAttrTab.Component == component);
+        }
+
+        // the worn rings, in a pooled list
+        public List<CItem> GetEquipedRings()
+        {
+            var rings = MyListPool<CItem>.Get();
+            foreach (var item in m_Items)
+            {
+                if (item.GetEquipAttrTab != null && (item.GetEquipAttrTab.Component == (int)EEquipPoint.EEquip_JieZhiFrist || item.GetEquipAttrTab.Component == (int)EEquipPoint.EEquip_JieZhiSec))
+                    rings.Add(item);
+            }
+            return rings;
+        }
+
+        // the stars of all the worn items
+        public int GetEquipStarCount()
+        {
+            int count = 0;
+            foreach (var item in m_Items)
+                count += item.StartCount;
+            return count;
+        }
+
         // the free places left
         public int GetCanContainerSize()
         {

@@ -16,7 +16,15 @@ public class PlayerData
     public MoneyData Money = new MoneyData();
     public BaseAttr MainPlayerBaseAttr = new BaseAttr();
     public YuanShenData YuanShenData = new YuanShenData();
+    public int BagSizeDefault = 100;
     public CItemContainer BackPack = new CItemContainer { ContainerSize = 100 };
+    public CItemContainer EquipPack = new CItemContainer();
+    public SuitEquipData SuitEquipData = new SuitEquipData();
+    public XingHunData XingHunData = new XingHunData();
+    public ActivityAvatarData ActivityAvatarData = new ActivityAvatarData();
+    public PetData PetData = new PetData();
+    public int OldStarCount;
+    public UIItemCtrl ItemCtrl;
     public SiXiangData SiXiangData = new SiXiangData();
     public CItem TipItem;
     public InlayData InlayData = new InlayData();
@@ -156,6 +164,7 @@ public class BaseAttr
     public string RoleName;
     public int Level;
     public bool IsInOtherWorld;
+    public int WingId = -1;
 }
 
 // where the player enters the scene being loaded

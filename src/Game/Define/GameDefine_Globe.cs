@@ -12,6 +12,11 @@ namespace Games.GlobeDefine
             State_Chat,
         }
 
+        public enum EFakeObjType
+        {
+            MainPlayer,
+        }
+
         public enum DAMAGEBOARD_TYPE
         {
             KINGMOBAI_FLOWER,

@@ -99,3 +99,15 @@ namespace PriraVioLogicDll
 namespace SharkCommonConfig
 {
 }
+
+namespace Games.Effect
+{
+}
+
+namespace Games.ModuleBridge
+{
+}
+
+namespace Games.Pet
+{
+}

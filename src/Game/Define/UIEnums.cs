@@ -2,6 +2,8 @@
 public enum UIShowType
 {
     ItemNormalView = 1,
+    EquipmentInfo = 2104,
+    BagItemView = 2102,
 }
 
 public enum AnimationType

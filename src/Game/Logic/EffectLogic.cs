@@ -63,6 +63,12 @@ public class FittingManager
     public bool IsFitting;
     public bool IsNeedReset;
 
+    // the fitting room opens on the player's look
+    public void ShowFittingUI()
+    {
+        IsFitting = true;
+    }
+
     public void ResetAllState()
     {
         IsFitting = false;

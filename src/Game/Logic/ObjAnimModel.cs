@@ -2,6 +2,7 @@
 public class ObjAnimModel : ComponentBase
 {
     public EffectLogic m_EffectLogic;
+    public Games.Animation_Modle.AnimationLogic AnimLogic;
 
     public override void Awake()
     {

@@ -11,14 +11,31 @@ public class SceneLogic : MonoBehaviour
 public class ActiveScene
 {
     public bool IsInited;
+    public GameObject FakeObjRoot = GameObject.Find("FakeObjRoot");
     public Camera FakeObjCam;
     public Transform FakeObjTrans;
     public GameObject DropItemBoardRoot;
     public ArtifactCameraLogic ArtifactCameraLogic = new ArtifactCameraLogic();
 
+    // the fake-object stage the boot scene holds: its camera renders the models put under it to a texture
+    public ActiveScene()
+    {
+        if (FakeObjRoot != null)
+        {
+            FakeObjCam = FakeObjRoot.GetComponent<Camera>();
+            FakeObjTrans = FakeObjRoot.transform.Find("FakeObjTrans");
+        }
+    }
+
     public void Init()
     {
         IsInited = true;
+    }
+
+    public void HideFakeObj()
+    {
+        for (int i = 0; i < FakeObjTrans.childCount; i++)
+            FakeObjTrans.GetChild(i).gameObject.SetActive(false);
     }
 
     public void RelaseActiveSceneData()

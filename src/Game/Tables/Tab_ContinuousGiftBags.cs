@@ -5,5 +5,7 @@ namespace Shark
         public int Id { get; set; }
         public int ShowLevel { get; set; }
         public int UiInfoId { get; set; }
+        public int RMBID { get; set; }
+        public int ImportantItemId { get; set; }
     }
 }

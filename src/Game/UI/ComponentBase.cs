@@ -30,6 +30,15 @@ public class ComponentBase
     {
     }
 
+    // the screen is taken into use (shown) and put back (closed)
+    public virtual void OnReUse()
+    {
+    }
+
+    public virtual void OnRecle()
+    {
+    }
+
     public void SetRootObjActive(bool active)
     {
         gameObject.SetActive(active);

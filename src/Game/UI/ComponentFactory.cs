@@ -80,8 +80,8 @@ public class ComponentFactory
 
     public void Init(ComponentBase comp)
     {
-        comp.IsInited = true;
         comp.Awake();
+        comp.IsInited = true;
         if (comp.gameObject.activeInHierarchy)
             comp.OnEnable();
     }

@@ -37,6 +37,8 @@ public class UIInfo
     public const int XianShiTeMaiMaiZengSongUI = 3028;
     public const int GanEnHuiKuiMaiZengSongUI = 3029;
     public const int SelectListTipsUI = 482;
+    public const int MainPlayerShowRoot = 3001;
+    public const int PetEquipUI = 3002;
 }
 
 public class UITYPE

@@ -121,6 +121,9 @@ public class UIManager
         if (Instance().m_Opened.TryGetValue(id, out go))
         {
             Instance().m_Opened.Remove(id);
+            var comp = go != null ? ComponentFactory.Inst.GetComponent<ComponentBase>(go) : null;
+            if (comp != null)
+                comp.OnRecle();
             UnityEngine.Object.Destroy(go);
         }
     }
@@ -244,7 +247,7 @@ public class UIManager
         go = UnityEngine.Object.Instantiate(prefab, GameObject.Find("UI Root/" + info.Root).transform);
         go.name = prefab.name;
         m_Opened[id] = go;
-        ComponentFactory.Inst.Create(type, go);
+        ComponentFactory.Inst.Create(type, go).OnReUse();
         return go;
     }
 }
