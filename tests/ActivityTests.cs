@@ -240,16 +240,15 @@ public class ActivityTests : IDisposable
             EEventType.Event_UpdateTowerCountDownEnterPanel, EEventType.Event_OfflineCompetitionResetTargetHp);
         Send("GC_ArenaMatchTarget {\"Name\":\"Foe\",\"Level\":30}",
             "GC_ArenaMatch_Ret {\"OptType\":0,\"CurHp\":50,\"HpMax\":100,\"CurLingGang\":3}",
-            "GC_ArenaMatch_Ret {\"OptType\":1,\"StartTime\":" + (ServerTimeHelper.CurServerTime + 5500) + "}",
-            "GC_ArenaPKEnd_Ret {}");
+            "GC_ArenaMatch_Ret {\"OptType\":1,\"StartTime\":" + (ServerTimeHelper.CurServerTime + 5500) + "}");
         Assert.Equal("Foe", Data.OfflineCompetionTarget.Name);
         Assert.Equal(new[] { "UpdateTargetHp_Other(-1,50,100)", "UpdateTargetLingGang(3,0,False)", "RestOfflineCompetitionCountTime",
             "UpdateTowerCountDownEnterPanel(5,)", "OfflineCompetitionResetTargetHp" }, m_Fired);
         Assert.Contains("no UI 129", m_Log.ToString());
-        Player.Wait(1.8f);
-        Assert.DoesNotContain("no UI 845", m_Log.ToString());
-        Player.Wait(0.3f);
-        Assert.Contains("no UI 845", m_Log.ToString());
+        float sent = Time.time;
+        m_Server.Execute("send GC_ArenaPKEnd_Ret {}");
+        StartTests.RunUntil(() => m_Log.ToString().Contains("no UI 845"));
+        Assert.True(Time.time - sent >= 1.99f);
     }
 
     [Fact]

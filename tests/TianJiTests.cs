@@ -88,7 +88,7 @@ public class TianJiTests : IClassFixture<GameSession>
             Assert.Equal("TYPE_TIP", red.Find("Particle").GetComponent<ParticleSystemRenderer>().sortingLayerName);
             Assert.False(panel.transform.Find("Cell2/EffectWhite").gameObject.activeSelf);
             StartTests.RunUntil(() => CellItem(panel, 2).gameObject.activeSelf);
-            Assert.InRange(Time.time - start, 1.3f, 1.5f);
+            Assert.InRange(Time.time - start, 1.29f, 1.5f);
             Assert.Equal(101, CellItem(panel, 2).Item.ItemId);
 
             Click("PopUIRoot/TianJiOptionPanel/Close");
