@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2607)]
+  [global::MessageAttribute((ushort)2065)]
   [global::ProtoBuf.ProtoContract()]
   public class CG_AddRedPackage
   {

@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2503)]
+  [global::MessageAttribute((ushort)2041)]
   [global::ProtoBuf.ProtoContract()]
   public class CG_BuyAncientSealShop
   {

@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2314)]
+  [global::MessageAttribute((ushort)2030)]
   [global::ProtoBuf.ProtoContract()]
   public class CG_BuyTianYuGift_Ask
   {

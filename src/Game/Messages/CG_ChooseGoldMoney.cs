@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2803)]
+  [global::MessageAttribute((ushort)2104)]
   [global::ProtoBuf.ProtoContract()]
   public class CG_ChooseGoldMoney
   {

@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2400)]
+  [global::MessageAttribute((ushort)2032)]
   [global::ProtoBuf.ProtoContract()]
   public class CG_GetBaiWanHaoLiReward_Ask
   {

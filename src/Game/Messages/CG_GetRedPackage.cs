@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2609)]
+  [global::MessageAttribute((ushort)2067)]
   [global::ProtoBuf.ProtoContract()]
   public class CG_GetRedPackage
   {

@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2302)]
+  [global::MessageAttribute((ushort)2018)]
   [global::ProtoBuf.ProtoContract()]
   public class CG_JuBaoFuDaiLottery_Ask
   {

@@ -3,7 +3,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2100)]
+  [global::MessageAttribute((ushort)2010)]
   [global::ProtoBuf.ProtoContract()]
   public class CG_NewCompound_Ask
   {

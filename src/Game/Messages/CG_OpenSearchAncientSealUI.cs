@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2505)]
+  [global::MessageAttribute((ushort)2043)]
   [global::ProtoBuf.ProtoContract()]
   public class CG_OpenSearchAncientSealUI
   {

@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2800)]
+  [global::MessageAttribute((ushort)2101)]
   [global::ProtoBuf.ProtoContract()]
   public class CG_RankList_Ask
   {

@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2802)]
+  [global::MessageAttribute((ushort)2103)]
   [global::ProtoBuf.ProtoContract()]
   public class CG_RequestGoToCopyScene
   {

@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2804)]
+  [global::MessageAttribute((ushort)2105)]
   [global::ProtoBuf.ProtoContract()]
   public class CG_RequestGoToWorldBoss
   {

@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2509)]
+  [global::MessageAttribute((ushort)2047)]
   [global::ProtoBuf.ProtoContract()]
   public class CG_RewardAncientSeal
   {

@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2507)]
+  [global::MessageAttribute((ushort)2045)]
   [global::ProtoBuf.ProtoContract()]
   public class CG_SearchAncientSeal
   {

@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2501)]
+  [global::MessageAttribute((ushort)2039)]
   [global::ProtoBuf.ProtoContract()]
   public class CG_TianJiBaoGe_Ask
   {

@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2518)]
+  [global::MessageAttribute((ushort)2056)]
   [global::ProtoBuf.ProtoContract()]
   public class CG_TreasureHunt_Ask
   {

@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2611)]
+  [global::MessageAttribute((ushort)2069)]
   [global::ProtoBuf.ProtoContract()]
   public class CG_UpdateWanGuData
   {

@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2616)]
+  [global::MessageAttribute((ushort)2074)]
   [global::ProtoBuf.ProtoContract()]
   public class CG_UpdateWanGuPropExp
   {

@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2618)]
+  [global::MessageAttribute((ushort)2076)]
   [global::ProtoBuf.ProtoContract()]
   public class CG_UpdateWanGuPropReward
   {

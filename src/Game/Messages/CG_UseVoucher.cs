@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2300)]
+  [global::MessageAttribute((ushort)2016)]
   [global::ProtoBuf.ProtoContract()]
   public class CG_UseVoucher
   {

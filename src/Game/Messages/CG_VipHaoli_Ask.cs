@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2315)]
+  [global::MessageAttribute((ushort)2031)]
   [global::ProtoBuf.ProtoContract()]
   public class CG_VipHaoli_Ask
   {

@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2614)]
+  [global::MessageAttribute((ushort)2072)]
   [global::ProtoBuf.ProtoContract()]
   public class CG_WanGuMissionDataReward
   {

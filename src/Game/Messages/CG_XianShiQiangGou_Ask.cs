@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2313)]
+  [global::MessageAttribute((ushort)2029)]
   [global::ProtoBuf.ProtoContract()]
   public class CG_XianShiQiangGou_Ask
   {

@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2511)]
+  [global::MessageAttribute((ushort)2049)]
   [global::ProtoBuf.ProtoContract()]
   public class CG_XingYuData_Ask
   {

@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2200)]
+  [global::MessageAttribute((ushort)2012)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_ActiveSuit_Ret
   {

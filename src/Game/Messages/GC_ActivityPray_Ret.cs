@@ -3,7 +3,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2641)]
+  [global::MessageAttribute((ushort)2099)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_ActivityPray_Ret
   {

@@ -3,7 +3,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2634)]
+  [global::MessageAttribute((ushort)2092)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_ActivityZaDan_Ret
   {

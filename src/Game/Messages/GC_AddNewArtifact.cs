@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2620)]
+  [global::MessageAttribute((ushort)2078)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_AddNewArtifact
   {

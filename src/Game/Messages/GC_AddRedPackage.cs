@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2608)]
+  [global::MessageAttribute((ushort)2066)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_AddRedPackage
   {

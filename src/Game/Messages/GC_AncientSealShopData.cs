@@ -3,7 +3,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2502)]
+  [global::MessageAttribute((ushort)2040)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_AncientSealShopData
   {

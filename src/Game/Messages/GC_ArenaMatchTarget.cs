@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2625)]
+  [global::MessageAttribute((ushort)2083)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_ArenaMatchTarget
   {

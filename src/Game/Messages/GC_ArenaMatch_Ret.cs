@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2623)]
+  [global::MessageAttribute((ushort)2081)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_ArenaMatch_Ret
   {

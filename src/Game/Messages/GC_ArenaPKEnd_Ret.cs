@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2624)]
+  [global::MessageAttribute((ushort)2082)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_ArenaPKEnd_Ret
   {

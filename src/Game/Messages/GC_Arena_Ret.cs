@@ -3,7 +3,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2622)]
+  [global::MessageAttribute((ushort)2080)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_Arena_Ret
   {

@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2621)]
+  [global::MessageAttribute((ushort)2079)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_ArtifactLevelUp_Ret
   {

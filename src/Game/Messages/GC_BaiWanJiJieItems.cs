@@ -3,7 +3,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2402)]
+  [global::MessageAttribute((ushort)2034)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_BaiWanJiJieItems
   {

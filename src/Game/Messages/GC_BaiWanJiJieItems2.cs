@@ -3,7 +3,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2403)]
+  [global::MessageAttribute((ushort)2035)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_BaiWanJiJieItems2
   {

@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2312)]
+  [global::MessageAttribute((ushort)2028)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_BlackCard_Ret
   {

@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2639)]
+  [global::MessageAttribute((ushort)2097)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_BloodLongHunShow_Ret
   {

@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2504)]
+  [global::MessageAttribute((ushort)2042)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_BuyAncientSealShop
   {

@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2305)]
+  [global::MessageAttribute((ushort)2021)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_ChongJiGift_Ret
   {

@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2201)]
+  [global::MessageAttribute((ushort)2013)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_CollectActivate_Ret
   {

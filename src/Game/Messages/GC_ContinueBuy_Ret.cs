@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2306)]
+  [global::MessageAttribute((ushort)2022)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_ContinueBuy_Ret
   {

@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2636)]
+  [global::MessageAttribute((ushort)2094)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_DreamlandFetter_Ret
   {

@@ -3,7 +3,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2401)]
+  [global::MessageAttribute((ushort)2033)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_GetBaiWanHaoLiReward_Ret
   {

@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2610)]
+  [global::MessageAttribute((ushort)2068)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_GetRedPackage
   {

@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2311)]
+  [global::MessageAttribute((ushort)2027)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_GetStoreCoin_Ret
   {

@@ -3,7 +3,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2309)]
+  [global::MessageAttribute((ushort)2025)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_GoldenBadge_Ret
   {

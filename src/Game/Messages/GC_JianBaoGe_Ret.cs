@@ -3,7 +3,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2642)]
+  [global::MessageAttribute((ushort)2100)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_JianBaoGe_Ret
   {

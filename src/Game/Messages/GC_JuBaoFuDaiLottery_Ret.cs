@@ -3,7 +3,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2627)]
+  [global::MessageAttribute((ushort)2085)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_JuBaoFuDaiLottery_Ret
   {

@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2626)]
+  [global::MessageAttribute((ushort)2084)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_JuBaoFuDai_Ret
   {

@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2629)]
+  [global::MessageAttribute((ushort)2087)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_JuBaoPenGrandPrize_Ret
   {

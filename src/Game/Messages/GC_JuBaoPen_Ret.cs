@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2628)]
+  [global::MessageAttribute((ushort)2086)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_JuBaoPen_Ret
   {

@@ -3,7 +3,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2203)]
+  [global::MessageAttribute((ushort)2015)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_MaiDianSuit_Ret
   {

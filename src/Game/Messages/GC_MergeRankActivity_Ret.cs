@@ -3,7 +3,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2635)]
+  [global::MessageAttribute((ushort)2093)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_MergeRankActivity_Ret
   {

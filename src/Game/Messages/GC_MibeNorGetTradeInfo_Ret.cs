@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2303)]
+  [global::MessageAttribute((ushort)2019)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_MibeNorGetTradeInfo_Ret
   {

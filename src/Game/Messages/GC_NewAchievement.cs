@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2601)]
+  [global::MessageAttribute((ushort)2059)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_NewAchievement
   {

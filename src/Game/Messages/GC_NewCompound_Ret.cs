@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2101)]
+  [global::MessageAttribute((ushort)2011)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_NewCompound_Ret
   {

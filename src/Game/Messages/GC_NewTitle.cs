@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2604)]
+  [global::MessageAttribute((ushort)2062)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_NewTitle
   {

@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2630)]
+  [global::MessageAttribute((ushort)2088)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_NiuDanJi_Ret
   {

@@ -3,7 +3,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2631)]
+  [global::MessageAttribute((ushort)2089)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_OpenNiuDanJi_Ret
   {

@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2506)]
+  [global::MessageAttribute((ushort)2044)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_OpenSearchAncientSealUI
   {

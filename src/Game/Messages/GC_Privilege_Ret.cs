@@ -3,7 +3,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2307)]
+  [global::MessageAttribute((ushort)2023)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_Privilege_Ret
   {

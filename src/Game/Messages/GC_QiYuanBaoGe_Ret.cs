@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2633)]
+  [global::MessageAttribute((ushort)2091)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_QiYuanBaoGe_Ret
   {

@@ -3,7 +3,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2900)]
+  [global::MessageAttribute((ushort)2107)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_QianKunDuoBao
   {

@@ -3,7 +3,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2801)]
+  [global::MessageAttribute((ushort)2102)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_RankList_Ret
   {

@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2304)]
+  [global::MessageAttribute((ushort)2020)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_RebateRate
   {

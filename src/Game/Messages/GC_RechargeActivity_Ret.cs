@@ -3,7 +3,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2310)]
+  [global::MessageAttribute((ushort)2026)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_RechargeActivity_Ret
   {

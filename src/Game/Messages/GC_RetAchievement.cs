@@ -3,7 +3,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2600)]
+  [global::MessageAttribute((ushort)2058)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_RetAchievement
   {

@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2602)]
+  [global::MessageAttribute((ushort)2060)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_RetAchievementAward
   {

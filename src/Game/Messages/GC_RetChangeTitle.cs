@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2605)]
+  [global::MessageAttribute((ushort)2063)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_RetChangeTitle
   {

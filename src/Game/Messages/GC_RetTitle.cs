@@ -3,7 +3,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2603)]
+  [global::MessageAttribute((ushort)2061)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_RetTitle
   {

@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2510)]
+  [global::MessageAttribute((ushort)2048)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_RewardAncientSeal
   {

@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2640)]
+  [global::MessageAttribute((ushort)2098)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_RongYaoStarUpdate_Ret
   {

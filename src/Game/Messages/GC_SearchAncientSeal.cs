@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2508)]
+  [global::MessageAttribute((ushort)2046)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_SearchAncientSeal
   {

@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2637)]
+  [global::MessageAttribute((ushort)2095)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_ShenMoJiangYuBuyKillBossTire_Ret
   {

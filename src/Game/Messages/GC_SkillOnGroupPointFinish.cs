@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2405)]
+  [global::MessageAttribute((ushort)2037)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_SkillOnGroupPointFinish
   {

@@ -3,7 +3,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2517)]
+  [global::MessageAttribute((ushort)2055)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_StarCraftOccupyNotice_Ret
   {

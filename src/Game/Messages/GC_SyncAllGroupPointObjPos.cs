@@ -3,7 +3,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2404)]
+  [global::MessageAttribute((ushort)2036)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_SyncAllGroupPointObjPos
   {

@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2638)]
+  [global::MessageAttribute((ushort)2096)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_SyncPlayerCreateTime
   {

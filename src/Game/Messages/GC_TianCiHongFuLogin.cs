@@ -3,7 +3,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2606)]
+  [global::MessageAttribute((ushort)2064)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_TianCiHongFuLogin
   {

@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2500)]
+  [global::MessageAttribute((ushort)2038)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_TianJiBaoGe_Ret
   {

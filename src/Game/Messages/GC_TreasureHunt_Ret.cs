@@ -3,7 +3,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2519)]
+  [global::MessageAttribute((ushort)2057)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_TreasureHunt_Ret
   {

@@ -3,7 +3,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2612)]
+  [global::MessageAttribute((ushort)2070)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_UpdateWanGuData
   {

@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2617)]
+  [global::MessageAttribute((ushort)2075)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_UpdateWanGuPropExp
   {

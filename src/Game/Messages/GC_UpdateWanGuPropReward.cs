@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2619)]
+  [global::MessageAttribute((ushort)2077)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_UpdateWanGuPropReward
   {

@@ -3,7 +3,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2513)]
+  [global::MessageAttribute((ushort)2051)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_UpdateXingYuData_Ret
   {

@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2301)]
+  [global::MessageAttribute((ushort)2017)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_UseVoucher
   {

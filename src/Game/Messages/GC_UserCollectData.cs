@@ -3,7 +3,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2202)]
+  [global::MessageAttribute((ushort)2014)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_UserCollectData
   {

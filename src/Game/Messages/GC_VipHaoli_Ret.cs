@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2308)]
+  [global::MessageAttribute((ushort)2024)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_VipHaoli_Ret
   {

@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2613)]
+  [global::MessageAttribute((ushort)2071)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_WanGuMissionAddNew
   {

@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2615)]
+  [global::MessageAttribute((ushort)2073)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_WanGuMissionDataReward
   {

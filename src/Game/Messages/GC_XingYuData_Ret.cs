@@ -3,7 +3,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2512)]
+  [global::MessageAttribute((ushort)2050)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_XingYuData_Ret
   {

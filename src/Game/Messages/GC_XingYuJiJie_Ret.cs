@@ -2,7 +2,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2516)]
+  [global::MessageAttribute((ushort)2054)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_XingYuJiJie_Ret
   {

@@ -3,7 +3,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2514)]
+  [global::MessageAttribute((ushort)2052)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_XingYuRank_Ret
   {

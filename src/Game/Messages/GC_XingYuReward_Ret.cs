@@ -3,7 +3,7 @@ using ProtoBuf;
 
 namespace Shark
 {
-  [global::MessageAttribute((ushort)2515)]
+  [global::MessageAttribute((ushort)2053)]
   [global::ProtoBuf.ProtoContract()]
   public class GC_XingYuReward_Ret
   {
