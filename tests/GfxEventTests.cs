@@ -19,16 +19,8 @@ public class GfxEventTests : IDisposable
 
     public GfxEventTests()
     {
-        bool started = false;
-        GfxMyEventHandler onStarted = () => started = true;
-        Gfx.RegisterEvent(GfxEventType.LoginScene_CreateComplete, onStarted);
-        StartTests.Boot();
-        StartTests.RunUntil(() => started);
-        Gfx.UnRegisterEvent(GfxEventType.LoginScene_CreateComplete, onStarted);
+        m_Server = StartTests.BootAndConnect(m_Output);
         UIManager.CloseUI(UIInfo.LoginUI);
-        m_Server = new GameServer.Server(0, m_Output);
-        NetworkSystem.Instance.ConnectServer("127.0.0.1", m_Server.Port);
-        StartTests.RunUntil(() => NetWorkHelper.Instance.IsConnected && m_Output.ToString().Contains("connected"));
     }
 
     public void Dispose()

@@ -385,7 +385,7 @@ public class PayTests : IDisposable
             Assert.False(buys(10, 0, 1, -1, 0));
             Assert.False(buys(10, 0, 1, 4010, today * 100 + 1));
             Assert.True(buys(10, 0, 1, 4010, (today - 1) * 100 + 1));
-            Assert.True(buys(10, 0, 5, 4010, 99));
+            Assert.True(buys(10, 0, 6, 4010, 99));
         }
         finally
         {
