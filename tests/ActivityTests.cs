@@ -20,11 +20,7 @@ public class ActivityTests : IDisposable
 
     public ActivityTests()
     {
-        StartTests.Boot();
-        StartTests.RunUntil(() => GameManager.gameManager != null && UIManager.GetUIByUIInfo(UIInfo.LoginUI) != null);
-        m_Server = new GameServer.Server(0, m_ServerOut);
-        NetworkSystem.Instance.ConnectServer("127.0.0.1", m_Server.Port);
-        StartTests.RunUntil(() => NetWorkHelper.Instance.IsConnected && m_ServerOut.ToString().Contains("connected"));
+        m_Server = StartTests.BootAndConnect(m_ServerOut);
         Console.SetOut(m_Log);
     }
 
@@ -336,9 +332,9 @@ public class ActivityTests : IDisposable
             "GC_DreamlandFetter_Ret {\"Type\":4,\"Data\":{\"HuntTimes\":2,\"FetterId\":[1]}}");
         Assert.Equal((2, 900L, "B"), (Data.MergeConsumeRankData.SelfRank, Data.MergeConsumeRankData.SelfValue, Data.MergeConsumeRankData.RankName[1]));
         Assert.Equal(new[] { 1 }, Data.ShenWangDianData.FetterIds);
-        Assert.True(GameManager.gameManager.UpAndRedPointManager.ShenWangDianHuntRedPoint);
+        Assert.Contains(Games.GlobeDefine.ETopLeftRedPointType.Type_ShenWangDianHunt, GameManager.gameManager.UpAndRedPointManager.OtherRedPointList);
         Send("GC_DreamlandFetter_Ret {\"Type\":1,\"Data\":{\"HuntTimes\":0,\"FetterId\":[1,2]}}");
-        Assert.False(GameManager.gameManager.UpAndRedPointManager.ShenWangDianHuntRedPoint);
+        Assert.Empty(GameManager.gameManager.UpAndRedPointManager.OtherRedPointList);
         Assert.Equal(new[] { "MergeConsumeRankUpdate", "UpdateShenWangFetterView()", "UpdateBottomMenuRedPoint", "UpdateBottomMenuRedPoint" }, m_Fired);
     }
 

@@ -10,15 +10,7 @@ public class GameSession : IDisposable
 
     public GameSession()
     {
-        bool started = false;
-        GfxMyEventHandler onStarted = () => started = true;
-        GfxLogicBrige.GfxEventManager.RegisterEvent(GfxEventType.LoginScene_CreateComplete, onStarted);
-        StartTests.Boot();
-        StartTests.RunUntil(() => started);
-        GfxLogicBrige.GfxEventManager.UnRegisterEvent(GfxEventType.LoginScene_CreateComplete, onStarted);
-        Server = new GameServer.Server(0, Output);
-        NetworkSystem.Instance.ConnectServer("127.0.0.1", Server.Port);
-        StartTests.RunUntil(() => NetWorkHelper.Instance.IsConnected && Output.ToString().Contains("connected"));
+        Server = StartTests.BootAndConnect(Output);
     }
 
     // the server sends the message; frames run until done()

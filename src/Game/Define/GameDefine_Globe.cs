@@ -28,5 +28,6 @@ namespace Games.GlobeDefine
     public enum ETopLeftRedPointType
     {
         Type_DestinyUI,
+        Type_ShenWangDianHunt,
     }
 }

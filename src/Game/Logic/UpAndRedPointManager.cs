@@ -4,7 +4,6 @@ using Games.GlobeDefine;
 // the red points of the main screen's buttons (the rest of this class is in UpAndRedPointMgr.cs)
 public partial class UpAndRedPointManager
 {
-    public bool ShenWangDianHuntRedPoint;
     public List<ETopLeftRedPointType> OtherRedPointList = new List<ETopLeftRedPointType>();
 
     // the new first recharge's stages (Tab_OperationActivityGift ids, stage = id % 100)
@@ -16,7 +15,14 @@ public partial class UpAndRedPointManager
     // the ShenWangDian is lit while hunts are left
     public void CheckShenWangDianHunt()
     {
-        ShenWangDianHuntRedPoint = GameManager.gameManager.PlayerDataPool.ShenWangDianData.HuntTimes > 0;
+        if (GameManager.gameManager.PlayerDataPool.ShenWangDianData.HuntTimes > 0)
+        {
+            AddOtherRedPoint(ETopLeftRedPointType.Type_ShenWangDianHunt);
+        }
+        else
+        {
+            DelOtherRedPoint(ETopLeftRedPointType.Type_ShenWangDianHunt);
+        }
         CEventManager.Instance.FireEvent(EEventType.Event_UpdateBottomMenuRedPoint);
     }
 
