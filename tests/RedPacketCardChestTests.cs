@@ -1,72 +1,26 @@
-using System;
-using System.IO;
 using Games.LogicObj;
 using Shark;
 using UnityEngine;
 using Xunit;
 
 // BaiWanHaoLi (863), the card-expand shell (874) and the chest counters (3030), with the server stand-in
-public class RedPacketCardChestTests : IDisposable
+public class RedPacketCardChestTests : GameSessionTests
 {
     const string Level = "PopUIRoot/BaiWanHaoLiMainPanel/MainPanel/LevelPage/";
     const string Day = "PopUIRoot/BaiWanHaoLiMainPanel/MainPanel/DayPage/";
     const string Chest = "BaseUIRoot/ChestCountInfo/";
-    readonly StringWriter m_Output = new StringWriter();
-    readonly GameServer.Server m_Server;
     readonly PlayerData m_Data;
 
     public RedPacketCardChestTests()
     {
-        StartTests.Boot();
-        StartTests.RunUntil(() => UIManager.GetUIByUIInfo(UIInfo.LoginUI) != null);
-        UIManager.CloseUI(UIInfo.LoginUI);
-        Player.Frames(1);
-        m_Server = new GameServer.Server(0, m_Output);
-        NetworkSystem.Instance.ConnectServer("127.0.0.1", m_Server.Port);
-        StartTests.RunUntil(() => NetWorkHelper.Instance.IsConnected && m_Output.ToString().Contains("connected"));
         m_Data = GameManager.gameManager.PlayerDataPool;
-    }
-
-    public void Dispose()
-    {
-        ObjManager.Instance.MainPlayer = null;
-        NetworkSystem.Instance.Close();
-        m_Server.Execute("quit");
-    }
-
-    void Send(string line, Func<bool> done)
-    {
-        m_Server.Execute("send " + line);
-        StartTests.RunUntil(done);
-    }
-
-    void Received(string line)
-    {
-        StartTests.RunUntil(() => m_Output.ToString().Contains("recv " + line + "\n"));
-    }
-
-    static bool Active(string path)
-    {
-        var go = UIDriver.Find(path);
-        return go != null && go.activeInHierarchy;
-    }
-
-    static string Text(string path)
-    {
-        return UIDriver.Find(path).GetComponent<UILabel>().text;
-    }
-
-    static void Click(string path)
-    {
-        Assert.Null(UIDriver.Click(path));
-        Player.Frames(2);
     }
 
     // (open button, red point, mask, background sprite) of the packet named by its level or days
     static (bool, bool, bool, string) Packet(string page, int charLv)
     {
         var p = page + "LScroll/LGrid/" + charLv + "/";
-        return (Active(p + "Open"), Active(p + "RedPoint"), Active(p + "Mask"), UIDriver.Find(p + "Bg").GetComponent<UISprite>().spriteName);
+        return (Shown(p + "Open"), Shown(p + "RedPoint"), Shown(p + "Mask"), UIDriver.Find(p + "Bg").GetComponent<UISprite>().spriteName);
     }
 
     [Fact]
@@ -74,19 +28,19 @@ public class RedPacketCardChestTests : IDisposable
     {
         m_Data.AttrData.Level = 50;
         UIManager.ShowUI(863);
-        Received("CG_GetBaiWanHaoLiReward_Ask {\"RewardIndex\":0}");
+        Assert.Equal("{\"RewardIndex\":0}", Recv("CG_GetBaiWanHaoLiReward_Ask"));
         Assert.Equal((true, true, false, "hongbao_1"), Packet(Level, 30));
         Assert.Equal((false, false, true, "hongbao_1"), Packet(Level, 60));
-        Assert.True(Active("PopUIRoot/BaiWanHaoLiMainPanel/Tabs/Level/RedPoint"));
+        Assert.True(Shown("PopUIRoot/BaiWanHaoLiMainPanel/Tabs/Level/RedPoint"));
 
         Click(Level + "LScroll/LGrid/30/Open");
-        Received("CG_GetBaiWanHaoLiReward_Ask {\"RewardIndex\":1}");
+        Assert.Equal("{\"RewardIndex\":1}", Recv("CG_GetBaiWanHaoLiReward_Ask"));
         Send("GC_GetBaiWanHaoLiReward_Ret {\"RewardIndexList\":[1],\"GlobalRewardRecord\":[{\"Name\":\"A\",\"RewardIndex\":1}]}", () => m_Data.BaiWanHaoLiRewardList.Count == 1);
         Assert.Equal((false, false, false, "hongbao_2"), Packet(Level, 30));
-        Assert.False(Active(Level + "LScroll/LGrid/30/Level"));
+        Assert.False(Shown(Level + "LScroll/LGrid/30/Level"));
         Assert.Equal("A开启红包获得元宝*88", Text(Level + "RScroll/RTable/RecordTpl(Clone)"));
         Assert.Equal("已开红包：88/508", Text(Level + "PacketCount"));
-        Assert.False(Active("PopUIRoot/BaiWanHaoLiMainPanel/Tabs/Level/RedPoint"));
+        Assert.False(Shown("PopUIRoot/BaiWanHaoLiMainPanel/Tabs/Level/RedPoint"));
     }
 
     [Fact]
@@ -99,11 +53,11 @@ public class RedPacketCardChestTests : IDisposable
         Player.Frames(2);
         Assert.Equal((true, true, false, "hongbao_1"), Packet(Level, 30));
         Assert.Equal((false, false, true, "hongbao_1"), Packet(Level, 60));
-        Assert.True(Active("PopUIRoot/BaiWanHaoLiMainPanel/Tabs/Level/RedPoint"));
-        Assert.False(Active("PopUIRoot/BaiWanHaoLiMainPanel/Tabs/Day/RedPoint"));
+        Assert.True(Shown("PopUIRoot/BaiWanHaoLiMainPanel/Tabs/Level/RedPoint"));
+        Assert.False(Shown("PopUIRoot/BaiWanHaoLiMainPanel/Tabs/Day/RedPoint"));
 
         Click("PopUIRoot/BaiWanHaoLiMainPanel/Tabs/Day");
-        Assert.False(Active(Level));
+        Assert.False(Shown(Level));
         Assert.Equal((false, false, false, "hongbao_2"), Packet(Day, 3));
         Assert.Equal((false, false, true, "hongbao_1"), Packet(Day, 7));
         Assert.Null(UIDriver.Find(Day + "LScroll/LGrid/30"));
@@ -134,13 +88,13 @@ public class RedPacketCardChestTests : IDisposable
         m_Data.CardGameData.GoToCardShopType = CardGameData.eGoToCardShopType.FromCardTab;
         UIManager.ShowUI(874);
         Assert.Equal(CardGameData.eGoToCardShopType.None, m_Data.CardGameData.GoToCardShopType);
-        Assert.True(Active("PopUIRoot/CardExpandUIRoot/Tabs/CardExpand/Select"));
-        Assert.True(Active("PopUIRoot/CardExpandUIRoot/MainPanel/CardsExpandPanel"));
-        Assert.False(Active("PopUIRoot/CardExpandUIRoot/Tabs/CardExpand/RedPoint"));
+        Assert.True(Shown("PopUIRoot/CardExpandUIRoot/Tabs/CardExpand/Select"));
+        Assert.True(Shown("PopUIRoot/CardExpandUIRoot/MainPanel/CardsExpandPanel"));
+        Assert.False(Shown("PopUIRoot/CardExpandUIRoot/Tabs/CardExpand/RedPoint"));
 
         m_Data.CardExpandData.MainIconRedPoint = true;
         CEventManager.Instance.FireEvent(EEventType.Event_UpdateCardGamePanel);
-        Assert.True(Active("PopUIRoot/CardExpandUIRoot/Tabs/CardExpand/RedPoint"));
+        Assert.True(Shown("PopUIRoot/CardExpandUIRoot/Tabs/CardExpand/RedPoint"));
 
         Click("PopUIRoot/CardExpandUIRoot/Title/Close");
         Assert.Null(UIManager.GetUIByUIInfo(874));
@@ -175,12 +129,12 @@ public class RedPacketCardChestTests : IDisposable
         PlacePlayerAndChests(9, 7);
         Click(Chest + "BigChest");
         Assert.True(GameManager.gameManager.AutoSearch.IsAutoSearching);
-        Assert.True(Active(Chest + "Tip"));
+        Assert.True(Shown(Chest + "Tip"));
         ObjManager.Instance.MainPlayer.transform.position = new Vector3(10, 0, 9);
         Player.Frames(1);
         Assert.False(GameManager.gameManager.AutoSearch.IsAutoSearching);
         Assert.Equal(12, GameManager.gameManager.GroupPointsManager.m_CurrentGroupPoint);
-        Assert.False(Active(Chest + "Tip"));
+        Assert.False(Shown(Chest + "Tip"));
         Assert.Equal(1, PlayerPreferenceData.ShownMineBubble);
         PlayerPrefs.DeleteAll();
     }

@@ -17,10 +17,6 @@ public class GroupPointsManager
     public void PickUpGroupPoint(GameObject go)
     {
         var point = ComponentFactory.Inst.GetComponent<Obj_GroupPoint>(go);
-        if (point == null)
-        {
-            return;
-        }
         m_CurrentGroupPoint = point.ServerID;
         LogModule.DebugLog("pick up group point {0}", point.ServerID);
     }

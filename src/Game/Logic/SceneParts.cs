@@ -62,7 +62,7 @@ public class ArtifactCameraLogic
 }
 
 // the auto path search: the scene its map connections were built for, and whether it is searching;
-// a path in the running scene sends the main player walking and calls back when the player is within its stop range
+// a path sends the main player walking and calls back when the player is within its stop range
 public class AutoSearchAgent
 {
     public bool IsAutoSearching;
@@ -72,19 +72,13 @@ public class AutoSearchAgent
     float m_StopRange;
     System.Action<object[]> m_OnArrive;
 
-    public bool BuildPath(AutoSearchPoint point, bool bAutoFight, bool bSendToServer, float stopRange, System.Action<object[]> onArrive)
+    public void BuildPath(AutoSearchPoint point, bool bAutoFight, bool bSendToServer, float stopRange, System.Action<object[]> onArrive)
     {
-        Obj_MainPlayer player = ObjManager.Instance.MainPlayer;
-        if (player == null || point.SceneId != GameManager.gameManager.RunningScene)
-        {
-            return false;
-        }
         m_EndPoint = point;
         m_StopRange = stopRange;
         m_OnArrive = onArrive;
         IsAutoSearching = true;
-        player.RequestMoveTo(point.Pos, stopRange, bSendToServer, false, null);
-        return true;
+        ObjManager.Instance.MainPlayer.RequestMoveTo(point.Pos, stopRange, bSendToServer, false, null);
     }
 
     public void Update()

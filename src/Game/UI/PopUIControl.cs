@@ -132,10 +132,7 @@ public class PopUIControl : ComponentBase
 
     protected void AddCompentList(ComponentBase comp)
     {
-        if (comp != null && !m_CompentList.Contains(comp))
-        {
-            m_CompentList.Add(comp);
-        }
+        m_CompentList.Add(comp);
     }
 
     // the screen closes

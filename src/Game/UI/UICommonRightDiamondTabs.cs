@@ -25,10 +25,6 @@ public class UICommonRightDiamondTabs : ComponentBase
 
     public void SetRedPointState(int index, bool bShow)
     {
-        var tabs = GetAttrList().m_lstGameObj;
-        if (index >= 0 && index < tabs.Count)
-        {
-            tabs[index].transform.Find("RedPoint").gameObject.SetActive(bShow);
-        }
+        GetAttrList().m_lstGameObj[index].transform.Find("RedPoint").gameObject.SetActive(bShow);
     }
 }
