@@ -33,15 +33,11 @@ public class UIDragScrollView : MonoBehaviour
 
 public class SpringPanel : MonoBehaviour
 {
-    public Vector3 target;
-
     // springs the panel to the position: here it is there at once
     public static SpringPanel Begin(GameObject go, Vector3 pos, float strength)
     {
-        SpringPanel sp = go.GetComponent<SpringPanel>() ?? go.AddComponent<SpringPanel>();
-        sp.target = pos;
         go.transform.localPosition = pos;
-        return sp;
+        return go.GetComponent<SpringPanel>() ?? go.AddComponent<SpringPanel>();
     }
 }
 

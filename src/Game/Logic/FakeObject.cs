@@ -12,7 +12,6 @@ namespace Games.FakeObject
         public GameObject FakeObjModel;
         public ObjAnimModel ObjAnim;
         public int MenPai;
-        public int StarCount;
 
         public void initFakeObject(int fakeObjId, Transform parent, GameDefine_Globe.EFakeObjType type, int weaponId, int wingId, int menPai, int starCount, int oldStarCount, int mountId, int activityAvatarId, EFakeObjActivityAvatarType avatarType,
             object modelBg = null, object onLoaded = null, int posIndex = -1, int rotIndex = -1, MODEL_BG_TYPE bgType = MODEL_BG_TYPE.NONE, RENDER_MODE renderMode = RENDER_MODE.RDTEX, ROTATE_TYPE rotateType = ROTATE_TYPE.Manual)
@@ -20,7 +19,6 @@ namespace Games.FakeObject
             Destroy();
             FakeObjectById = DataInstance<Tab_FakeObject>.Instance.GetDataById(fakeObjId);
             MenPai = menPai;
-            StarCount = starCount;
             FakeObjModel = new GameObject("FakeObj" + fakeObjId);
             if (parent != null)
                 FakeObjModel.transform.SetParent(parent, false);
@@ -64,7 +62,6 @@ namespace Games.FakeObject
         // the equipment's stars light the model's star effect
         public void ChangeStarCount(int oldCount, int newCount)
         {
-            StarCount = newCount;
             Utils.OnEquipStarCountChange(FakeObjModel, oldCount, newCount, MenPai);
         }
 
@@ -77,15 +74,13 @@ namespace Games.FakeObject
 
 namespace Games.Animation_Modle
 {
-    // a model's animation: the one playing
+    // a model's animation: the model has no art here, so nothing plays
     public class AnimationLogic
     {
         public const int LeisureAnimId = 4;
-        public int CurAnimId = -1;
 
         public void Play(int animId)
         {
-            CurAnimId = animId;
         }
     }
 }

@@ -9,14 +9,11 @@ public enum EQuickChangeType
     Type_Fav,
 }
 
-// the character sheet's quick-change strip: which pack it shows
+// the character sheet's quick-change strip: it shows the pack chosen (it has no parts of its own here)
 public class QuickChangeEquipPanel : ComponentBase
 {
-    public EQuickChangeType ViewType;
-
     public void UpdateQuickChangeEquipView(EQuickChangeType type)
     {
-        ViewType = type;
     }
 }
 
