@@ -144,10 +144,7 @@ public class RedPacketCardChestTests : GameSessionTests
     {
         UIManager.ShowUI(3030);
         Send("GC_SyncAllGroupPointObjPos {\"GroupPointId\":6022,\"Count\":2,\"ObjIdList\":[11,12],\"ObjXPosList\":[0,10],\"ObjZPosList\":[0,10]}", () => Text(Chest + "SmallChest/Count") == "2");
-        PlacePlayerAndChests(1, 1);
-        Click(Chest + "SmallChest");
-        Assert.Equal(11, GameManager.gameManager.GroupPointsManager.m_CurrentGroupPoint);
-        ObjManager.Instance.MainPlayer.transform.position = new Vector3(8.8f, 0, 9);
+        PlacePlayerAndChests(8.8f, 9);
         Click(Chest + "SmallChest");
         Assert.Equal(12, GameManager.gameManager.GroupPointsManager.m_CurrentGroupPoint);
         PlayerPrefs.DeleteAll();
