@@ -27,7 +27,6 @@ public class Obj_MainPlayer : Obj_OtherPlayer
     public Obj_Character MaiDianStarSoulObj;
     public Obj_Character MaiDianStarSoulObj2;
     public int ServerID = -1;
-    public Obj_Character SelectTarget;
 
     public override BaseAttr BaseAttr
     {
@@ -39,9 +38,9 @@ public class Obj_MainPlayer : Obj_OtherPlayer
         return GameManager.gameManager.TeamManager.IsInTeam();
     }
 
+    // the target circle is the engine's: nothing here shows or reads it
     public void OnSelectTarget(Obj_Character target, bool bByClick)
     {
-        SelectTarget = target;
     }
 
     public bool BeginAutoCombat()

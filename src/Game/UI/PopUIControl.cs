@@ -9,7 +9,6 @@ public class PopUIControl : ComponentBase
     protected Transform RightTabButtons;
     readonly Dictionary<int, UIPageControl> m_Pages = new Dictionary<int, UIPageControl>();
     readonly Dictionary<int, System.Func<bool>> m_RedPointFuncs = new Dictionary<int, System.Func<bool>>();
-    readonly List<ComponentBase> m_CompentList = new List<ComponentBase>();
     readonly HashSet<int> m_InitedPages = new HashSet<int>();
 
     protected virtual int SubPanelBaseId
@@ -130,9 +129,9 @@ public class PopUIControl : ComponentBase
         }
     }
 
+    // the pages a screen keeps: nothing here goes over them again
     protected void AddCompentList(ComponentBase comp)
     {
-        m_CompentList.Add(comp);
     }
 
     // the screen closes
@@ -144,7 +143,6 @@ public class PopUIControl : ComponentBase
     // the pages are let go: a next opening sets them up again
     protected void RemoveAllTab()
     {
-        m_CompentList.Clear();
         m_InitedPages.Clear();
     }
 }
