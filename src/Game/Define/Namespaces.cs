@@ -16,9 +16,6 @@ namespace Games.GlobeDefine
 namespace Games.Item
 {
 }
-namespace Games.UI
-{
-}
 
 namespace Games.LogicObj
 {
