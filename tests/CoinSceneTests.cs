@@ -60,6 +60,7 @@ public class CoinSceneTests : GameSessionTests
             Show(UITYPE.UI_TYPE_COINSECNE);
             Click(Enter + "Enter");
             Assert.Equal("组队状态下无法进入，是否离开队伍？", Text("MessageUIRoot/MessageBox/Content"));
+            Assert.Equal(("确定", "打开队伍"), (Text("MessageUIRoot/MessageBox/OK/Label"), Text("MessageUIRoot/MessageBox/Cancel/Label")));
             Click("MessageUIRoot/MessageBox/Cancel");
             Assert.True(teamInfo);
             Assert.Contains("no UI " + UITYPE.UI_TYPE_TEAM, m_Log.ToString());

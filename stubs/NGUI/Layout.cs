@@ -43,8 +43,6 @@ public class SpringPanel : MonoBehaviour
 
 public class UITable : MonoBehaviour
 {
-    public Vector2 padding;
-
     // lays the active children out in a column, each below the one before by its height
     public void Reposition()
     {
@@ -56,7 +54,7 @@ public class UITable : MonoBehaviour
             {
                 child.localPosition = new Vector3(0f, y, 0f);
                 UIWidget w = child.GetComponent<UIWidget>();
-                y -= (w != null ? w.height : 0) + padding.y;
+                y -= w != null ? w.height : 0;
             }
         }
     }

@@ -1,5 +1,4 @@
 // Stand-in for UnityEngine: Object, Component and Behaviour.
-using System;
 
 namespace UnityEngine
 {
@@ -124,11 +123,6 @@ namespace UnityEngine
         public T GetComponent<T>()
         {
             return m_GameObject.GetComponent<T>();
-        }
-
-        public Component GetComponent(Type type)
-        {
-            return m_GameObject.GetComponent(type);
         }
 
         public T GetComponentInChildren<T>(bool includeInactive = false)

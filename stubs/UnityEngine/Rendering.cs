@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine: Camera, Renderer, ParticleSystem, ParticleSystemRenderer, SkinnedMeshRenderer, MaterialPropertyBlock, Shader, Texture and AudioClip.
+// Stand-in for UnityEngine: Camera, Renderer, ParticleSystem, ParticleSystemRenderer, SkinnedMeshRenderer, MaterialPropertyBlock, Shader, Texture, AudioClip, colliders and Physics.Raycast (nothing to hit).
 using System.Collections.Generic;
 
 namespace UnityEngine

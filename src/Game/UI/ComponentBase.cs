@@ -59,8 +59,8 @@ public class ComponentBase
     {
         if (!IsInited)
         {
-            IsInited = true;
             Awake();
+            IsInited = true;
         }
     }
 

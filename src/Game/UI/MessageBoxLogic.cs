@@ -30,18 +30,7 @@ public class MessageBoxLogic : ComponentBase
     public static void OpenOKBox(string text, string title, Action okAction, NGUIText.Alignment alignment, string okText)
     {
         OpenOKBox(text, title, okAction);
-        GameObject go = UIManager.GetUIByUIInfo(UIInfo.MessageBox);
-        if (go == null)
-        {
-            return;
-        }
-        MessageBoxLogic box = ComponentFactory.Inst.GetComponent<MessageBoxLogic>(go);
-        box.m_Content.alignment = alignment;
-        UILabel okLabel = box.m_OK.GetComponentInChildren<UILabel>();
-        if (okLabel != null)
-        {
-            okLabel.text = okText;
-        }
+        SetLook(alignment, okText, null);
     }
 
     public static void OpenOKCancelBox(string text, string title, Action okAction, Action cancelAction = null)
@@ -53,6 +42,12 @@ public class MessageBoxLogic : ComponentBase
         NGUIText.Alignment alignment, int okCountDown, int cancelCountDown, string okText, string cancelText)
     {
         OpenOKCancelBox(text, title, okAction == null ? (Action)null : () => okAction(okParam), cancelAction == null ? (Action)null : () => cancelAction(cancelParam));
+        SetLook(alignment, okText, cancelText);
+    }
+
+    // the open box's text alignment and its buttons' texts (null: the button keeps its text)
+    static void SetLook(NGUIText.Alignment alignment, string okText, string cancelText)
+    {
         GameObject go = UIManager.GetUIByUIInfo(UIInfo.MessageBox);
         if (go == null)
         {
@@ -67,7 +62,7 @@ public class MessageBoxLogic : ComponentBase
     static void SetButtonText(UIButton button, string text)
     {
         UILabel label = button.GetComponentInChildren<UILabel>();
-        if (label != null)
+        if (label != null && text != null)
         {
             label.text = text;
         }
