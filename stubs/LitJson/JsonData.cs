@@ -67,16 +67,6 @@ namespace LitJson
             return new JsonData(data);
         }
 
-        public static implicit operator JsonData(double data)
-        {
-            return new JsonData(data);
-        }
-
-        public static implicit operator JsonData(bool data)
-        {
-            return new JsonData(data);
-        }
-
         private static T As<T>(JsonData data, string what)
         {
             if (data == null || !(data.m_Value is T))
@@ -89,26 +79,6 @@ namespace LitJson
         public static explicit operator string(JsonData data)
         {
             return data != null && data.m_Value == null && data.m_Object == null && data.m_Array == null ? null : As<string>(data, "a string");
-        }
-
-        public static explicit operator int(JsonData data)
-        {
-            return As<int>(data, "an int");
-        }
-
-        public static explicit operator long(JsonData data)
-        {
-            return data?.m_Value is int i ? i : As<long>(data, "a long");
-        }
-
-        public static explicit operator double(JsonData data)
-        {
-            return As<double>(data, "a double");
-        }
-
-        public static explicit operator bool(JsonData data)
-        {
-            return As<bool>(data, "a boolean");
         }
 
         public string ToJson()

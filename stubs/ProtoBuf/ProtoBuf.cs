@@ -24,16 +24,9 @@ namespace ProtoBuf
 
     public static class PType
     {
-        static readonly Dictionary<string, Type> s_types = new Dictionary<string, Type>();
-
+        // the fork finds hotfix types by name; protobuf-net is handed the types themselves, so nothing is kept
         public static void RegisterType(string name, Type type)
         {
-            lock (s_types) s_types[name] = type;
-        }
-
-        public static Type FindType(string name)
-        {
-            lock (s_types) return s_types.TryGetValue(name, out var t) ? t : null;
         }
     }
 
