@@ -10,17 +10,6 @@ namespace Games.GameModule
 {
 }
 
-namespace Games.GlobeDefine
-{
-}
-namespace Games.Item
-{
-}
-
-namespace Games.LogicObj
-{
-}
-
 namespace Games.MissionModule
 {
 }
