@@ -12,7 +12,6 @@ public class AnalyzeLogic
 {
     public EAnalyzeLogiceId AnalyzeId;
     public Tab_StrengthenBase CurStrengthenBaseData;
-    public int CurValue;
 
     public void InitAnalyze(EAnalyzeLogiceId id)
     {
@@ -27,7 +26,6 @@ public class AnalyzeLogic
     // the rate shown: the current value over the goal
     public string SetCurRate(int curValue, string goal)
     {
-        CurValue = curValue;
         return curValue + "/" + goal;
     }
 }
