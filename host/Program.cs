@@ -48,6 +48,31 @@ public static class Program
         }
     }
 
+    // fires an engine event as the engine or the SDK's native side does: no argument, an int, or a string
+    private static string FireGfxEvent(string rest)
+    {
+        int space = rest.IndexOf(' ');
+        string name = space < 0 ? rest : rest.Substring(0, space);
+        string arg = space < 0 ? "" : rest.Substring(space + 1).Trim();
+        if (!Enum.TryParse(name, out GfxEventType type) || int.TryParse(name, out _))
+        {
+            return "gfx needs an engine event, e.g. gfx USTransmit 7";
+        }
+        if (arg.Length == 0)
+        {
+            GfxLogicBrige.GfxEventManager.FireEvent(type);
+        }
+        else if (int.TryParse(arg, out int number))
+        {
+            GfxLogicBrige.GfxEventManager.FireEvent(type, number);
+        }
+        else
+        {
+            GfxLogicBrige.GfxEventManager.FireEvent(type, arg);
+        }
+        return null;
+    }
+
     private static string Run(string command, string rest)
     {
         switch (command)
@@ -85,8 +110,10 @@ public static class Program
                 }
                 UIManager.ShowUI(id);
                 return null;
+            case "gfx":
+                return FireGfxEvent(rest);
             default:
-                return "unknown command '" + command + "': use frames N, wait S, ui, click PATH, input PATH TEXT, show ID, quit";
+                return "unknown command '" + command + "': use frames N, wait S, ui, click PATH, input PATH TEXT, show ID, gfx EVENT [ARG], quit";
         }
     }
 }

@@ -276,7 +276,7 @@ public class LoadingWindow : ComponentBase
             GameManager.gameManager.ShowCameraEffect();
             CEventManager.Instance.FireEvent(EEventType.Event_ShowHideLeftMissionPanel, GameManager.gameManager.CheckIsSceneCopyMap());
             CEventManager.Instance.FireEvent(EEventType.Event_MiniMapLogicInit);
-            Singleton<ObjManager>.Instance.MainPlayer?.GoToBossOnEnterScene(); 
+            Singleton<ObjManager>.Instance.MainPlayer.GoToBossOnEnterScene(); 
             if (GameManager.gameManager.ActiveScene.DropItemBoardRoot != null && GameManager.gameManager.ActiveScene.DropItemBoardRoot.transform.childCount > 0)
             {
                 NGUITools.DestroyChildren(GameManager.gameManager.ActiveScene.DropItemBoardRoot.transform);

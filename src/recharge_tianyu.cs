@@ -235,7 +235,7 @@ public class TianYuRechargePanel : ComponentBase
                 productId = rmbData.AOS9SProductId;
                 break;
         }
-        Utils.Pay(rmbData.Name, rmbData.ID, 1, rmbData.Price, rmbData.Name,  playerData.Money.GetMoney_TianYu(), ObjManager.Instance.MainPlayer?.GUID.ToString(), playerData.MainPlayerBaseAttr.Level, playerData.MainPlayerBaseAttr.RoleName, loginData.AccData.m_nServerId.ToString(), loginData.AccData.m_strServerName, "Vip" + playerData.VipLvl.ToString(), productId, rmbData.ShopId, priceStroe.ToString(), false);
+        Utils.Pay(rmbData.Name, rmbData.ID, 1, rmbData.Price, rmbData.Name,  playerData.Money.GetMoney_TianYu(), ObjManager.Instance.MainPlayer.GUID.ToString(), playerData.MainPlayerBaseAttr.Level, playerData.MainPlayerBaseAttr.RoleName, loginData.AccData.m_nServerId.ToString(), loginData.AccData.m_strServerName, "Vip" + playerData.VipLvl.ToString(), productId, rmbData.ShopId, priceStroe.ToString(), false);
     }
     #endregion
 

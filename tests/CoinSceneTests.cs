@@ -32,7 +32,7 @@ public class CoinSceneTests : GameSessionTests
     public void EnterChecksSceneCopySceneCoolDownCostAndTeamInThatOrder()
     {
         var gm = GameManager.gameManager;
-        Singleton<ObjManager>.Instance.MainPlayer = new Obj_MainPlayer();
+        StartTests.EnterScene(m_Server, "\"sceneclass\":2");
         Show(UITYPE.UI_TYPE_COINSECNE);
         gm.RunningScene = 3;
         Click(Enter + "Enter");
@@ -167,7 +167,7 @@ public class CoinSceneTests : GameSessionTests
     [Fact]
     public void DamageHudAsksForRank60ListsTheRowsAndRaisesTheOwnDamage()
     {
-        Singleton<ObjManager>.Instance.MainPlayer = new Obj_MainPlayer { GUID = 7 };
+        StartTests.EnterScene(m_Server, "\"sceneclass\":2").GUID = 7;
         GameManager.gameManager.PlayerDataPool.MainPlayerBaseAttr.RoleName = "Me";
         Show(UIInfo.CoinSceneDamagePanel);
         Assert.Equal("{\"RankId\":60,\"Page\":0}", Recv("CG_RankList_Ask"));

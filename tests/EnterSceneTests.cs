@@ -53,7 +53,7 @@ public class EnterSceneTests : IDisposable
     {
         m_Fired.Clear();
         m_Server.Execute("send GC_ENTER_SCENE {" + fields + "}");
-        StartTests.RunUntil(() => m_Fired.Contains("Handled") && NetworkSystem.Instance.CanProcessMsg);
+        StartTests.RunUntil(() => m_Fired.Contains("Handled") && !LoadingWindow.IsLoading && NetworkSystem.Instance.CanProcessMsg);
     }
 
     [Fact]
@@ -75,6 +75,31 @@ public class EnterSceneTests : IDisposable
         Assert.Equal(m_Progress.Skip(1).OrderBy(p => p), m_Progress.Skip(1));
         Assert.Equal(100, m_Progress[m_Progress.Count - 1]);
         Assert.True(NetworkSystem.Instance.CanProcessMsg);
+    }
+
+    [Fact]
+    public void AScenesLogicStartsWhenItIsEnteredAndTheMainPlayerStandsWhereTheServerSaid()
+    {
+        var logic = new List<string>();
+        GfxMyEventHandler onStart = () => logic.Add("Start " + SceneManager.GetActiveScene().name), onDestroy = () => logic.Add("Destroy");
+        GfxLogicBrige.GfxEventManager.RegisterEvent(GfxEventType.SceneLogicStart, onStart);
+        GfxLogicBrige.GfxEventManager.RegisterEvent(GfxEventType.SceneLogicDestroy, onDestroy);
+        try
+        {
+            var player = StartTests.EnterScene(m_Server, "\"sceneclass\":3,\"posX\":10,\"posZ\":20,\"mainplayerserverid\":77");
+            Assert.Equal((77, new Vector3(10, 0, 20)), (player.ServerID, player.Position));
+            Assert.True(GameManager.gameManager.ActiveScene.IsInited);
+            Assert.Equal(11003, GameManager.gameManager.SoundManager.CurBGMusicId);
+
+            Assert.Same(player, StartTests.EnterScene(m_Server, "\"sceneclass\":118,\"posX\":1,\"posZ\":2,\"mainplayerserverid\":78"));
+            Assert.Equal(new[] { "Start YeWai", "Destroy", "Start PiaoMiao1" }, logic);
+            Assert.Equal((78, new Vector3(1, 0, 2)), (player.ServerID, player.Position));
+        }
+        finally
+        {
+            GfxLogicBrige.GfxEventManager.UnRegisterEvent(GfxEventType.SceneLogicStart, onStart);
+            GfxLogicBrige.GfxEventManager.UnRegisterEvent(GfxEventType.SceneLogicDestroy, onDestroy);
+        }
     }
 
     [Fact]

@@ -24,7 +24,6 @@ public abstract class GameSessionTests : IDisposable
     public void Dispose()
     {
         Console.SetOut(m_OldOut);
-        Singleton<ObjManager>.Instance.MainPlayer = null;
         m_Server.Execute("quit");
     }
 

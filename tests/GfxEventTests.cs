@@ -26,7 +26,6 @@ public class GfxEventTests : IDisposable
     public void Dispose()
     {
         m_Server.Execute("quit");
-        Singleton<ObjManager>.Instance.MainPlayer = null;
     }
 
     [Fact]
@@ -70,7 +69,7 @@ public class GfxEventTests : IDisposable
             // the power-save tips show only with a main player in the scene
             Gfx.FireEvent(GfxEventType.ExitPowerSave);
             Assert.Contains("TipUIRoot/Tip \"hello\"", UIDriver.Dump());
-            Singleton<ObjManager>.Instance.MainPlayer = ComponentFactory.Inst.CheckAndCreateComponent<Obj_MainPlayer>(new GameObject("MainPlayer"));
+            StartTests.EnterScene(m_Server, "\"sceneclass\":2");
             Gfx.FireEvent(GfxEventType.EnterPowerSave);
             Assert.True(GameManager.gameManager.PowerSavingModel.IsCameraPowerSaving);
             Assert.Contains("TipUIRoot/Tip \"" + StrDictionary.GetClientDictionaryString(11155) + "\"", UIDriver.Dump());

@@ -5,7 +5,7 @@ using Shark;
 using UnityEngine;
 using Xunit;
 
-// the game started and connected to the server stand-in; Unity's log and the fired events recorded
+// the game started, connected to the server stand-in and in a scene; Unity's log and the fired events recorded
 public class PayTests : IDisposable
 {
     readonly StringWriter m_Output = new StringWriter();
@@ -18,6 +18,7 @@ public class PayTests : IDisposable
     public PayTests()
     {
         m_Server = StartTests.BootAndConnect(m_Output);
+        StartTests.EnterScene(m_Server, "\"sceneclass\":2");
         Console.SetOut(m_Log);
     }
 
@@ -204,7 +205,7 @@ public class PayTests : IDisposable
 
         Click(Root + "Gift1/Buy");
         Click(Root + "Gift3/Buy");
-        Assert.Contains("ChanConnector.Pay(强化特权, 301, 1, 3000, 强化特权, 0, , 0, , 0, , Vip0, com.game.tequan1, 1, 1)", m_Log.ToString());
+        Assert.Contains("ChanConnector.Pay(强化特权, 301, 1, 3000, 强化特权, 0, 0, 0, , 0, , Vip0, com.game.tequan1, 1, 1)", m_Log.ToString());
         Assert.Contains("Tip: 充值操作过于频繁，请稍后再试", m_Log.ToString());
         Assert.Equal(1, Count("ChanConnector.Pay("));
 
@@ -276,7 +277,7 @@ public class PayTests : IDisposable
         Assert.DoesNotContain(Grid + "3", ui);
         Click(Grid + "2");
         Assert.Contains("sound 22021 Sound/UI/open", m_Log.ToString());
-        Assert.Contains("ChanConnector.Pay(300天羽, 102, 1, 3000, 300天羽, 0, , 0, , 0, , Vip0, com.game.tianyu300, 0, 300)", m_Log.ToString());
+        Assert.Contains("ChanConnector.Pay(300天羽, 102, 1, 3000, 300天羽, 0, 0, 0, , 0, , Vip0, com.game.tianyu300, 0, 300)", m_Log.ToString());
         UIManager.CloseUI(UIInfo.TianYuRechargePanel);
     }
 

@@ -100,12 +100,10 @@ public class RedPacketCardChestTests : GameSessionTests
         Assert.Null(UIManager.GetUIByUIInfo(874));
     }
 
-    // a main player at (x, 0, z) and the chest objects 11 and 12 in the scene
+    // the main player entered PiaoMiao at (x, 0, z); the chest objects 11 and 12 in the scene
     void PlacePlayerAndChests(float x, float z)
     {
-        var player = new GameObject("MainPlayer");
-        player.transform.position = new Vector3(x, 0, z);
-        ObjManager.Instance.MainPlayer = (Obj_MainPlayer)ComponentFactory.Inst.Create(typeof(Obj_MainPlayer), player);
+        StartTests.EnterScene(m_Server, "\"sceneclass\":118,\"posX\":" + x + ",\"posZ\":" + z);
         foreach (var id in new[] { 11, 12 })
             ((Obj_GroupPoint)ComponentFactory.Inst.Create(typeof(Obj_GroupPoint), new GameObject("Chest" + id))).ServerID = id;
     }
@@ -113,6 +111,7 @@ public class RedPacketCardChestTests : GameSessionTests
     [Fact]
     public void ChestCountsFollowTheServerAndAClickWalksToTheNearest()
     {
+        PlacePlayerAndChests(9, 7);
         UIManager.ShowUI(3030);
         var big = UIDriver.Find(Chest + "BigChest/Count").GetComponent<UILabel>();
         Send("GC_SyncAllGroupPointObjPos {\"GroupPointId\":6021,\"Count\":3,\"ObjIdList\":[11,12,13],\"ObjXPosList\":[0,10,50],\"ObjZPosList\":[0,10,50]}", () => big.text == "3");
@@ -120,19 +119,16 @@ public class RedPacketCardChestTests : GameSessionTests
         Send("GC_SyncAllGroupPointObjPos {\"GroupPointId\":6024,\"Count\":0}", () => UIDriver.Find(Chest + "SmallChest/Count").GetComponent<UILabel>().color.Equals(Color.red));
         Assert.Equal("0", Text(Chest + "SmallChest/Count"));
 
-        GameManager.gameManager.RunningScene = 118;
         Send("GC_SkillOnGroupPointFinish {\"GroupPointId\":6023,\"ObjId\":13}", () => big.text == "2");
 
         Click(Chest + "SmallChest");
         Assert.Equal("当前没有可拾取的宝箱", Text("TipUIRoot/Tip"));
 
-        PlacePlayerAndChests(9, 7);
         Click(Chest + "BigChest");
         Assert.True(GameManager.gameManager.AutoSearch.IsAutoSearching);
         Assert.True(Shown(Chest + "Tip"));
-        ObjManager.Instance.MainPlayer.transform.position = new Vector3(10, 0, 9);
-        Player.Frames(1);
-        Assert.False(GameManager.gameManager.AutoSearch.IsAutoSearching);
+        StartTests.RunUntil(() => !GameManager.gameManager.AutoSearch.IsAutoSearching);
+        Assert.True(Vector3.Distance(ObjManager.Instance.MainPlayer.Position, new Vector3(10, 0, 10)) <= 2f);
         Assert.Equal(12, GameManager.gameManager.GroupPointsManager.m_CurrentGroupPoint);
         Assert.False(Shown(Chest + "Tip"));
         Assert.Equal(1, PlayerPreferenceData.ShownMineBubble);

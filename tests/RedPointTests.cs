@@ -7,17 +7,12 @@ using Shark;
 using Xunit;
 
 // the red-point rules of UpAndRedPointManager, each read from the player's data and the shipped tables
-public class RedPointTests : IDisposable
+public class RedPointTests
 {
     public RedPointTests()
     {
         StartTests.Boot();
         StartTests.RunUntil(() => GameManager.gameManager != null && UIManager.GetUIByUIInfo(UIInfo.LoginUI) != null);
-    }
-
-    public void Dispose()
-    {
-        Singleton<ObjManager>.Instance.MainPlayer = null;
     }
 
     static UpAndRedPointManager Red

@@ -11,7 +11,7 @@ public class ReviewHomeTests : GameSessionTests
     [Fact]
     public void ListsOpenAndCloseACardOpensItsViewRechargePaysAndMoneyFollows()
     {
-        Singleton<ObjManager>.Instance.MainPlayer = new Obj_MainPlayer { GUID = 7 };
+        StartTests.EnterScene(m_Server, "\"sceneclass\":2").GUID = 7;
         Show(UIInfo.IOSTiShenUI);
         foreach (var list in new[] { "Mission", "Card", "Bag", "Rank", "Recharge" })
         {

@@ -1,5 +1,8 @@
 using System;
 using System.IO;
+using System.Reflection;
+using Games.GlobeDefine;
+using Games.LogicObj;
 using Shark;
 using UnityEngine;
 using Xunit;
@@ -10,6 +13,8 @@ public class StartTests
     public static void Boot()
     {
         Player.Reset();
+        ObjManager.Instance.MainPlayer = null;
+        typeof(LoadingWindow).GetField("m_nextSceneID", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, default(GameDefine_Globe.SCENE_DEFINE));
         new GameObject("Launcher").AddComponent<Launcher>();
     }
 
@@ -26,6 +31,18 @@ public class StartTests
         NetworkSystem.Instance.ConnectServer("127.0.0.1", server.Port);
         RunUntil(() => NetWorkHelper.Instance.IsConnected && output.ToString().Contains("connected"));
         return server;
+    }
+
+    // the server stand-in sends the player into a scene; frames run until it is loaded and the main player stands in it
+    public static Obj_MainPlayer EnterScene(GameServer.Server server, string fields)
+    {
+        bool handled = false;
+        Action onHandled = () => handled = true;
+        CEventManager.Instance.RegisterEvent(EEventType.Event_EquipCollMainUIBtnUpdate, onHandled);
+        server.Execute("send GC_ENTER_SCENE {" + fields + "}");
+        RunUntil(() => handled && !LoadingWindow.IsLoading && NetworkSystem.Instance.CanProcessMsg);
+        CEventManager.Instance.UnRegisterEvent(EEventType.Event_EquipCollMainUIBtnUpdate, onHandled);
+        return ObjManager.Instance.MainPlayer;
     }
 
     public static void RunUntil(Func<bool> done, int seconds = 20)

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.AI: NavMesh, NavMeshAgent and NavMeshPath, with no walkable surface.
+// Stand-in for UnityEngine.AI: NavMesh, NavMeshAgent and NavMeshPath, on a flat walkable plane: an agent walks straight to its destination.
 namespace UnityEngine.AI
 {
     public enum NavMeshPathStatus
@@ -27,12 +27,45 @@ namespace UnityEngine.AI
         }
     }
 
-    public class NavMeshAgent : Behaviour
+    public class NavMeshAgent : MonoBehaviour
     {
+        public float speed = 3.5f;
+        private Vector3? m_Destination;
+
         public bool CalculatePath(Vector3 targetPosition, NavMeshPath path)
         {
-            path.status = NavMeshPathStatus.PathInvalid;
-            return false;
+            path.status = NavMeshPathStatus.PathComplete;
+            return true;
+        }
+
+        public bool SetDestination(Vector3 target)
+        {
+            m_Destination = target;
+            return true;
+        }
+
+        public void ResetPath()
+        {
+            m_Destination = null;
+        }
+
+        private void Update()
+        {
+            if (m_Destination == null)
+            {
+                return;
+            }
+            float distance = Vector3.Distance(transform.position, m_Destination.Value);
+            float step = speed * Time.deltaTime;
+            if (distance <= step)
+            {
+                transform.position = m_Destination.Value;
+                m_Destination = null;
+            }
+            else
+            {
+                transform.position = transform.position + (m_Destination.Value - transform.position) * (step / distance);
+            }
         }
     }
 }

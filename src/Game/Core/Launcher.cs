@@ -1,9 +1,11 @@
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 // what the boot scene holds: the engine callbacks, the coroutine runner, the SDK's callback receiver, the UI root with its camera and layers, the fake-object stage
 public class Launcher : MonoBehaviour
 {
     public static readonly string[] UILayers = { "BaseUIRoot", "PopUIRoot", "TipUIRoot", "MessageUIRoot" };
+    GameObject m_SceneLogic;
 
     void Start()
     {
@@ -19,6 +21,23 @@ public class Launcher : MonoBehaviour
         var fakeObjRoot = new GameObject("FakeObjRoot");
         fakeObjRoot.AddComponent<Camera>().targetTexture = new RenderTexture();
         new GameObject("FakeObjTrans").transform.SetParent(fakeObjRoot.transform);
+        SceneManager.sceneLoaded += OnSceneLoaded;
         HotFixStart.Start();
+    }
+
+    void OnDestroy()
+    {
+        SceneManager.sceneLoaded -= OnSceneLoaded;
+    }
+
+    // what a loaded scene holds: its logic root; the last scene's goes with that scene
+    void OnSceneLoaded(Scene scene, LoadSceneMode mode)
+    {
+        if (m_SceneLogic != null)
+        {
+            Destroy(m_SceneLogic);
+        }
+        m_SceneLogic = new GameObject("SceneLogic");
+        m_SceneLogic.AddComponent<SceneLogic>();
     }
 }

@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.AI;
 
 // the scene's objects; the main player among them
 public class ObjManager : Singleton<ObjManager>
@@ -6,9 +8,19 @@ public class ObjManager : Singleton<ObjManager>
     public Obj_MainPlayer MainPlayer;
     readonly Dictionary<int, Obj_Character> m_Characters = new Dictionary<int, Obj_Character>();
 
+    // the main player is made at the first scene entered and stands where the enter message put it
     public void OnEnterScene()
     {
         m_Characters.Clear();
+        EnterSceneCache cache = GameManager.gameManager.PlayerDataPool.EnterSceneCache;
+        if (MainPlayer == null)
+        {
+            GameObject go = new GameObject("MainPlayer");
+            MainPlayer = ComponentFactory.Inst.CheckAndCreateComponent<Obj_MainPlayer>(go);
+            MainPlayer.NavAgent = go.AddComponent<NavMeshAgent>();
+        }
+        MainPlayer.ServerID = cache.EnterSceneServerID;
+        MainPlayer.transform.position = cache.EnterScenePos;
     }
 
     // the scene is entered again: its other objects come anew from the server

@@ -65,12 +65,16 @@ public class Obj_Character : ComponentBase
         }
         MoveTargetPos = targetPos;
         IsMoving = true;
-        return true;
+        return NavAgent.SetDestination(targetPos);
     }
 
     public void RequestStopMove(bool bSendToServer)
     {
         IsMoving = false;
+        if (NavAgent != null)
+        {
+            NavAgent.ResetPath();
+        }
     }
 
     public void HideNameBoard()

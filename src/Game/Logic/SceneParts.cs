@@ -2,9 +2,21 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.AI;
 
-// the engine side's logic root of a loaded scene
+// the engine side's logic root of a loaded scene: its start and its end are the scene's
 public class SceneLogic : MonoBehaviour
 {
+    void Start()
+    {
+        LogModule.DebugLog("scene logic start: {0}", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+        GfxLogicBrige.Instance.SceneLogic = this;
+        GfxLogicBrige.GfxEventManager.FireEvent(GfxEventType.SceneLogicStart);
+    }
+
+    void OnDestroy()
+    {
+        LogModule.DebugLog("scene logic destroy");
+        GfxLogicBrige.GfxEventManager.FireEvent(GfxEventType.SceneLogicDestroy);
+    }
 }
 
 // the running scene's data: ready after the scene logic starts, released when it goes

@@ -108,7 +108,7 @@ public class GiftPrivilegeItem : ComponentBase
         PlayerData playerData = GameManager.gameManager.PlayerDataPool;
         LoginData loginData = GameManager.gameManager.LoginInfo;
         int priceStroe = m_RMB.ShopId > 0 ? 1 : m_RMB.Price / 10;
-        Utils.Pay(m_RMB.Name, m_RMB.ID, 1, m_RMB.Price, m_RMB.Name, playerData.Money.GetMoney_YuanBao(), ObjManager.Instance.MainPlayer?.GUID.ToString(), playerData.MainPlayerBaseAttr.Level, playerData.MainPlayerBaseAttr.RoleName, loginData.AccData.m_nServerId.ToString(), loginData.AccData.m_strServerName, "Vip" + playerData.VipLvl.ToString(), m_RMB.PlatformProductId, m_RMB.ShopId, priceStroe.ToString(), false);
+        Utils.Pay(m_RMB.Name, m_RMB.ID, 1, m_RMB.Price, m_RMB.Name, playerData.Money.GetMoney_YuanBao(), ObjManager.Instance.MainPlayer.GUID.ToString(), playerData.MainPlayerBaseAttr.Level, playerData.MainPlayerBaseAttr.RoleName, loginData.AccData.m_nServerId.ToString(), loginData.AccData.m_strServerName, "Vip" + playerData.VipLvl.ToString(), m_RMB.PlatformProductId, m_RMB.ShopId, priceStroe.ToString(), false);
     }
 
     public void OnEvent_BuyOver(int id)
@@ -205,7 +205,7 @@ public class GiftPrivilegePanel : ComponentBase
         LoginData loginData = GameManager.gameManager.LoginInfo;
         Tab_RMB rmb = DataInstance<Tab_RMB>.Instance.GetDataById(m_IapGift.allBuyRmbId);
         int priceStroe = rmb.ShopId > 0 ? 1 : rmb.Price / 10;
-        Utils.Pay(rmb.Name, rmb.ID, 1, rmb.Price, rmb.Name, playerData.Money.GetMoney_YuanBao(), ObjManager.Instance.MainPlayer?.GUID.ToString(), playerData.MainPlayerBaseAttr.Level, playerData.MainPlayerBaseAttr.RoleName, loginData.AccData.m_nServerId.ToString(), loginData.AccData.m_strServerName, "Vip" + playerData.VipLvl.ToString(), rmb.PlatformProductId, rmb.ShopId, priceStroe.ToString(), false);
+        Utils.Pay(rmb.Name, rmb.ID, 1, rmb.Price, rmb.Name, playerData.Money.GetMoney_YuanBao(), ObjManager.Instance.MainPlayer.GUID.ToString(), playerData.MainPlayerBaseAttr.Level, playerData.MainPlayerBaseAttr.RoleName, loginData.AccData.m_nServerId.ToString(), loginData.AccData.m_strServerName, "Vip" + playerData.VipLvl.ToString(), rmb.PlatformProductId, rmb.ShopId, priceStroe.ToString(), false);
     }
 
     private void OnEvent_BuyOver(int id)

@@ -267,7 +267,7 @@ public class SDirPurchaseLogic : ComponentBase
                     curTabRMB.Price,
                     curTabRMB.Name,
                     pData.Money.GetMoney_YuanBao(),
-                    ObjManager.Instance.MainPlayer?.GUID.ToString(),
+                    ObjManager.Instance.MainPlayer.GUID.ToString(),
                     pData.MainPlayerBaseAttr.Level,
                     pData.MainPlayerBaseAttr.RoleName,
                     loginData.AccData.m_nServerId.ToString(),

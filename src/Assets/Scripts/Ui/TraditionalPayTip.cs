@@ -92,7 +92,7 @@ public class TraditionalPayTip : ComponentBase
             UIManager.CloseUI((int)UIInfo.TraditionalPayTip);
             int vRmbParam = vRmb.ShopId > 0 ? 1 : vRmb.Price / 10;
             Utils.Pay(vRmb.Name, vRmb.ID, 1, vRmb.Price / 100, vRmb.Name, vPlayerData.Money.GetMoney_YuanBao(),
-                      Singleton<ObjManager>.Instance.MainPlayer?.GUID.ToString(), vPlayerData.MainPlayerBaseAttr.Level,
+                      Singleton<ObjManager>.Instance.MainPlayer.GUID.ToString(), vPlayerData.MainPlayerBaseAttr.Level,
                       vPlayerData.MainPlayerBaseAttr.RoleName, vLoginData.AccData.m_nServerId.ToString(),
                       vLoginData.AccData.m_strServerName, vPlayerData.VipLvl.ToString(), vRmb.PlatformProductId,
                       vRmb.ShopId, vRmbParam.ToString(), true);

@@ -507,7 +507,7 @@ public class IOSTiShenLogic : ComponentBase
         int displayMoney = tabData.ShopId > 0 ? 1 : tabData.Price / 10;
         Utils.Pay(tabData.Name, tabData.ID, 1, tabData.Price, tabData.Name,
             playerData.Money.GetMoney_YuanBao(),
-            Singleton<ObjManager>.Instance.MainPlayer?.GUID.ToString(),
+            Singleton<ObjManager>.Instance.MainPlayer.GUID.ToString(),
             playerData.MainPlayerBaseAttr.Level,
             playerData.MainPlayerBaseAttr.RoleName,
             loginData.AccData.m_nServerId.ToString(),

@@ -143,7 +143,7 @@ public class CoinSceneEnterUI : ComponentBase
                 }
                 return;
             }
-            if (Singleton<ObjManager>.Instance.MainPlayer?.IsInTeam() == true)
+            if (Singleton<ObjManager>.Instance.MainPlayer.IsInTeam())
             {
                 MessageBoxLogic.OpenOKCancelBox(StrDictionary.GetClientDictionaryString(24033), string.Empty, LeaveTeamAndGoCopyScene, JumpTeamUI, m_CopySceneData.Id, null, NGUIText.Alignment.Center, -1, -1, StrDictionary.GetClientDictionaryString(1990001),
                     StrDictionary.GetClientDictionaryString(1662073));
