@@ -72,8 +72,9 @@ public class TreasureActivityTests : IClassFixture<GameSession>
             Click(UI + "CloseBtn");
             Assert.Null(UIManager.GetUIByUIInfo(EUIID.UI_TreasureActivity));
             UIManager.ShowUI(EUIID.UI_TreasureActivity);
-            Assert.True(Active(UI + "PanelContainer/TimeLimited"));
-            Assert.True(Active(UI + "Scroll View/RightTabBtns/TabBtn1/Select"));
+            var reopened = UIManager.GetUIByUIInfo(EUIID.UI_TreasureActivity).transform;
+            Assert.True(reopened.Find("PanelContainer/TimeLimited").gameObject.activeInHierarchy);
+            Assert.True(reopened.Find("Scroll View/RightTabBtns/TabBtn1/Select").gameObject.activeInHierarchy);
         }
         finally
         {

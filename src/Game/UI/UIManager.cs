@@ -13,7 +13,7 @@ public class UIManager
 
     readonly Dictionary<int, GameObject> m_Opened = new Dictionary<int, GameObject>();
     readonly Dictionary<int, int> m_CacheUIInfo = new Dictionary<int, int>();
-    int m_CurUIId = -1;
+    readonly List<int> m_ShownIds = new List<int>();
     public bool IsAutoFindWayUIShow;
 
     // "RRGGBB" or "RRGGBBAA", optionally in [] or after #; white when it is not a colour
@@ -90,16 +90,30 @@ public class UIManager
         return "Prefab/UI/";
     }
 
-    // what the screen last shown keeps for its next opening (its tab); -1 when nothing
+    // the screen last shown of those still up (or being opened)
+    int CurUIId()
+    {
+        for (int i = m_ShownIds.Count - 1; i >= 0; i--)
+        {
+            GameObject go;
+            if (!m_Opened.TryGetValue(m_ShownIds[i], out go) || (go != null && go.activeSelf))
+            {
+                return m_ShownIds[i];
+            }
+        }
+        return -1;
+    }
+
+    // what the screen last shown of those still up keeps for its next opening (its tab); -1 when nothing
     public static int GetCacheUIInfo()
     {
         int info;
-        return Instance().m_CacheUIInfo.TryGetValue(Instance().m_CurUIId, out info) ? info : -1;
+        return Instance().m_CacheUIInfo.TryGetValue(Instance().CurUIId(), out info) ? info : -1;
     }
 
     public static void AddCacheUIInfo(int info)
     {
-        Instance().m_CacheUIInfo[Instance().m_CurUIId] = info;
+        Instance().m_CacheUIInfo[Instance().CurUIId()] = info;
     }
 
     // what a screen keeps for its next opening, set before it is shown
@@ -118,6 +132,7 @@ public class UIManager
     public static void CloseUI(int id)
     {
         GameObject go;
+        Instance().m_ShownIds.Remove(id);
         if (Instance().m_Opened.TryGetValue(id, out go))
         {
             Instance().m_Opened.Remove(id);
@@ -224,10 +239,11 @@ public class UIManager
 
     GameObject Show(int id)
     {
-        m_CurUIId = id;
         var go = GetUIByUIInfo(id);
         if (go != null)
         {
+            m_ShownIds.Remove(id);
+            m_ShownIds.Add(id);
             go.SetActive(true);
             return go;
         }
@@ -244,6 +260,8 @@ public class UIManager
             LogModule.ErrorLog("ShowUI: screen " + info.Script + " (" + id + ") is not available");
             return null;
         }
+        m_ShownIds.Remove(id);
+        m_ShownIds.Add(id);
         go = UnityEngine.Object.Instantiate(prefab, GameObject.Find("UI Root/" + info.Root).transform);
         go.name = prefab.name;
         m_Opened[id] = go;
