@@ -10,8 +10,31 @@ public class LoadTask
 
     public virtual void Execute()
     {
+        Load();
+    }
+
+    public void Load()
+    {
         m_Asset = ResourceLoadDel.Load(m_Path);
         Finished = true;
+    }
+
+    // a new instance of the loaded prefab, named as it; none when the prefab is missing or the object that asked is gone
+    protected GameObject Instantiate(string what, GameObject owner)
+    {
+        GameObject prefab = m_Asset as GameObject;
+        if (prefab == null)
+        {
+            LogModule.WarningLog(what + " not found: " + m_Path);
+            return null;
+        }
+        if (owner == null)
+        {
+            return null;
+        }
+        GameObject inst = Object.Instantiate(prefab);
+        inst.name = prefab.name;
+        return inst;
     }
 }
 
@@ -88,26 +111,22 @@ public class ResourceLoadDel
 
     public static void OnLoadUI(UILoadTask task)
     {
-        task.m_Asset = Load(task.m_Path);
-        task.Finished = true;
+        task.Load();
     }
 
     public static void OnLoadStoryAnimation(StoryAnimationLoadTask task)
     {
-        task.m_Asset = Load(task.m_Path);
-        task.Finished = true;
+        task.Load();
     }
 
     public static void OnLoadSound(SoundLoadtask task)
     {
-        task.m_Asset = Load(task.m_Path);
-        task.Finished = true;
+        task.Load();
     }
 
     public static void OnLoadModel(CharModelLoadTask task)
     {
-        task.m_Asset = Load(task.m_Path);
-        task.Finished = true;
+        task.Load();
         var prefab = task.m_Asset as GameObject;
         if (prefab == null)
         {

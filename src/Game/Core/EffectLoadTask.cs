@@ -12,12 +12,12 @@ public class EffectLoadTask : LoadTask
     public int m_Layer;
     public PlayEffectDelegate m_PlayEffect;
     public object m_Data_param;
-    public int m_DelayTime;
-    public int m_DeleteTime;
+    public float m_DelayTime;
+    public float m_DeleteTime;
     public OnEffectLoad m_OnLoad;
     public object m_Param;
 
-    public EffectLoadTask(string path, GameObject owner, int layer, PlayEffectDelegate playEffect, object dataParam, int delayTime, int deleteTime, OnEffectLoad onLoad, GameObject parent, object param = null)
+    public EffectLoadTask(string path, GameObject owner, int layer, PlayEffectDelegate playEffect, object dataParam, float delayTime, float deleteTime, OnEffectLoad onLoad, GameObject parent, object param = null)
     {
         m_Path = path;
         m_OwnerObj = owner;
@@ -34,19 +34,21 @@ public class EffectLoadTask : LoadTask
     public override void Execute()
     {
         base.Execute();
-        var prefab = m_Asset as GameObject;
-        if (prefab == null)
-            LogModule.WarningLog("effect not found: " + m_Path);
-        else if (m_OwnerObj != null)
+        InstGO = Instantiate("effect", m_OwnerObj);
+        if (InstGO != null)
         {
-            InstGO = Object.Instantiate(prefab);
-            InstGO.name = prefab.name;
             if (m_Layer >= 0)
+            {
                 InstGO.layer = m_Layer;
+            }
             if (m_PlayEffect != null)
+            {
                 m_PlayEffect(InstGO);
+            }
         }
         if (m_OnLoad != null)
+        {
             m_OnLoad(this);
+        }
     }
 }

@@ -17,19 +17,8 @@ public class PrefabLoadTask : LoadTask
     public override void Execute()
     {
         base.Execute();
-        GameObject prefab = m_Asset as GameObject;
-        if (prefab == null)
-        {
-            LogModule.WarningLog("prefab not found: " + m_Path);
-            return;
-        }
-        if (m_Owner == null)
-        {
-            return;
-        }
-        GameObject inst = UnityEngine.Object.Instantiate(prefab);
-        inst.name = prefab.name;
-        if (m_Callback != null)
+        GameObject inst = Instantiate("prefab", m_Owner);
+        if (inst != null && m_Callback != null)
         {
             m_Callback(inst, null, null, null);
         }
