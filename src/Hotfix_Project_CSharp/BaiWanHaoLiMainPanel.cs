@@ -151,7 +151,6 @@ public class BaiWanHaoLiMainPanel : PopUIControl
     {
 
         UIManager.AddCacheUIInfo(tabIndex);
-        GameManager.gameManager.PlayerDataPool.BaiWanHaoLiTabID = tabIndex + 1;
 
         m_rightTabs.SwitchTab(tabIndex);
         switch (tabIndex)
@@ -165,5 +164,7 @@ public class BaiWanHaoLiMainPanel : PopUIControl
                 SetPanelActiveOfCommond((int)TabType.Day);
                 break;
         }
+
+        GameManager.gameManager.PlayerDataPool.BaiWanHaoLiTabID = tabIndex + 1;
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -124,9 +125,16 @@ public class PopUIControl : ComponentBase
             page.SetActive(i == nIndex);
             if (i == nIndex && m_InitedPages.Add(i))
             {
-                InitPageOfCommond(i, page);
+                AddAndProcessCoroutine(InitPageLater(i, page));
             }
         }
+    }
+
+    // a page starts once loaded: after the lines of its caller ran
+    IEnumerator InitPageLater(int nIndex, GameObject page)
+    {
+        yield return null;
+        InitPageOfCommond(nIndex, page);
     }
 
     // the pages a screen keeps: nothing here goes over them again
