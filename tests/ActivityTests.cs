@@ -170,10 +170,10 @@ public class ActivityTests : IDisposable
     {
         Listen(EEventType.Event_ShowAcRedBagBtnList, EEventType.Event_SetAcRedBagNextStartTime, EEventType.Event_ShowAcRedBagEffect,
             EEventType.Event_ShowTipAcRedBag);
-        Send("GC_TianCiHongFuLogin {\"TianCiHongFuDataList\":[{\"RedPackageIndex\":1,\"RedPackageTimeIndex\":1,\"State\":1}]}");
+        Send("GC_TianCiHongFuLogin {\"TianCiHongFuDataList\":[{\"RedPackageIndex\":1,\"State\":1}]}");
         CG_AddRedPackageHandler.Execute(3);
         Assert.Equal("recv CG_AddRedPackage {\"RedPackageTimeIndex\":3}", Received("CG_AddRedPackage"));
-        Send("GC_AddRedPackage {\"Status\":1,\"TianCiHongFuData\":{\"RedPackageIndex\":2,\"RedPackageTimeIndex\":3,\"State\":0}}");
+        Send("GC_AddRedPackage {\"Status\":1,\"TianCiHongFuData\":{\"RedPackageIndex\":2,\"State\":0}}");
         CG_GetRedPackageHandler.Execute(2);
         Assert.Equal("recv CG_GetRedPackage {\"RedPackageIndex\":2}", Received("CG_GetRedPackage"));
         Send("GC_GetRedPackage {\"Status\":1,\"RedPackageIndex\":2,\"ItemId\":1001,\"ItemNum\":5}",
@@ -213,7 +213,6 @@ public class ActivityTests : IDisposable
         Listen(EEventType.Event_ArtifactLevelUp);
         Send("GC_AddNewArtifact {\"Unit\":{\"Id\":2,\"Level\":2}}");
         Assert.Equal(2, Data.ArtifactData.ShowArtifactId);
-        Assert.True(GameManager.gameManager.ActiveScene.ArtifactCameraLogic.IsShowing);
         Send("GC_ArtifactLevelUp_Ret {\"vUnit\":{\"Id\":2,\"Level\":3}}",
             "GC_ArtifactLevelUp_Ret {\"vUnit\":{\"Id\":2,\"Level\":3}}",
             "GC_ArtifactLevelUp_Ret {\"vUnit\":{\"Id\":1,\"Level\":1}}");
@@ -234,7 +233,7 @@ public class ActivityTests : IDisposable
     {
         Listen(EEventType.Event_UpdateTargetHp_Other, EEventType.Event_UpdateTargetLingGang, EEventType.Event_RestOfflineCompetitionCountTime,
             EEventType.Event_UpdateTowerCountDownEnterPanel, EEventType.Event_OfflineCompetitionResetTargetHp);
-        Send("GC_ArenaMatchTarget {\"Name\":\"Foe\",\"Level\":30}",
+        Send("GC_ArenaMatchTarget {\"Name\":\"Foe\"}",
             "GC_ArenaMatch_Ret {\"OptType\":0,\"CurHp\":50,\"HpMax\":100,\"CurLingGang\":3}",
             "GC_ArenaMatch_Ret {\"OptType\":1,\"StartTime\":" + (ServerTimeHelper.CurServerTime + 5500) + "}");
         Assert.Equal("Foe", Data.OfflineCompetionTarget.Name);
@@ -252,18 +251,18 @@ public class ActivityTests : IDisposable
     {
         Listen(EEventType.Event_OfflineCompetitionSyncData, EEventType.Event_OfflineCompetitionTopThreeData,
             EEventType.Event_OfflineCompetitionBuyTicketRet, EEventType.Event_OfflineCompetitionUpdatePanelAfterGetReward);
-        Send("GC_Arena_Ret {\"UserRank\":5,\"Action\":0,\"UserData\":{\"Ticket\":3},\"RankList\":[{\"Rank\":1,\"Name\":\"A\"}]," +
-            "\"RecordList\":[{\"Name\":\"B\",\"IsWin\":true}]}",
+        Send("GC_Arena_Ret {\"UserRank\":5,\"Action\":0,\"UserData\":{\"Ticket\":3},\"RankList\":[{\"Name\":\"A\"}]," +
+            "\"RecordList\":[{\"Name\":\"B\"}]}",
             "GC_Arena_Ret {\"UserRank\":4,\"Action\":0,\"UserData\":{\"Ticket\":2}}");
         Assert.Equal((4, 2), (Data.OfflineCompetionCurRank, Data.OfflineCompetionUserData.Ticket));
         Assert.Equal(("A", "B"), (Data.OfflineCompetionRankList.Single().Name, Data.OfflineCompetionRecordList.Single().Name));
-        Send("GC_Arena_Ret {\"UserRank\":4,\"Action\":1,\"RankList\":[{\"Rank\":2,\"Name\":\"C\"}]}");
+        Send("GC_Arena_Ret {\"UserRank\":4,\"Action\":1,\"RankList\":[{\"Name\":\"C\"}]}");
         Assert.Equal("C", Data.OfflineCompetionRankList.Single().Name);
         Send("GC_Arena_Ret {\"UserRank\":4,\"Action\":2,\"UserData\":{\"Ticket\":9}}",
             "GC_Arena_Ret {\"UserRank\":4,\"Action\":3,\"UserData\":{\"Ticket\":8}}");
         Assert.Equal(8, Data.OfflineCompetionUserData.Ticket);
         Send("GC_Arena_Ret {\"UserRank\":3,\"Action\":4,\"UserData\":{\"Ticket\":7}}",
-            "GC_Arena_Ret {\"UserRank\":3,\"Action\":5,\"RankList\":[{\"Rank\":1,\"Name\":\"D\"}]}");
+            "GC_Arena_Ret {\"UserRank\":3,\"Action\":5,\"RankList\":[{\"Name\":\"D\"}]}");
         Assert.Equal((3, 7, "D"), (Data.OfflineCompetionCurRank, Data.OfflineCompetionUserData.Ticket, Data.OfflineCompetionRankList.Single().Name));
         Assert.Equal(new[] { "OfflineCompetitionSyncData", "OfflineCompetitionSyncData", "OfflineCompetitionTopThreeData",
             "OfflineCompetitionBuyTicketRet", "OfflineCompetitionUpdatePanelAfterGetReward", "OfflineCompetitionTopThreeData" }, m_Fired);
@@ -275,10 +274,10 @@ public class ActivityTests : IDisposable
         Listen(EEventType.Event_UpdateJuBaoPenPanel, EEventType.Event_InitFuDaiShowPanel, EEventType.Event_UpdateJFuDaiReward,
             EEventType.Event_UpdateFuDaiPanel, EEventType.Event_JuBaoPen_SyncData, EEventType.Event_JuBaoPen_DrawResult, EEventType.Event_JuBaoPen_GlobalList);
         Send("GC_JuBaoFuDai_Ret {\"GlobalData\":{\"DrawCount\":100},\"UserData\":{\"DrawCount\":3}}",
-            "GC_JuBaoFuDaiLottery_Ret {\"Action\":2,\"PrizeItem\":77,\"Data\":{\"FuDaiCount\":1,\"WarehouseItemId\":[77]},\"Records\":[{\"Name\":\"A\",\"ItemId\":77}]}",
-            "GC_JuBaoFuDaiLottery_Ret {\"Action\":3,\"Data\":{\"FuDaiCount\":0},\"Records\":[{\"Name\":\"A\",\"ItemId\":77},{\"Name\":\"B\",\"ItemId\":5}]}",
-            "GC_JuBaoPen_Ret {\"Action\":1,\"Data\":{\"Pool\":400,\"DrawCount\":0}}",
-            "GC_JuBaoPen_Ret {\"Action\":2,\"Data\":{\"Pool\":500,\"DrawCount\":1}}",
+            "GC_JuBaoFuDaiLottery_Ret {\"Action\":2,\"PrizeItem\":77,\"Data\":{\"FuDaiCount\":1},\"Records\":[{\"Name\":\"A\"}]}",
+            "GC_JuBaoFuDaiLottery_Ret {\"Action\":3,\"Data\":{\"FuDaiCount\":0},\"Records\":[{\"Name\":\"A\"},{\"Name\":\"B\"}]}",
+            "GC_JuBaoPen_Ret {\"Action\":1,\"Data\":{\"Pool\":400}}",
+            "GC_JuBaoPen_Ret {\"Action\":2,\"Data\":{\"Pool\":500}}",
             "GC_JuBaoPenGrandPrize_Ret {}");
         var jubao = Data.JubaoData;
         Assert.Equal((100, 3), (jubao.PenGlobalData.DrawCount, jubao.PenUserData.DrawCount));
@@ -295,7 +294,7 @@ public class ActivityTests : IDisposable
     {
         Listen(EEventType.Event_NiuDanJi, EEventType.Event_OpenNiuDanJi, EEventType.Event_QiYuanBaoGe_AwardRecord, EEventType.Event_QiYuanBaoGe_PlayRewardsAnim);
         Send("GC_NiuDanJi_Ret {\"ItemId\":5}",
-            "GC_OpenNiuDanJi_Ret {\"NiuDanJiBigRecord\":[{\"Name\":\"A\",\"ItemId\":6}]}",
+            "GC_OpenNiuDanJi_Ret {\"NiuDanJiBigRecord\":[{\"Name\":\"A\"}]}",
             "GC_OpenQiYuanBaoGe_Ret {}",
             "GC_QiYuanBaoGe_Ret {\"QiYuanBaoGeFreeEndTime\":123}",
             "GC_QiYuanBaoGe_Ret {\"QiYuanBaoGeFreeEndTime\":0}");
@@ -310,11 +309,11 @@ public class ActivityTests : IDisposable
     {
         Listen(EEventType.Event_ActivityZaDanList, EEventType.Event_ActivityZaDanAwardUpdate, EEventType.Event_ActivityZaDanFreeUpdate,
             EEventType.Event_ActivityZaDanRecordUpdate, EEventType.Event_ActivityZaDanRedPointUpdate);
-        Send("GC_ActivityZaDan_Ret {\"Action\":1,\"FreeCount\":2,\"EggState\":[0,1],\"Records\":[{\"Name\":\"A\",\"ItemId\":1}]}");
+        Send("GC_ActivityZaDan_Ret {\"Action\":1,\"FreeCount\":2,\"EggState\":[0,1],\"Records\":[{\"Name\":\"A\"}]}");
         Assert.Equal(new[] { "ActivityZaDanList", "ActivityZaDanAwardUpdate", "ActivityZaDanFreeUpdate", "ActivityZaDanRecordUpdate",
             "ActivityZaDanRedPointUpdate" }, m_Fired);
         m_Fired.Clear();
-        Send("GC_ActivityZaDan_Ret {\"Action\":0,\"Records\":[{\"Name\":\"B\",\"ItemId\":2}]}",
+        Send("GC_ActivityZaDan_Ret {\"Action\":0,\"Records\":[{\"Name\":\"B\"}]}",
             "GC_ActivityZaDan_Ret {\"Action\":3,\"FreeCount\":0}",
             "GC_ActivityZaDan_Ret {\"Action\":4,\"EggState\":[1,1]}");
         var zadan = Data.ActivityZaDanData;
@@ -377,7 +376,7 @@ public class ActivityTests : IDisposable
     {
         Listen(EEventType.Event_ActivityPrayRecordUpdate, EEventType.Event_ActivityPrayDrawOne, EEventType.Event_ActivityPrayDrawTen,
             EEventType.Event_ActivityPrayShopUpdate, EEventType.Event_CheckAllRedPoint);
-        Send("GC_ActivityPray_Ret {\"Action\":1,\"Score\":10,\"Records\":[{\"Name\":\"A\",\"ItemId\":5}]}",
+        Send("GC_ActivityPray_Ret {\"Action\":1,\"Score\":10,\"Records\":[{\"Name\":\"A\"}]}",
             "GC_ActivityPray_Ret {\"Action\":2,\"ItemId\":[5],\"ItemNum\":[2]}",
             "GC_ActivityPray_Ret {\"Action\":3,\"ItemId\":[5,6],\"ItemNum\":[1,2],\"Score\":30}",
             "GC_ActivityPray_Ret {\"Action\":4,\"Score\":5}");

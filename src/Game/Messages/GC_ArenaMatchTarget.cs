@@ -8,8 +8,6 @@ namespace Shark
   {
     private bool NameHasVal;
     public string _Name;
-    private bool LevelHasVal;
-    public int _Level;
 
     [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true)]
     public string Name
@@ -20,17 +18,6 @@ namespace Shark
     public bool NameSpecified
     {
       get { return Name != default(global::System.String) && NameHasVal; }
-    }
-
-    [global::ProtoBuf.ProtoMemberAttribute(2, IsRequired = true)]
-    public int Level
-    {
-      get { return _Level; }
-      set { _Level = value; LevelHasVal = true; }
-    }
-    public bool LevelSpecified
-    {
-      get { var x = this.Level; return LevelHasVal; }
     }
   }
 }

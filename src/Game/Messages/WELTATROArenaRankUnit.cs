@@ -5,21 +5,8 @@ namespace Shark
   [global::ProtoBuf.ProtoContract()]
   public class WELTATROArenaRankUnit
   {
-    private bool RankHasVal;
-    public int _Rank;
     private bool NameHasVal;
     public string _Name;
-
-    [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true)]
-    public int Rank
-    {
-      get { return _Rank; }
-      set { _Rank = value; RankHasVal = true; }
-    }
-    public bool RankSpecified
-    {
-      get { var x = this.Rank; return RankHasVal; }
-    }
 
     [global::ProtoBuf.ProtoMemberAttribute(2, IsRequired = true)]
     public string Name

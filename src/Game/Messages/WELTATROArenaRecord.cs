@@ -7,8 +7,6 @@ namespace Shark
   {
     private bool NameHasVal;
     public string _Name;
-    private bool IsWinHasVal;
-    public bool _IsWin;
 
     [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true)]
     public string Name
@@ -19,17 +17,6 @@ namespace Shark
     public bool NameSpecified
     {
       get { return Name != default(global::System.String) && NameHasVal; }
-    }
-
-    [global::ProtoBuf.ProtoMemberAttribute(2, IsRequired = true)]
-    public bool IsWin
-    {
-      get { return _IsWin; }
-      set { _IsWin = value; IsWinHasVal = true; }
-    }
-    public bool IsWinSpecified
-    {
-      get { var x = this.IsWin; return IsWinHasVal; }
     }
   }
 }

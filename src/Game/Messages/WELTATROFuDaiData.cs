@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using ProtoBuf;
 
 namespace Shark
@@ -8,8 +7,6 @@ namespace Shark
   {
     private bool FuDaiCountHasVal;
     public int _FuDaiCount;
-    [global::ProtoBuf.ProtoMemberAttribute(2, TypeName = "Shark.int")]
-    public List<int> WarehouseItemId = new List<int>();
 
     [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true)]
     public int FuDaiCount

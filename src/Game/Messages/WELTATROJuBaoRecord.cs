@@ -7,8 +7,6 @@ namespace Shark
   {
     private bool NameHasVal;
     public string _Name;
-    private bool ItemIdHasVal;
-    public int _ItemId;
 
     [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true)]
     public string Name
@@ -19,17 +17,6 @@ namespace Shark
     public bool NameSpecified
     {
       get { return Name != default(global::System.String) && NameHasVal; }
-    }
-
-    [global::ProtoBuf.ProtoMemberAttribute(2, IsRequired = true)]
-    public int ItemId
-    {
-      get { return _ItemId; }
-      set { _ItemId = value; ItemIdHasVal = true; }
-    }
-    public bool ItemIdSpecified
-    {
-      get { var x = this.ItemId; return ItemIdHasVal; }
     }
   }
 }

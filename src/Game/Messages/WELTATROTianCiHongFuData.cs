@@ -7,8 +7,6 @@ namespace Shark
   {
     private bool RedPackageIndexHasVal;
     public int _RedPackageIndex;
-    private bool RedPackageTimeIndexHasVal;
-    public int _RedPackageTimeIndex;
     private bool StateHasVal;
     public int _State;
 
@@ -21,17 +19,6 @@ namespace Shark
     public bool RedPackageIndexSpecified
     {
       get { var x = this.RedPackageIndex; return RedPackageIndexHasVal; }
-    }
-
-    [global::ProtoBuf.ProtoMemberAttribute(2, IsRequired = true)]
-    public int RedPackageTimeIndex
-    {
-      get { return _RedPackageTimeIndex; }
-      set { _RedPackageTimeIndex = value; RedPackageTimeIndexHasVal = true; }
-    }
-    public bool RedPackageTimeIndexSpecified
-    {
-      get { var x = this.RedPackageTimeIndex; return RedPackageTimeIndexHasVal; }
     }
 
     [global::ProtoBuf.ProtoMemberAttribute(3, IsRequired = true)]
