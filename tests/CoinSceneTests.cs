@@ -121,7 +121,7 @@ public class CoinSceneTests : GameSessionTests
     {
         Show(UITYPE.UI_TYPE_COINSCENESELECT);
         CEventManager.Instance.FireEvent(EEventType.Event_CoinSelectSceneEndPanel);
-        Player.Frames(2);
+        StartTests.RunFrames(2);
     }
 
     [Fact]
@@ -169,7 +169,7 @@ public class CoinSceneTests : GameSessionTests
     {
         StartTests.EnterScene(m_Server, "\"sceneclass\":2").GUID = 7;
         GameManager.gameManager.PlayerDataPool.MainPlayerBaseAttr.RoleName = "Me";
-        Show(UIInfo.CoinSceneDamagePanel);
+        Show(3065);
         Assert.Equal("{\"RankId\":60,\"Page\":0}", Recv("CG_RankList_Ask"));
 
         var units = Unit(1, 5000, "A") + "," + Unit(7, 3000, "Me") + "," + Unit(3, 900, "C") + "," + Unit(4, 800, "D") + "," + Unit(5, 700, "E") + "," + Unit(6, 600, "F");

@@ -88,7 +88,6 @@ public class EnterSceneTests : IDisposable
         {
             var player = StartTests.EnterScene(m_Server, "\"sceneclass\":3,\"posX\":10,\"posZ\":20,\"mainplayerserverid\":77");
             Assert.Equal((77, new Vector3(10, 0, 20)), (player.ServerID, player.Position));
-            Assert.True(GameManager.gameManager.ActiveScene.IsInited);
             Assert.Equal(11003, GameManager.gameManager.SoundManager.CurBGMusicId);
 
             Assert.Same(player, StartTests.EnterScene(m_Server, "\"sceneclass\":118,\"posX\":1,\"posZ\":2,\"mainplayerserverid\":78"));

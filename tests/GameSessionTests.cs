@@ -30,13 +30,13 @@ public abstract class GameSessionTests : IDisposable
     protected static void Show(int id)
     {
         UIManager.ShowUI(id);
-        Player.Frames(2);
+        StartTests.RunFrames(2);
     }
 
     protected static void Click(string path)
     {
         Assert.Null(UIDriver.Click(path));
-        Player.Frames(2);
+        StartTests.RunFrames(2);
     }
 
     protected static string Text(string path)

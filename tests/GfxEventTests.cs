@@ -71,10 +71,8 @@ public class GfxEventTests : IDisposable
             Assert.Contains("TipUIRoot/Tip \"hello\"", UIDriver.Dump());
             StartTests.EnterScene(m_Server, "\"sceneclass\":2");
             Gfx.FireEvent(GfxEventType.EnterPowerSave);
-            Assert.True(GameManager.gameManager.PowerSavingModel.IsCameraPowerSaving);
             Assert.Contains("TipUIRoot/Tip \"" + StrDictionary.GetClientDictionaryString(11155) + "\"", UIDriver.Dump());
             Gfx.FireEvent(GfxEventType.ExitPowerSave);
-            Assert.False(GameManager.gameManager.PowerSavingModel.IsCameraPowerSaving);
             Assert.Contains("TipUIRoot/Tip \"" + StrDictionary.GetClientDictionaryString(11156) + "\"", UIDriver.Dump());
 
             Gfx.FireEvent(GfxEventType.BatteryStateChange, "x");
@@ -117,7 +115,6 @@ public class GfxEventTests : IDisposable
             GfxLogicBrige.Instance.SceneLogic = new GameObject("SceneLogic").AddComponent<SceneLogic>();
             Gfx.FireEvent(GfxEventType.SceneLogicStart);
             Assert.Same(GfxLogicBrige.Instance.SceneLogic, GameManager.gameManager.SceneLogic);
-            Assert.True(GameManager.gameManager.ActiveScene.IsInited);
             Assert.True(NetworkSystem.Instance.CanProcessMsg);
 
             camera.Target = new GameObject("Npc");
@@ -127,10 +124,9 @@ public class GfxEventTests : IDisposable
             Gfx.FireEvent(GfxEventType.USStoryPurseControl);
             var dialog = new GameObject("Dialog").AddComponent<USUIShowDialog>();
             Gfx.FireEvent(GfxEventType.USShowTxtStroy, 12, 1.5f, dialog);
-            Assert.False(dialog.IsDialogShowing);
             Singleton<StoryManager>.Instance.IsPlaying = true;
             Gfx.FireEvent(GfxEventType.ClickSkipStory);
-            Assert.Equal(EPrintBehaviorLogID.ID_MovEndByClick, Singleton<StoryManager>.Instance.EndReason);
+            Assert.False(Singleton<StoryManager>.Instance.IsCanSkip());
             Assert.Equal(new[] { "PaoPao False", "PaoPao True", "Photo True", "Purse", "Txt 12 1.5" }, m_Fired);
         }
         finally

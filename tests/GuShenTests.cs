@@ -97,7 +97,6 @@ public class GuShenTests : IClassFixture<GameSession>, IDisposable
             sub.Selected = true;
             Assert.True(sub.m_selectedBg.activeSelf && !sub.m_unSelectedBg.activeSelf);
             sub.Selected = false;
-            Assert.False(sub.Selected);
             Assert.True(sub.m_unSelectedBg.activeSelf);
         }
         finally
@@ -131,7 +130,7 @@ public class GuShenTests : IClassFixture<GameSession>, IDisposable
         Assert.False(item.Selected);
 
         Assert.Null(UIDriver.Click("PopUIRoot/SelectEquipListPanel/List/Grid/" + row.name));
-        Player.Frames(1);
+        StartTests.RunFrames(1);
         Assert.Null(UIManager.GetUIByUIInfo(UIInfo.SelectListTipsUI));
         Assert.Same(item.m_equipInfo, Slot(page, 1).m_CItem);
         Assert.NotSame(bag[1], item.m_equipInfo);

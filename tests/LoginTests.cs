@@ -26,8 +26,18 @@ public class LoginTests : IDisposable
         }
         EnvUtils.Settings["CdnUrl"] = m_Cdn;
         NetworkSystem.Instance.Close();
-        PlayerPrefs.DeleteAll();
+        ForgetLogins();
         ChanConnector.s_IsLogined = false;
+    }
+
+    // the device as new: no account, server or agreement kept
+    static void ForgetLogins()
+    {
+        PlayerPreferenceData.LastAccount = "";
+        PlayerPreferenceData.HaveLogin = false;
+        PlayerPreferenceData.LastServer = 0;
+        PlayerPreferenceData.IsAgreeGameAgreement = false;
+        PlayerPreferenceData.IsSdkAlreadyBind = false;
     }
 
     public void Dispose()
@@ -44,7 +54,7 @@ public class LoginTests : IDisposable
     {
         StartTests.Boot();
         StartTests.RunUntil(() => UIManager.GetUIByUIInfo(UIInfo.LoginUI) != null);
-        Player.Frames(2);
+        StartTests.RunFrames(2);
     }
 
     static string Text(string path)
@@ -55,7 +65,7 @@ public class LoginTests : IDisposable
     static void Click(string path)
     {
         Assert.Null(UIDriver.Click(path));
-        Player.Frames(2);
+        StartTests.RunFrames(2);
     }
 
     // clicks the server list's item with that name, under the open tab
@@ -115,7 +125,7 @@ public class LoginTests : IDisposable
         StartTests.RunUntil(() => LoginsReceived() == 1);
         Assert.Contains("\"strAccount\":\"" + account + "\"", m_Output.ToString());
         Assert.Equal(11, PlayerPreferenceData.LastServer);
-        Player.Frames(30);
+        StartTests.RunFrames(30);
         Assert.Equal(1, LoginsReceived());
     }
 
@@ -131,7 +141,7 @@ public class LoginTests : IDisposable
         ChooseServer("11~20区", "12服 云梦");
         Click(Root + "Login/Enter");
         Assert.Equal("服务器维护中，请稍后再试。", Text("MessageUIRoot/MessageBox/Content").Trim());
-        Player.Frames(10);
+        StartTests.RunFrames(10);
         Assert.False(NetWorkHelper.Instance.IsConnected);
         Assert.DoesNotContain("connected", m_Output.ToString());
     }
@@ -182,7 +192,7 @@ public class LoginTests : IDisposable
         Assert.Equal("3服 云梦", Text(Root + "Login/SelectedServer/Name"));
 
         // no account yet (SDK sign-in): a pick weighted by Tab_fwqlist.Weight, here all on server 5
-        PlayerPrefs.DeleteAll();
+        ForgetLogins();
         EnvUtils.Settings["IsUnity_Editor"] = "false";
         EnvUtils.Settings["IsCustomAccout"] = "false";
         var list = Path.Combine(m_Cdn, "fwqlist.txt");

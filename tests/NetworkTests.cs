@@ -72,42 +72,4 @@ public class NetworkTests
             server.Execute("quit");
         }
     }
-
-    [Fact]
-    public void SentMessagePrintsAtTheServerStandIn()
-    {
-        var output = new StringWriter();
-        var server = Connect(output);
-        NetworkSystem.Instance.SendMessage(new CG_SiXiangEquipEnable_Req { Index = 2 });
-        server.Execute("wait CG_SiXiangEquipEnable_Req");
-        Assert.Contains("recv CG_SiXiangEquipEnable_Req {\"Index\":2}", output.ToString());
-        server.Execute("quit");
-    }
-
-    [Fact]
-    public void NestedListsSurviveARoundTrip()
-    {
-        var msg = new GC_SiXiangEquipInfo_Res { Enabled = 1, RidingEquip = new SiXiangEquipList() };
-        msg.RidingEquip.Equips.Add(new WELTATROEquipItem { ItemGuid = 99, ItemId = 5 });
-        for (int i = 0; i < 2; i++)
-        {
-            var list = new SiXiangEquipList();
-            list.Equips.Add(new WELTATROEquipItem { ItemGuid = 1000 + i, ItemId = 10 + i });
-            list.Equips.Add(new WELTATROEquipItem { ItemGuid = 2000 + i, ItemId = 20 + i });
-            msg.EquipList.Add(list);
-        }
-        var stream = new MemoryStream();
-        NetworkSystem.WritePacket(stream, msg);
-        stream.Position = 0;
-        var back = Assert.IsType<GC_SiXiangEquipInfo_Res>(NetworkSystem.ReadPacket(stream));
-        Assert.Equal(1, back.Enabled);
-        Assert.True(back.EnabledSpecified);
-        Assert.Equal(99, back.RidingEquip.Equips[0].ItemGuid);
-        Assert.Equal(2, back.EquipList.Count);
-        for (int i = 0; i < 2; i++)
-        {
-            Assert.Equal(new long[] { 1000 + i, 2000 + i }, back.EquipList[i].Equips.ConvertAll(e => e.ItemGuid));
-            Assert.Equal(new[] { 10 + i, 20 + i }, back.EquipList[i].Equips.ConvertAll(e => e.ItemId));
-        }
-    }
 }

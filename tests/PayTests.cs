@@ -148,7 +148,6 @@ public class PayTests : IDisposable
 
         gfx.FireEvent(GfxEventType.RequestPaymentVerify, "{\"productId\":\"com.game.tianyu300\",\"orderId\":\"order-7\",\"receipt\":\"r\",\"platformId\":\"3\"}");
         Assert.Contains("payment to verify: product com.game.tianyu300 order order-7 platform 3", m_Log.ToString());
-        BillingManager.Instance.VerifyingOrders.Remove("order-7");
 
         Listen(EEventType.Event_NewFirstRedPoint, EEventType.Event_ShowRechargeRedPoint, EEventType.Event_ShowTianYuRechargeRedPoint);
         gfx.FireEvent(GfxEventType.PayCallBack, "");
@@ -167,12 +166,12 @@ public class PayTests : IDisposable
         Pay(102);
         Assert.Equal(1, Count("ChanConnector.Pay(name, 102, 1, 3000,"));
         Assert.Contains("Tip: 充值操作过于频繁，请稍后再试", m_Log.ToString());
-        Player.Wait(2.1f);
+        StartTests.RunFor(2.1f);
         Pay(102);
         Assert.Equal(2, Count("ChanConnector.Pay(name, 102"));
 
         Send("GC_ENTER_SCENE {\"sceneclass\":6,\"sceneinst\":1}", () => LoadingWindow.CurSceneId == 6 && NetworkSystem.Instance.CanProcessMsg);
-        Player.Wait(2.1f);
+        StartTests.RunFor(2.1f);
         Pay(102);
         Assert.Contains("Tip: 跨服场景中无法充值", m_Log.ToString());
         Assert.Equal(2, Count("ChanConnector.Pay(name, 102"));
@@ -193,7 +192,7 @@ public class PayTests : IDisposable
     public void GiftPrivilegeBuysThroughTheSdkAndShowsWhatIsBought()
     {
         Missions.SetMissionDataById((EMissionDataId)3002, 1);
-        UIManager.ShowUI(UIInfo.GiftPrivilegePanel);
+        UIManager.ShowUI(3023);
         const string Root = "PopUIRoot/GiftPrivilege/";
         var ui = UIDriver.Dump();
         Assert.Contains(Root + "Gift1/Desc \"强化特权：强化成功率提升\"", ui);
@@ -211,14 +210,14 @@ public class PayTests : IDisposable
 
         CEventManager.Instance.FireEvent(EEventType.Event_UpdateRechargeFirstBuyFlag, 304);
         Assert.Equal(3, UIDriver.Dump().Split("/Buy/Price \"已购买\"").Length - 1);
-        UIManager.CloseUI(UIInfo.GiftPrivilegePanel);
+        UIManager.CloseUI(3023);
     }
 
     [Fact]
     public void VouchersInTheBagOpenTheVoucherChoice()
     {
         GameManager.gameManager.PlayerDataPool.BackPack.GetList().Add(new Games.Item.CItem { ItemId = 12001, ItemCount = 50 });
-        UIManager.ShowUI(UIInfo.GiftPrivilegePanel);
+        UIManager.ShowUI(3023);
         Click("PopUIRoot/GiftPrivilege/Gift2/Buy");
         Assert.Contains("PopUIRoot/TraditionalPayTip/Content \"本次购买可使用30张直升代金券（拥有50张），是否使用？\"", UIDriver.Dump());
         Assert.True(GameManager.gameManager.IsUseVoucher);
@@ -235,14 +234,14 @@ public class PayTests : IDisposable
 
         // the server took the vouchers: the choice closes and the gift shows bought
         Listen(EEventType.Event_UpdateRechargeFirstBuyFlag);
-        Player.Wait(2.1f);
+        StartTests.RunFor(2.1f);
         Click("PopUIRoot/GiftPrivilege/Gift2/Buy");
         Send("GC_UseVoucher {\"RmbId\":302,\"Amount\":30,\"UsesType\":2}", () => m_Fired.Count > 0);
         Assert.Equal(new[] { "UpdateRechargeFirstBuyFlag(302)" }, m_Fired);
         Assert.Null(UIManager.GetUIByUIInfo(UIInfo.TraditionalPayTip));
         Assert.Contains("Gift2/Buy/Price \"已购买\"", UIDriver.Dump());
         Assert.Contains("last_pay_time", m_Log.ToString());
-        UIManager.CloseUI(UIInfo.GiftPrivilegePanel);
+        UIManager.CloseUI(3023);
     }
 
     [Fact]
@@ -269,7 +268,7 @@ public class PayTests : IDisposable
     [Fact]
     public void TianYuTilesListTheRechargeRowsAndPay()
     {
-        UIManager.ShowUI(UIInfo.TianYuRechargePanel);
+        UIManager.ShowUI(3021);
         const string Grid = "PopUIRoot/TianYuRecharge/Scroll/Grid/";
         var ui = UIDriver.Dump();
         Assert.Contains(Grid + "1/Money/Num \"60\"", ui);
@@ -278,7 +277,7 @@ public class PayTests : IDisposable
         Click(Grid + "2");
         Assert.Contains("sound 22021 Sound/UI/open", m_Log.ToString());
         Assert.Contains("ChanConnector.Pay(300天羽, 102, 1, 3000, 300天羽, 0, 0, 0, , 0, , Vip0, com.game.tianyu300, 0, 300)", m_Log.ToString());
-        UIManager.CloseUI(UIInfo.TianYuRechargePanel);
+        UIManager.CloseUI(3021);
     }
 
     [Fact]
@@ -287,7 +286,7 @@ public class PayTests : IDisposable
         Missions.SetMissionDataById(EMissionDataId.EMD_XianShiQiangGouRewardId, 1);
         Missions.SetMissionDataById((EMissionDataId)370, 1);
         GameManager.gameManager.ServerCfg.XianShiQiangGouEndTime = ServerTimeHelper.GetCurDateTime().AddMinutes(65.5);
-        UIManager.ShowUI(UIInfo.XianShiQiangGouPanel);
+        UIManager.ShowUI(3022);
         Player.Frame();
         const string Root = "PopUIRoot/XianShiQiangGou/";
         var ui = UIDriver.Dump();
@@ -318,7 +317,7 @@ public class PayTests : IDisposable
         Assert.Contains(Root + "Items/Item(Clone)#1/Count \"10\"", ui);
         CEventManager.Instance.FireEvent(EEventType.Event_UpdateRechargeFirstBuyFlag, 201);
         Assert.Equal(1, Missions.GetMissionDataById((EMissionDataId)369));
-        UIManager.CloseUI(UIInfo.XianShiQiangGouPanel);
+        UIManager.CloseUI(3022);
     }
 
     [Fact]
@@ -370,7 +369,7 @@ public class PayTests : IDisposable
             (rmb.RefreshType, rmb.MDId) = (refresh, mdId);
             Missions.SetMissionDataById((EMissionDataId)4010, mission);
             int before = Count("ChanConnector.Pay(");
-            Player.Wait(2.1f);
+            StartTests.RunFor(2.1f);
             Click("PopUIRoot/SDirPurchase/BuyAll");
             return Count("ChanConnector.Pay(") > before;
         };
@@ -425,11 +424,11 @@ public class PayTests : IDisposable
 
         Listen(EEventType.Event_OnDiamondTabSelect);
         Click("PopUIRoot/Task1");
-        Assert.NotNull(UIManager.GetUIByUIInfo(UIInfo.TianYuRechargePanel));
+        Assert.NotNull(UIManager.GetUIByUIInfo(3021));
         Assert.Equal(new[] { "OnDiamondTabSelect(2)" }, m_Fired);
         Assert.Equal(2, UIManager.GetCacheUIInfo());
-        UIManager.AddCacheUIInfoToUI(UIInfo.TianYuRechargePanel, -1);
-        UIManager.CloseUI(UIInfo.TianYuRechargePanel);
+        UIManager.AddCacheUIInfoToUI(3021, -1);
+        UIManager.CloseUI(3021);
         items.ForEach(UnityEngine.Object.Destroy);
     }
 }

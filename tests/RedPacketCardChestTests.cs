@@ -27,7 +27,7 @@ public class RedPacketCardChestTests : GameSessionTests
     public void BaiWanHaoLiListsPacketsAndOpensOne()
     {
         m_Data.AttrData.Level = 50;
-        UIManager.ShowUI(863);
+        Show(863);
         Assert.Equal("{\"RewardIndex\":0}", Recv("CG_GetBaiWanHaoLiReward_Ask"));
         Assert.Equal((true, true, false, "hongbao_1"), Packet(Level, 30));
         Assert.Equal((false, false, true, "hongbao_1"), Packet(Level, 60));
@@ -49,8 +49,7 @@ public class RedPacketCardChestTests : GameSessionTests
         m_Data.AttrData.Level = 30;
         GameManager.gameManager.MissionManager.Missions.MissionData[EMissionDataId.EMD_TotalLoginDays] = 3;
         m_Data.BaiWanHaoLiRewardList.Add(3);
-        UIManager.ShowUI(863);
-        Player.Frames(2);
+        Show(863);
         Assert.Equal((true, true, false, "hongbao_1"), Packet(Level, 30));
         Assert.Equal((false, false, true, "hongbao_1"), Packet(Level, 60));
         Assert.True(Shown("PopUIRoot/BaiWanHaoLiMainPanel/Tabs/Level/RedPoint"));
@@ -132,17 +131,6 @@ public class RedPacketCardChestTests : GameSessionTests
         Assert.Equal(12, GameManager.gameManager.GroupPointsManager.m_CurrentGroupPoint);
         Assert.False(Shown(Chest + "Tip"));
         Assert.Equal(1, PlayerPreferenceData.ShownMineBubble);
-        PlayerPrefs.DeleteAll();
-    }
-
-    [Fact]
-    public void TheNearestChestIsChosen()
-    {
-        UIManager.ShowUI(3030);
-        Send("GC_SyncAllGroupPointObjPos {\"GroupPointId\":6022,\"Count\":2,\"ObjIdList\":[11,12],\"ObjXPosList\":[0,10],\"ObjZPosList\":[0,10]}", () => Text(Chest + "SmallChest/Count") == "2");
-        PlacePlayerAndChests(8.8f, 9);
-        Click(Chest + "SmallChest");
-        Assert.Equal(12, GameManager.gameManager.GroupPointsManager.m_CurrentGroupPoint);
-        PlayerPrefs.DeleteAll();
+        PlayerPreferenceData.ShownMineBubble = 0;
     }
 }

@@ -12,7 +12,7 @@ public class ReviewHomeTests : GameSessionTests
     public void ListsOpenAndCloseACardOpensItsViewRechargePaysAndMoneyFollows()
     {
         StartTests.EnterScene(m_Server, "\"sceneclass\":2").GUID = 7;
-        Show(UIInfo.IOSTiShenUI);
+        Show(3067);
         foreach (var list in new[] { "Mission", "Card", "Bag", "Rank", "Recharge" })
         {
             Click(Home + "Buttons/" + list);

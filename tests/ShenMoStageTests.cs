@@ -14,7 +14,7 @@ public class ShenMoStageTests : GameSessionTests
         data.WorldBossData.BossRespawnTime[2] = ServerTimeHelper.CurServerTime + 65000;
         data.WorldBossData.TireDieCount[1] = 1;
         data.WorldBossData.TireTotalCount[1] = 3;
-        Show(UIInfo.ShenMoStageUI);
+        Show(3066);
         CEventManager.Instance.FireEvent(EEventType.Event_InitBossInfo);
 
         Assert.Equal(("Lv.400", "噬魂魔尊", "8阶"), (Text(List + "1/Level"), Text(List + "1/Name"), Text(List + "1/EquipOrder")));

@@ -55,7 +55,20 @@ public class StartTests
         }
     }
 
+    public static void RunFrames(int count)
+    {
+        RunUntil(() => count-- <= 0);
+    }
+
+    // runs frames until that much game time passed
+    public static void RunFor(float seconds)
+    {
+        float end = Time.time + seconds;
+        RunUntil(() => Time.time >= end);
+    }
+
     public static string WithLog(Action run)
+
     {
         var log = new StringWriter();
         var old = Console.Out;
@@ -102,7 +115,6 @@ public class StartTests
         finally
         {
             GfxLogicBrige.GfxEventManager.UnRegisterEvent(GfxEventType.LoginScene_CreateComplete, onLogin);
-            GfxLogicBrige.GfxEventManager.UnRegisterEvent(GfxEventType.UpdateTargetProgress, onProgress);
         }
     }
 

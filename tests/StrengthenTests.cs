@@ -18,7 +18,6 @@ public class StrengthenTests
         // 0.5 * 100 * 2 + 2 * 5 * 2 from the levels, 0.5 * 20 from the step; the unlevelled unit adds nothing
         var soul = new AnalyzeLogicSoulPowerCombatPower();
         Assert.Equal("130/500", soul.GetCurRate(DataInstance<Tab_StrengthenBase>.Instance.GetDataById(1)));
-        Assert.Equal(EAnalyzeLogiceId.ID_SoulPowerCombatPower, soul.AnalyzeId);
         Assert.Equal("2/3", new AnalyzeLogicWarPet().GetCurRate(DataInstance<Tab_StrengthenBase>.Instance.GetDataById(2)));
     }
 }

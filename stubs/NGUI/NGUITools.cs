@@ -77,10 +77,7 @@ public static class NGUIText
 {
     public enum Alignment
     {
-        Automatic,
         Left,
         Center,
-        Right,
-        Justified,
     }
 }

@@ -91,9 +91,6 @@ namespace UnityEngine
 
     public struct Vector2
     {
-        public float x;
-        public float y;
-
         public static Vector2 zero
         {
             get { return new Vector2(); }
@@ -102,9 +99,6 @@ namespace UnityEngine
 
     public struct Vector4
     {
-        public float x;
-        public float y;
-        public float z;
         public float w;
     }
 

@@ -54,18 +54,7 @@ namespace UnityEngine
             ProcessDestroys();
         }
 
-        public static void Frames(int count)
-        {
-            for (int i = 0; i < count && !QuitRequested; i++)
-            {
-                Frame();
-            }
-        }
 
-        public static void Wait(float seconds)
-        {
-            Frames((int)Math.Ceiling(seconds / FrameTime - 0.0001));
-        }
 
         public static void Reset()
         {

@@ -102,7 +102,6 @@ namespace UnityEngine
 
     public static class Shader
     {
-        private static readonly HashSet<string> s_Keywords = new HashSet<string>();
         private static readonly Dictionary<string, int> s_PropertyIds = new Dictionary<string, int>();
 
         public static int PropertyToID(string name)
@@ -117,7 +116,6 @@ namespace UnityEngine
 
         public static void DisableKeyword(string keyword)
         {
-            s_Keywords.Remove(keyword);
         }
     }
 

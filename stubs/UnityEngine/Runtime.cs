@@ -55,7 +55,6 @@ namespace UnityEngine
 
     public enum ThreadPriority
     {
-        Low = 0,
         BelowNormal = 1,
         Normal = 2,
         High = 4,
@@ -111,10 +110,6 @@ namespace UnityEngine
     {
         private static readonly Dictionary<string, object> s_Values = new Dictionary<string, object>();
 
-        public static void DeleteAll()
-        {
-            s_Values.Clear();
-        }
 
         public static int GetInt(string key, int defaultValue = 0)
         {

@@ -7,7 +7,6 @@ public class AnimationLoadTask : LoadTask
 
     public OnLoadFinish m_Callback;
     public string m_AnimName;
-    public int m_AnimIndex;
     public GameObject m_Target;
 
     public AnimationLoadTask(string path, OnLoadFinish callback, string animName, int animIndex, GameObject target)
@@ -15,7 +14,6 @@ public class AnimationLoadTask : LoadTask
         m_Path = path;
         m_Callback = callback;
         m_AnimName = animName;
-        m_AnimIndex = animIndex;
         m_Target = target;
     }
 

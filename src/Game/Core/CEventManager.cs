@@ -9,11 +9,8 @@ public class CEventManager : EventManagerBase<EEventType>
         get { return s_Instance ?? (s_Instance = new CEventManager()); }
     }
 
-    readonly HashSet<EEventType> m_ResidentEvents = new HashSet<EEventType>();
-
     public void AddResidentEventList(EEventType type)
     {
-        m_ResidentEvents.Add(type);
     }
 
     public void RegisterEvent(EEventType type, Action handler) { Add(type, handler); }

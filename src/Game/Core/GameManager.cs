@@ -33,7 +33,6 @@ public class GameManager
     }
     public PlayerData PlayerDataPool;
     public ProjectorManager ProjectorManager;
-    public GameObject GameRoot;
 
     public static bool IsDelayProcessMsg;
     public static bool IsFinishReadTables;
@@ -96,7 +95,6 @@ public class GameManager
 
     public void InitGame(GameObject root)
     {
-        GameRoot = root;
     }
 
     public void Update()

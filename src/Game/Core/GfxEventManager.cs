@@ -12,8 +12,6 @@ public class GfxEventManager : EventManagerBase<GfxEventType>
 
     public void UnRegisterEvent(GfxEventType type, GfxMyEventHandler handler) { Remove(type, handler); }
     public void UnRegisterEvent<T>(GfxEventType type, GfxMyEventHandler<T> handler) { Remove(type, handler); }
-    public void UnRegisterEvent<T1, T2>(GfxEventType type, GfxMyEventHandler<T1, T2> handler) { Remove(type, handler); }
-    public void UnRegisterEvent<T1, T2, T3>(GfxEventType type, GfxMyEventHandler<T1, T2, T3> handler) { Remove(type, handler); }
 
     public void FireEvent(GfxEventType type) { Fire(type); }
     public void FireEvent<T>(GfxEventType type, T arg) { Fire(type, arg); }

@@ -19,7 +19,6 @@ public class GfxLogicBrige
     public string TxtNoticeList;
     public string TxtMaintainInfo;
     public CameraEffectManager CameraEffectManager;
-    public bool IsDynamicBone;
     public Func<string> GetDebugMsgHandler;
     public SceneLogic SceneLogic;
     public string FirstLightMap;
@@ -55,7 +54,6 @@ public class GfxLogicBrige
 
     public void SetIsDynamicBone(bool isDynamicBone)
     {
-        IsDynamicBone = isDynamicBone;
     }
 
     public List<Type> GetHotfixTypes()

@@ -100,8 +100,7 @@ public class AcRedBagData
 
 public enum EAcWGQiBaoAwType
 {
-    NoGet,
-    CanGet,
+    CanGet = 1,
     AwDone,
 }
 

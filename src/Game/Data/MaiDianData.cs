@@ -6,7 +6,6 @@ public class LongHunData
     private int m_CurSuitId = -1;
     public int OldSuitId { get; set; }
     private readonly List<int> m_ActiveList = new List<int>();
-    private readonly List<WELTATROMaiDianSuit> m_SuitList = new List<WELTATROMaiDianSuit>();
 
     public int CurSuitId
     {
@@ -25,9 +24,7 @@ public class LongHunData
             return;
         }
         m_ActiveList.Clear();
-        m_SuitList.Clear();
         m_ActiveList.AddRange(vActiveList);
-        m_SuitList.AddRange(vSuitList);
     }
 
     public void SetActiveId()

@@ -10,13 +10,12 @@ public enum EAnalyzeLogiceId
 // a strengthen-guide rule: how far the player has come toward its row's goal
 public class AnalyzeLogic
 {
-    public EAnalyzeLogiceId AnalyzeId;
     public Tab_StrengthenBase CurStrengthenBaseData;
 
     public void InitAnalyze(EAnalyzeLogiceId id)
     {
-        AnalyzeId = id;
     }
+
 
     public virtual string GetCurRate(Tab_StrengthenBase vTargetBase = null)
     {

@@ -49,11 +49,8 @@ public class GuestureHandler
         get { return s_Instance ?? (s_Instance = new GuestureHandler()); }
     }
 
-    public Vector3 EffectPos;
-
     public void SetEffect(Vector3 pos)
     {
-        EffectPos = pos;
     }
 }
 
@@ -113,18 +110,12 @@ public class Gfx_ModifyDataGroup
 
 public class MeshControlHelper : ComponentBase
 {
-    public Gfx_ModifyDataGroup[] Groups;
-    public GameObject SkinMeshTarget;
-
     public void Init(Gfx_ModifyDataGroup[] groups, GameObject skinMeshTarget)
     {
-        Groups = groups;
-        SkinMeshTarget = skinMeshTarget;
     }
 
     public void Remove()
     {
-        Groups = null;
-        SkinMeshTarget = null;
     }
+
 }

@@ -4,13 +4,12 @@ using UnityEngine;
 public class GameSettingManager
 {
     public float[] LayerCullDistances = new float[32];
-    public int EffectNum;
 
     // the count of effects shown starts again in a new scene
     public void ResetEffectNum()
     {
-        EffectNum = 0;
     }
+
 
     public void LoadLayerCullingData()
     {
@@ -34,11 +33,9 @@ public class GameSettingManager
 public class PowerSavingModel
 {
     public bool IsAnyInput;
-    public bool IsCameraPowerSaving;
 
     public void SetCameraPowerSaving(bool bFlying)
     {
-        IsCameraPowerSaving = true;
         if (Camera.main != null)
         {
             Camera.main.enabled = bFlying;
@@ -47,7 +44,6 @@ public class PowerSavingModel
 
     public void ResetCamera()
     {
-        IsCameraPowerSaving = false;
         if (Camera.main != null)
         {
             Camera.main.enabled = true;

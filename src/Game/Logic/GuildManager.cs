@@ -7,10 +7,7 @@ public class GuildManager
 // the guild's treasure defence battle: on while the player fights in it
 public class GuildDefenceBattle
 {
-    public bool IsInBattle;
-
     public void OnEnd()
     {
-        IsInBattle = false;
     }
 }

@@ -1,11 +1,10 @@
 using System.Collections.Generic;
 using Shark;
 
-// the missions: the mission data values the server keeps, and the main mission's path search
+// the missions: the mission data values the server keeps
 public class MissionManager
 {
     public MissionList Missions = new MissionList();
-    public bool IsMainMissionPathSearch;
     public bool IsBagfullTipsShow;
     public List<int> DoneMissions = new List<int>();
     public List<int> AcceptedMissions = new List<int>();
@@ -25,7 +24,6 @@ public class MissionManager
 
     public void OnMainMissionPathSearch()
     {
-        IsMainMissionPathSearch = true;
     }
 }
 

@@ -9,17 +9,7 @@ public class Obj_Character : ComponentBase
     public int ModelID;
     public int MountID;
     public NavMeshAgent NavAgent;
-    public GameDefine_Globe.OBJ_ANIMSTATE AnimState;
-    public bool IsMoving;
-    public Vector3 MoveTargetPos;
     public BaseHeadInfo HeadInfo;
-    readonly BaseAttr m_BaseAttr = new BaseAttr();
-
-    public virtual BaseAttr BaseAttr
-    {
-        get { return m_BaseAttr; }
-    }
-
     public bool Dead;
 
     public Vector3 Position
@@ -44,7 +34,6 @@ public class Obj_Character : ComponentBase
 
     public void SetAnimState(GameDefine_Globe.OBJ_ANIMSTATE state)
     {
-        AnimState = state;
     }
 
     public void ShowDamageBoard(GameDefine_Globe.DAMAGEBOARD_TYPE type, int value)
@@ -63,14 +52,11 @@ public class Obj_Character : ComponentBase
         {
             return false;
         }
-        MoveTargetPos = targetPos;
-        IsMoving = true;
         return NavAgent.SetDestination(targetPos);
     }
 
     public void RequestStopMove(bool bSendToServer)
     {
-        IsMoving = false;
         if (NavAgent != null)
         {
             NavAgent.ResetPath();

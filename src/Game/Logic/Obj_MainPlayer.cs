@@ -11,8 +11,6 @@ public class Obj_MainPlayer : Obj_OtherPlayer
     public int CurUseSkillId = -1;
     public bool IsFlying;
     public bool IsCanFlyOperate;
-    public bool IsFlyFowarding;
-    public float FlyAngle;
     public bool IsTempManualModel;
     public int TempManualClickCount;
     public float m_fTempManualTime;
@@ -21,14 +19,13 @@ public class Obj_MainPlayer : Obj_OtherPlayer
     public NextBehavior NextBehav = NextBehavior.NONE;
     public Vector3 NextDest;
     public bool IsInShareBossArea;
-    public bool IsShowTeamInfo;
     public int GZLYEffectSuitId = -1;
     public List<int> ShowMaiDianStarSoulId = new List<int>();
     public Obj_Character MaiDianStarSoulObj;
     public Obj_Character MaiDianStarSoulObj2;
     public int ServerID = -1;
 
-    public override BaseAttr BaseAttr
+    public BaseAttr BaseAttr
     {
         get { return GameManager.gameManager.PlayerDataPool.MainPlayerBaseAttr; }
     }
@@ -83,7 +80,6 @@ public class Obj_MainPlayer : Obj_OtherPlayer
     // the team and camp mark over the player
     public void UpdatePlayerTeamInfo(bool bShow)
     {
-        IsShowTeamInfo = bShow;
     }
 
     // flies off: the scene the server named is loaded
@@ -122,14 +118,12 @@ public class Obj_MainPlayer : Obj_OtherPlayer
 
     public void FlyFowardMove(float angle)
     {
-        FlyAngle = angle;
-        IsFlyFowarding = true;
     }
 
     public void StopFlyFoward()
     {
-        IsFlyFowarding = false;
     }
+
 
     // the GuiZeLingYu suit's effect around the player: one suit's at a time
     public void ShowGZLYEffect(int suitId)

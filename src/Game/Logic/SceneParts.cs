@@ -22,7 +22,6 @@ public class SceneLogic : MonoBehaviour
 // the running scene's data: ready after the scene logic starts, released when it goes
 public class ActiveScene
 {
-    public bool IsInited;
     public GameObject FakeObjRoot = GameObject.Find("FakeObjRoot");
     public Camera FakeObjCam;
     public Transform FakeObjTrans;
@@ -41,7 +40,6 @@ public class ActiveScene
 
     public void Init()
     {
-        IsInited = true;
     }
 
     public void HideFakeObj()
@@ -52,7 +50,6 @@ public class ActiveScene
 
     public void RelaseActiveSceneData()
     {
-        IsInited = false;
     }
 
     public Vector3 GetNavSamplePosition(Vector3 pos)
@@ -62,23 +59,19 @@ public class ActiveScene
     }
 }
 
-// the camera that turns to an artifact just obtained: on while it shows it
+// the camera that turns to an artifact just obtained: the engine turns it
 public class ArtifactCameraLogic
 {
-    public bool IsShowing;
-
     public void Init(bool isShow)
     {
-        IsShowing = isShow;
     }
 }
 
-// the auto path search: the scene its map connections were built for, and whether it is searching;
+// the auto path search: whether it is searching;
 // a path sends the main player walking and calls back when the player is within its stop range
 public class AutoSearchAgent
 {
     public bool IsAutoSearching;
-    public int MapConnectSceneId = -1;
     public AutoSearchPoint SceneCached = new AutoSearchPoint();
     AutoSearchPoint m_EndPoint;
     float m_StopRange;
@@ -113,7 +106,6 @@ public class AutoSearchAgent
     public void InitMapConnectPath()
     {
         IsAutoSearching = false;
-        MapConnectSceneId = GameManager.gameManager.RunningScene;
     }
 }
 
@@ -157,32 +149,25 @@ public class AreaItemManager
     }
 }
 
-// the scene's pillar effect: the engine's pillar logic passes its objects and its life cycle here
+// the scene's pillar effect: the engine's pillar logic keeps its objects and its life cycle
 public class PillarLogicHelper
 {
-    public GameObject[] Objs;
-    public bool IsStarted;
-    public bool IsEnabled;
-
     public PillarLogicHelper(params GameObject[] objs)
     {
-        Objs = objs;
     }
 
     public void Start()
     {
-        IsStarted = true;
     }
 
     public void OnEnable()
     {
-        IsEnabled = true;
     }
 
     public void OnDisable()
     {
-        IsEnabled = false;
     }
+
 }
 
 // which scene is running: a scene change is seen by its index changing

@@ -3,11 +3,10 @@ using System.Collections.Generic;
 using UnityEngine;
 using WellFired;
 
-// the story (uSequencer) being played: whether it can be skipped, and how it ended
+// the story (uSequencer) being played: whether it can be skipped
 public class StoryManager
 {
     public bool IsPlaying;
-    public EPrintBehaviorLogID EndReason;
     public bool IsStoryRes;
 
     public bool IsCanSkip()
@@ -18,7 +17,6 @@ public class StoryManager
     public void OnStoryEnd(EPrintBehaviorLogID reason)
     {
         IsPlaying = false;
-        EndReason = reason;
     }
 }
 
@@ -28,14 +26,9 @@ public class USGameSetMainPlayer : USEventBase
     public GameObject wingObj;
     public bool IsSetWing;
     public bool IsShowCurEquipWing;
-    public Dictionary<string, UnityEngine.Object> Animations = new Dictionary<string, UnityEngine.Object>();
 
     public void OnLoadAnimation(string animName, UnityEngine.Object clip, GameObject target)
     {
-        if (clip != null)
-        {
-            Animations[animName] = clip;
-        }
     }
 }
 
@@ -45,7 +38,6 @@ public class USGameSetWing : USEventBase
     public GameObject parentObj;
     public GameObject dummyObj;
     public bool isEnable = true;
-    public UnityEngine.Object AnimCtrl;
 
     public GameObject GetParentObj()
     {
@@ -72,34 +64,25 @@ public class USGameSetWing : USEventBase
 
     public void ChangeAnim(GameObject obj, string animPath)
     {
-        AnimCtrl = ResourceLoadDel.Load(animPath);
     }
 }
 
 // a story event that shows a dialog line for a while
 public class USUIShowDialog : USEventBase
 {
-    public bool IsDialogShowing = true;
-
     public void OnDialogStop()
     {
-        IsDialogShowing = false;
     }
+
 }
 
-// the chat bubble over a story actor: its text, the camera it faces and the object it follows
+// the chat bubble over a story actor: its text
 public class StroryChatBubble : ComponentBase
 {
-    public Camera Cam;
-    public GameObject FollowObj;
-    public Vector3 Offset;
-
     public void InitChatBubble(string text, Camera cam, GameObject followObj, Vector3 offset)
     {
-        Cam = cam;
-        FollowObj = followObj;
-        Offset = offset;
-        UILabel label = gameObject.GetComponentInChildren<UILabel>(true);
+        UILabel
+ label = gameObject.GetComponentInChildren<UILabel>(true);
         if (label != null)
         {
             label.text = text;

@@ -9,14 +9,8 @@ public class CharListUnit
 public class SelectRoleUILogic : ComponentBase
 {
     public static string FakeLoadingPath;
-    public List<CharListUnit> m_CharList = new List<CharListUnit>();
 
     public void InitByCharList(List<CharListUnit> charList)
     {
-        m_CharList.Clear();
-        if (charList != null)
-        {
-            m_CharList.AddRange(charList);
-        }
     }
 }

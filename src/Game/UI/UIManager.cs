@@ -14,7 +14,6 @@ public class UIManager
     readonly Dictionary<int, GameObject> m_Opened = new Dictionary<int, GameObject>();
     readonly Dictionary<int, int> m_CacheUIInfo = new Dictionary<int, int>();
     readonly List<int> m_ShownIds = new List<int>();
-    public bool IsAutoFindWayUIShow;
 
     // "RRGGBB" or "RRGGBBAA", optionally in [] or after #; white when it is not a colour
     public Color getColorByString(string strColor)
@@ -168,7 +167,6 @@ public class UIManager
 
     public void CloseOrOpenAutoFindWayUI(bool bOpen)
     {
-        IsAutoFindWayUIShow = bOpen;
     }
 
     public Camera _mainCam
