@@ -1,3 +1,4 @@
+// The host: plays the Unity player for the client, creating the launcher and running frames and the typed commands (frames, wait, ui, click, input, show, quit).
 using System;
 using System.Globalization;
 using UnityEngine;

@@ -56,16 +56,22 @@ public class TimerManager
     {
         List<ComponentBase> list;
         if (!m_UpdateTimers.TryGetValue(type, out list))
+        {
             m_UpdateTimers[type] = list = new List<ComponentBase>();
+        }
         if (!list.Contains(comp))
+        {
             list.Add(comp);
+        }
     }
 
     public void RemoveUpdateTimer(UpdateTimerType type, ComponentBase comp)
     {
         List<ComponentBase> list;
         if (m_UpdateTimers.TryGetValue(type, out list))
+        {
             list.Remove(comp);
+        }
     }
 
     public void Update()
@@ -73,14 +79,22 @@ public class TimerManager
         foreach (var timer in m_Timers.ToArray())
         {
             if (Time.time < timer.Due || !m_Timers.Contains(timer))
+            {
                 continue;
+            }
             timer.Due += timer.Interval;
             if (--timer.Times == 0)
+            {
                 m_Timers.Remove(timer);
+            }
             if (timer.OnTime != null)
+            {
                 timer.OnTime();
+            }
             if (timer.Times == 0 && timer.OnFinish != null)
+            {
                 timer.OnFinish();
+            }
         }
         Run(UpdateTimerType.FRAME);
         if (Time.time >= m_NextSecond)
@@ -94,11 +108,15 @@ public class TimerManager
     {
         List<ComponentBase> list;
         if (!m_UpdateTimers.TryGetValue(type, out list))
+        {
             return;
+        }
         foreach (var comp in list.ToArray())
         {
             if (comp.gameObject != null && comp.gameObject.activeInHierarchy)
+            {
                 comp.Update();
+            }
         }
     }
 }

@@ -43,19 +43,31 @@ public class XingYuRacingManager
     public void UpdateXingYuData(GC_UpdateXingYuData_Ret data)
     {
         if (data.CurRacingProgressSpecified)
+        {
             CurRacingProgress = data.CurRacingProgress;
+        }
         if (data.CurRacingRankSpecified)
+        {
             CurRacingRank = data.CurRacingRank;
+        }
         if (data.CurXingTuRankSpecified)
+        {
             CurXingTuRank = data.CurXingTuRank;
+        }
         if (data.MenPiaoNumSpecified)
+        {
             MenPiaoNum = data.MenPiaoNum;
+        }
         if (data.UserScoreSpecified)
+        {
             UserScore = data.UserScore;
+        }
         foreach (int id in data.SuccessIdList)
         {
             if (!SuccessIdList.Contains(id))
+            {
                 SuccessIdList.Add(id);
+            }
         }
     }
 
@@ -83,7 +95,9 @@ public class XingYuRacingManager
         foreach (Tab_StarCraftMap star in DataInstance<Tab_StarCraftMap>.Instance.ListData)
         {
             if (star.Group == GroupId)
+            {
                 count++;
+            }
         }
         return count;
     }
@@ -96,7 +110,9 @@ public class XingYuRacingManager
         {
             Tab_StarCraftMap star = DataInstance<Tab_StarCraftMap>.Instance.GetDataById(id);
             if ((star != null ? star.StarType : -1) == type)
+            {
                 count++;
+            }
         }
         return count;
     }
@@ -105,9 +121,13 @@ public class XingYuRacingManager
     public bool CheckFuncOpenTime(bool showTip)
     {
         if (ServerTimeHelper.GetCurDateTime() < GameManager.gameManager.ServerCfg.StarCraftEndTime)
+        {
             return false;
+        }
         if (showTip)
+        {
             MessageTipManager.ShowTips(1671001);
+        }
         return true;
     }
 }

@@ -25,7 +25,9 @@ namespace Shark
             {
                 var attr = t.GetCustomAttribute<MessageAttribute>();
                 if (attr == null)
+                {
                     continue;
+                }
                 s_IdToType[attr.Id] = t;
                 s_TypeToId[t] = attr.Id;
             }
@@ -34,8 +36,12 @@ namespace Shark
         public static Type GetMessageType(string name)
         {
             foreach (var t in s_TypeToId.Keys)
+            {
                 if (t.Name == name)
+                {
                     return t;
+                }
+            }
             return null;
         }
 
@@ -78,7 +84,9 @@ namespace Shark
             var client = m_Client;
             m_Client = null;
             if (client != null)
+            {
                 client.Close();
+            }
         }
 
         void Receive(TcpClient client)
@@ -88,12 +96,16 @@ namespace Shark
                 var stream = client.GetStream();
                 object msg;
                 while ((msg = ReadPacket(stream)) != null)
+                {
                     m_Received.Enqueue(msg);
+                }
             }
             catch (Exception e)
             {
                 if (m_Client == client)
+                {
                     LogModule.WarningLog("connection lost: " + e.Message);
+                }
             }
         }
 
@@ -108,7 +120,9 @@ namespace Shark
             try
             {
                 lock (m_SendLock)
+                {
                     WritePacket(client.GetStream(), msg);
+                }
             }
             catch (Exception e) when (e is IOException || e is ObjectDisposedException || e is InvalidOperationException)
             {
@@ -120,7 +134,9 @@ namespace Shark
         {
             object msg;
             while (CanProcessMsg && m_Received.TryDequeue(out msg))
+            {
                 MessageHandlers.Execute(msg);
+            }
         }
 
         public void OnPong(long sendPingTime, long sendPongTime)
@@ -154,15 +170,21 @@ namespace Shark
             {
                 var head = new byte[6];
                 if (!ReadFully(stream, head))
+                {
                     return null;
+                }
                 var len = (head[0] << 24) | (head[1] << 16) | (head[2] << 8) | head[3];
                 var id = (ushort)((head[4] << 8) | head[5]);
                 var body = new byte[len];
                 if (!ReadFully(stream, body))
+                {
                     return null;
+                }
                 Type type;
                 if (s_IdToType.TryGetValue(id, out type))
+                {
                     return ProtoBuf.Serializer.Deserialize(type, new MemoryStream(body));
+                }
                 LogModule.WarningLog("unknown message id " + id);
             }
         }
@@ -174,7 +196,9 @@ namespace Shark
             {
                 int n = stream.Read(buffer, read, buffer.Length - read);
                 if (n <= 0)
+                {
                     return false;
+                }
                 read += n;
             }
             return true;

@@ -19,13 +19,19 @@ public class UIManager
     public Color getColorByString(string strColor)
     {
         if (string.IsNullOrEmpty(strColor))
+        {
             return Color.white;
+        }
         strColor = strColor.Trim('[', ']', '#');
         uint value;
         if ((strColor.Length != 6 && strColor.Length != 8) || !uint.TryParse(strColor, System.Globalization.NumberStyles.HexNumber, null, out value))
+        {
             return Color.white;
+        }
         if (strColor.Length == 6)
+        {
             value = (value << 8) | 0xFF;
+        }
         return new Color((value >> 24) / 255f, (value >> 16 & 0xFF) / 255f, (value >> 8 & 0xFF) / 255f, (value & 0xFF) / 255f);
     }
 
@@ -125,7 +131,9 @@ public class UIManager
     {
         var go = Instance().Show(id);
         if (callback != null)
+        {
             callback(go != null, param);
+        }
     }
 
     public static void CloseUI(int id)
@@ -137,7 +145,9 @@ public class UIManager
             Instance().m_Opened.Remove(id);
             var comp = go != null ? ComponentFactory.Inst.GetComponent<ComponentBase>(go) : null;
             if (comp != null)
+            {
                 comp.OnRecle();
+            }
             UnityEngine.Object.Destroy(go);
         }
     }
@@ -149,7 +159,9 @@ public class UIManager
         {
             var info = DataInstance<Tab_UIInfo>.Instance.GetDataById(id);
             if (info != null && info.Root == "TipUIRoot")
+            {
                 CloseUI(id);
+            }
         }
     }
 
@@ -160,7 +172,9 @@ public class UIManager
         {
             var info = DataInstance<Tab_UIInfo>.Instance.GetDataById(pair.Key);
             if (pair.Value != null && pair.Value.activeSelf && info != null && (info.Root == "PopUIRoot" || info.Root == "MessageUIRoot"))
+            {
                 return true;
+            }
         }
         return false;
     }
@@ -187,7 +201,9 @@ public class UIManager
         {
             var info = DataInstance<Tab_UIInfo>.Instance.GetDataById(pair.Key);
             if (pair.Value != null && pair.Value.activeSelf && info != null && info.Root == "PopUIRoot")
+            {
                 ids.Add(pair.Key);
+            }
         }
         return ids;
     }
@@ -199,7 +215,9 @@ public class UIManager
         foreach (var pair in m_Opened)
         {
             if (pair.Value == null || !pair.Value.activeSelf)
+            {
                 ids.Add(pair.Key);
+            }
         }
         return ids;
     }
@@ -219,14 +237,18 @@ public class UIManager
     public void CloseAllPopUI()
     {
         foreach (var id in GetOpenedPopUI())
+        {
             CloseUI(id);
+        }
     }
 
     // a scene change lets the hidden screens go
     public void OnChangeScene()
     {
         foreach (var id in GetCachedUI())
+        {
             CloseUI(id);
+        }
     }
 
     public static GameObject GetUIByUIInfo(int id)
