@@ -40,7 +40,9 @@ namespace GameServer
                 {
                     var client = m_Listener.AcceptTcpClient();
                     lock (this)
+                    {
                         m_Client = client;
+                    }
                     Print("connected");
                     new Thread(() => Receive(client)) { IsBackground = true }.Start();
                 }
@@ -91,7 +93,9 @@ namespace GameServer
                 case "quit":
                     m_Listener.Stop();
                     lock (this)
+                    {
                         m_Client?.Close();
+                    }
                     return false;
                 case "sleep":
                     Thread.Sleep(int.Parse(parts[1]));
@@ -100,7 +104,9 @@ namespace GameServer
                     lock (m_Received)
                     {
                         while (!m_Received.Remove(parts[1]))
+                        {
                             Monitor.Wait(m_Received);
+                        }
                     }
                     return true;
                 case "send":
@@ -122,7 +128,9 @@ namespace GameServer
             }
             TcpClient client;
             lock (this)
+            {
                 client = m_Client;
+            }
             if (client == null)
             {
                 Print("no client connected");
@@ -138,25 +146,35 @@ namespace GameServer
         {
             var type = value.GetType();
             if (type.GetCustomAttribute<ProtoBuf.ProtoContractAttribute>() == null)
+            {
                 return JsonValue.Create(JsonSerializer.SerializeToElement(value, type));
+            }
             var obj = new JsonObject();
             foreach (var (m, attr) in ProtoBuf.Serializer.Members(type).OrderBy(x => x.attr.Tag))
             {
                 var v = m is FieldInfo f ? f.GetValue(value) : ((PropertyInfo)m).GetValue(value);
                 var specified = type.GetProperty(m.Name + "Specified");
                 if (v == null || (specified != null && !(bool)specified.GetValue(value)))
+                {
                     continue;
+                }
                 if (v is IList list)
                 {
                     if (list.Count == 0)
+                    {
                         continue;
+                    }
                     var arr = new JsonArray();
                     foreach (var item in list)
+                    {
                         arr.Add(ToJson(item));
+                    }
                     obj[m.Name] = arr;
                 }
                 else
+                {
                     obj[m.Name] = ToJson(v);
+                }
             }
             return obj;
         }

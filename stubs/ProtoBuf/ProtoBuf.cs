@@ -16,7 +16,11 @@ namespace ProtoBuf
     [AttributeUsage(AttributeTargets.Property | AttributeTargets.Field)]
     public class ProtoMemberAttribute : Attribute
     {
-        public ProtoMemberAttribute(int tag) { Tag = tag; }
+        public ProtoMemberAttribute(int tag)
+        {
+            Tag = tag;
+        }
+
         public int Tag { get; }
         public bool IsRequired { get; set; }
         public string TypeName { get; set; }
@@ -47,14 +51,18 @@ namespace ProtoBuf
             {
                 var a = m.GetCustomAttribute<ProtoMemberAttribute>();
                 if (a != null && (m is FieldInfo || m is PropertyInfo))
+                {
                     yield return (m, a);
+                }
             }
         }
 
         static void Add(Type type)
         {
             if (type.GetCustomAttribute<ProtoContractAttribute>() == null || s_model.IsDefined(type))
+            {
                 return;
+            }
             var meta = s_model.Add(type, false);
             foreach (var (m, a) in Members(type))
             {
@@ -62,10 +70,14 @@ namespace ProtoBuf
                 vm.IsRequired = a.IsRequired;
                 var specified = type.GetProperty(m.Name + "Specified");
                 if (specified != null)
+                {
                     vm.SetSpecified(specified.GetGetMethod(), null);
+                }
                 var t = m is FieldInfo f ? f.FieldType : ((PropertyInfo)m).PropertyType;
                 if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>))
+                {
                     t = t.GetGenericArguments()[0];
+                }
                 Add(t);
             }
         }

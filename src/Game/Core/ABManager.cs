@@ -105,7 +105,9 @@ public class ResourceLoadDel
     {
         UnityEngine.Object asset;
         if (!s_Cache.TryGetValue(path, out asset))
+        {
             s_Cache[path] = asset = Resources.Load(path);
+        }
         return asset;
     }
 
@@ -136,7 +138,9 @@ public class ResourceLoadDel
         var inst = UnityEngine.Object.Instantiate(prefab, task.m_Parent != null ? task.m_Parent.transform : null);
         inst.layer = task.m_Layer;
         if (task.m_Callback != null)
+        {
             task.m_Callback(prefab.name, inst, null, null, null);
+        }
     }
 }
 
@@ -172,7 +176,9 @@ public class AssetBundleManager
         var tasks = m_Tasks.ToArray();
         m_Tasks.Clear();
         foreach (var task in tasks)
+        {
             task.Execute();
+        }
     }
 }
 

@@ -14,7 +14,9 @@ public class ProfilerUtil
     public static void EndSample()
     {
         if (s_Samples.Count == 0)
+        {
             return;
+        }
         var sample = s_Samples.Pop();
         LogModule.DebugLog("Profiler " + sample.Key + ": " + sample.Value.Elapsed.TotalMilliseconds.ToString("F2") + " ms");
     }

@@ -13,13 +13,17 @@ public class ResourceManager
     public static void CollectDataTypeStage1()
     {
         foreach (var table in s_PreGameTxt1)
+        {
             LogModule.DebugLog("ResourceManager: stage 1 table " + table.Name);
+        }
     }
 
     public static void CollectDataTypeStage2()
     {
         foreach (var table in s_PreGameTxt3)
+        {
             LogModule.DebugLog("ResourceManager: stage 2 table " + table.Name);
+        }
     }
 
     public static void RegisterHanderForNoData()
@@ -41,7 +45,9 @@ public class ResourceManager
     public static void BeginLoadPreGameTxt3()
     {
         if (GameManager.IsFinishReadTables)
+        {
             return;
+        }
         StartCoroutineManager.inst.StartCoroutine(Load("PreGameTxt3", s_PreGameTxt3, () => GameManager.IsFinishReadTables = true));
     }
 

@@ -6,7 +6,9 @@ public class Singleton<T> where T : new()
         get
         {
             if (s_Instance == null)
+            {
                 s_Instance = new T();
+            }
             return s_Instance;
         }
     }

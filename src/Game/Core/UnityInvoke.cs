@@ -19,24 +19,32 @@ public class UnityInvoke : MonoBehaviour
     void Update()
     {
         if (ActUpdate != null)
+        {
             ActUpdate();
+        }
     }
 
     void LateUpdate()
     {
         if (ActLateUpdate != null)
+        {
             ActLateUpdate();
+        }
     }
 
     void OnApplicationQuit()
     {
         if (ActOnApplicationQuit != null)
+        {
             ActOnApplicationQuit();
+        }
     }
 
     void OnApplicationPause(bool pause)
     {
         if (ActOnApplicationPause != null)
+        {
             ActOnApplicationPause(pause);
+        }
     }
 }

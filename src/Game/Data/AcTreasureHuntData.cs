@@ -31,9 +31,13 @@ public class AcTreasureHuntData
     {
         int index = HuntUnits.FindIndex(u => u.TreasureLevel == unit.TreasureLevel);
         if (index >= 0)
+        {
             HuntUnits[index] = unit;
+        }
         else
+        {
             HuntUnits.Add(unit);
+        }
     }
 
     // the seal found at a level, -1 when none

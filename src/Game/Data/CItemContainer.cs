@@ -47,7 +47,9 @@ namespace Games.Item
             foreach (var item in m_Items)
             {
                 if (item.GetEquipAttrTab != null && (item.GetEquipAttrTab.Component == (int)EEquipPoint.EEquip_JieZhiFrist || item.GetEquipAttrTab.Component == (int)EEquipPoint.EEquip_JieZhiSec))
+                {
                     rings.Add(item);
+                }
             }
             return rings;
         }
@@ -57,7 +59,9 @@ namespace Games.Item
         {
             int count = 0;
             foreach (var item in m_Items)
+            {
                 count += item.StartCount;
+            }
             return count;
         }
 
@@ -73,7 +77,9 @@ namespace Games.Item
             foreach (var item in m_Items)
             {
                 if (item.ItemId == dataId && item.BindFlag == bind)
+                {
                     count += item.ItemCount;
+                }
             }
             return count;
         }

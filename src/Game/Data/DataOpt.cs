@@ -26,7 +26,9 @@ public class DataOpt
                 {
                     Dictionary<int, Tab_CopySceneTower> byCondition;
                     if (!s_CSTDataLst.TryGetValue(row.LevelLimit, out byCondition))
+                    {
                         s_CSTDataLst[row.LevelLimit] = byCondition = new Dictionary<int, Tab_CopySceneTower>();
+                    }
                     byCondition[row.ConditionType] = row;
                 }
             }

@@ -18,7 +18,9 @@ public class StrDictionary
     {
         int id;
         if (text.StartsWith("#{") && text.EndsWith("}") && int.TryParse(text.Substring(2, text.Length - 3), out id))
+        {
             return GetClientDictionaryString(id);
+        }
         return text;
     }
 

@@ -12,7 +12,9 @@ public class EffectLogic : ComponentBase
     {
         Tab_Effect tab = DataInstance<Tab_Effect>.Instance.GetDataById(nEffectId);
         if (tab == null)
+        {
             return;
+        }
         GameObject parent = vAttach ?? gameObject;
         GameManager.gameManager.ABManager.AddLoadTask(new EffectLoadTask(tab.Path, parent, -1, null, null, 0, 0, task =>
         {
@@ -25,7 +27,9 @@ public class EffectLogic : ComponentBase
                 m_Effects.Add(task.InstGO);
             }
             if (onLoaded != null)
+            {
                 onLoaded(task);
+            }
         }, parent, vParam));
     }
 
@@ -34,7 +38,9 @@ public class EffectLogic : ComponentBase
         foreach (GameObject effect in m_Effects)
         {
             if (effect != null)
+            {
                 Object.Destroy(effect);
+            }
         }
         m_Effects.Clear();
     }

@@ -21,7 +21,9 @@ namespace Games.FakeObject
             MenPai = menPai;
             FakeObjModel = new GameObject("FakeObj" + fakeObjId);
             if (parent != null)
+            {
                 FakeObjModel.transform.SetParent(parent, false);
+            }
             FakeObjModel.SetActive(false);
             ObjAnim = ComponentFactory.Inst.CheckAndCreateComponent<ObjAnimModel>(FakeObjModel);
             ObjAnim.AnimLogic = new AnimationLogic();
@@ -30,28 +32,38 @@ namespace Games.FakeObject
         public void ShowFakeObj()
         {
             if (FakeObjModel != null)
+            {
                 FakeObjModel.SetActive(true);
+            }
         }
 
         public void HideFakeObj(bool destroy)
         {
             if (destroy)
+            {
                 Destroy();
+            }
             else if (FakeObjModel != null)
+            {
                 FakeObjModel.SetActive(false);
+            }
         }
 
         public void Destroy()
         {
             if (FakeObjModel != null)
+            {
                 Object.Destroy(FakeObjModel);
+            }
             FakeObjModel = null;
         }
 
         public void PlayAnim(int animId)
         {
             if (ObjAnim != null)
+            {
                 ObjAnim.AnimLogic.Play(animId);
+            }
         }
 
         public void PlayLeisureAnim()

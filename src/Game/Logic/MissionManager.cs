@@ -46,9 +46,13 @@ public class MissionList
     public void SetMissionFlagById(EMissionFlagId id, bool value)
     {
         if (value)
+        {
             MissionFlags.Add(id);
+        }
         else
+        {
             MissionFlags.Remove(id);
+        }
     }
 
     public void SetMissionDataById(EMissionDataId id, int value)

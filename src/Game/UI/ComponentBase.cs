@@ -83,7 +83,9 @@ public class ComponentBase
     internal void Release()
     {
         foreach (var routine in m_Coroutines)
+        {
             StartCoroutineManager.inst.StopCoroutine(routine);
+        }
         m_Coroutines.Clear();
         TimerManager.Inst.RemoveUpdateTimer(UpdateTimerType.FRAME, this);
         TimerManager.Inst.RemoveUpdateTimer(UpdateTimerType.OneThousand, this);

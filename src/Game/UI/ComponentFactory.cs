@@ -10,19 +10,25 @@ public class ComponentBehaviour : MonoBehaviour
     void OnEnable()
     {
         if (Component != null && Component.IsInited)
+        {
             Component.OnEnable();
+        }
     }
 
     void OnDisable()
     {
         if (Component != null && Component.IsInited)
+        {
             Component.OnDisable();
+        }
     }
 
     void OnDestroy()
     {
         if (Component == null)
+        {
             return;
+        }
         ComponentFactory.allShowComponents.Remove(Component);
         Component.Release();
         Component.OnDestroy();
@@ -56,7 +62,9 @@ public class ComponentFactory
         {
             var comp = holder.Component as T;
             if (comp != null && (type == null || type.IsInstanceOfType(comp)))
+            {
                 return comp;
+            }
         }
         return null;
     }
@@ -74,7 +82,9 @@ public class ComponentFactory
         go.AddComponent<ComponentBehaviour>().Component = comp;
         allShowComponents.Add(comp);
         if (bInit)
+        {
             Init(comp);
+        }
         return comp;
     }
 
@@ -83,6 +93,8 @@ public class ComponentFactory
         comp.Awake();
         comp.IsInited = true;
         if (comp.gameObject.activeInHierarchy)
+        {
             comp.OnEnable();
+        }
     }
 }

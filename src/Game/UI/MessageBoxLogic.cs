@@ -73,7 +73,9 @@ public class MessageBoxLogic : ComponentBase
         UIManager.ShowUI(UIInfo.MessageBox, (bSucc, param) =>
         {
             if (!bSucc)
+            {
                 return;
+            }
             var box = ComponentFactory.Inst.GetComponent<MessageBoxLogic>(UIManager.GetUIByUIInfo(UIInfo.MessageBox));
             box.m_Title.text = title ?? "";
             box.m_Content.text = text;
@@ -97,6 +99,8 @@ public class MessageBoxLogic : ComponentBase
     {
         UIManager.CloseUI(UIInfo.MessageBox);
         if (action != null)
+        {
             action();
+        }
     }
 }

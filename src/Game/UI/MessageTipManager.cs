@@ -18,7 +18,9 @@ public class MessageTipManager
         Debug.Log("Tip: " + text);
         var root = GameObject.Find("UI Root/TipUIRoot");
         if (root == null)
+        {
             return;
+        }
         var tip = root.transform.Find("Tip");
         if (tip == null)
         {

@@ -16,7 +16,9 @@ public class TipsManager : Singleton<TipsManager>
         UIManager.ShowUI(UIInfo.SelectListTipsUI, (ok, param) =>
         {
             if (ok)
+            {
                 ComponentFactory.Inst.GetComponent<SelectSXEquipListPanel>(UIManager.GetUIByUIInfo(UIInfo.SelectListTipsUI)).Init(panel, slot);
+            }
         });
     }
 }

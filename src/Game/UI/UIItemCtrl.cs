@@ -151,16 +151,24 @@ public class UIItemCtrl : ComponentBase
     void OnClick()
     {
         if (m_ClickNone)
+        {
             return;
+        }
         if (m_Click != null)
+        {
             m_Click.Execute();
+        }
         else
+        {
             BtnOnClick();
+        }
     }
 
     public void BtnOnClick()
     {
         if (Item != null)
+        {
             Singleton<TipsManager>.Instance.ShowCommonEquipTips(transform.position, true, Item, m_ShowTipsBtn, this, m_ShowGetWay);
+        }
     }
 }
