@@ -111,6 +111,7 @@ public class SXCompoundTests : IClassFixture<GameSession>, IDisposable
         Assert.InRange(Time.time - start, 1.6f, 1.8f);
         Assert.True(m_CzEffect[1]);
         StartTests.RunUntil(() => UIDriver.Find(P + "Center/Effect1").transform.childCount == 0);
+        Assert.InRange(Time.time - start, 2.7f, 2.8f);
     }
 
     [Fact]
