@@ -41,17 +41,17 @@ public class CoinSceneTests : GameSessionTests
         Click(Enter + "Enter");
         Assert.Equal("您已在副本中", Tip());
         gm.RunningScene = 2;
-        gm.CopySceneCDTime[1400] = ServerTimeHelper.CurServerTime + 60000;
+        Send("GC_SyncCopySceneCDTime {\"CopySceneId\":1400,\"CDTime\":" + ServerSeconds(60) + "}", () => gm.IsCopySceneCD(1400));
         Click(Enter + "Enter");
         Assert.Equal("您已在副本中", Tip());
-        gm.CopySceneCDTime.Clear();
+        Send("GC_SyncCopySceneCDTime {\"CopySceneId\":1400,\"CDTime\":" + ServerSeconds(-1) + "}", () => !gm.IsCopySceneCD(1400));
         Click(Enter + "Enter");
         Assert.Equal("金币副本令不足", Tip());
 
         // the cost is counted when the screen opens
         UIManager.CloseUI(UITYPE.UI_TYPE_COINSECNE);
         AddToBag(20001, 1);
-        gm.TeamManager.TeamId = 5;
+        Send("GC_SyncTeamInfo {\"TeamId\":5}", () => gm.TeamManager.IsInTeam());
         bool teamInfo = false;
         Action onTeam = () => teamInfo = true;
         CEventManager.Instance.RegisterEvent(EEventType.Event_UpdateTeamInfo, onTeam);
@@ -76,7 +76,7 @@ public class CoinSceneTests : GameSessionTests
         Assert.Equal("{}", Recv("CG_LeaveTeam"));
         Assert.Null(UIManager.GetUIByUIInfo(UITYPE.UI_TYPE_COINSECNE));
 
-        gm.TeamManager.TeamId = 0;
+        Send("GC_SyncTeamInfo {\"TeamId\":0}", () => !gm.TeamManager.IsInTeam());
         Show(UITYPE.UI_TYPE_COINSECNE);
         Click(Enter + "Enter");
         Assert.Null(UIManager.GetUIByUIInfo(UITYPE.UI_TYPE_COINSECNE));
@@ -119,9 +119,7 @@ public class CoinSceneTests : GameSessionTests
 
     void OpenCards()
     {
-        Show(UITYPE.UI_TYPE_COINSCENESELECT);
-        CEventManager.Instance.FireEvent(EEventType.Event_CoinSelectSceneEndPanel);
-        StartTests.RunFrames(2);
+        Send("GC_CoinSceneEnd {}", () => Shown(Select + "Grid/2"));
     }
 
     [Fact]
@@ -182,8 +180,7 @@ public class CoinSceneTests : GameSessionTests
         Assert.Equal("MS_Dm_06", UIDriver.Find(Panel + "Self/Medal").GetComponent<UISprite>().spriteName);
         Assert.Equal(3000, GameManager.gameManager.PlayerDataPool.CoinSCRankDamage);
 
-        GameManager.gameManager.PlayerDataPool.CoinSCDamage = 9000;
-        CEventManager.Instance.FireEvent(EEventType.Event_UpdateCoinSCDamage);
-        Assert.Equal(("9000", "9000"), (Text(Panel + "Scroll/Grid/7/Damage"), Text(Panel + "Self/Damage")));
+        Send("GC_SyncCoinSCDamage {\"Damage\":9000}", () => Text(Panel + "Self/Damage") == "9000");
+        Assert.Equal("9000", Text(Panel + "Scroll/Grid/7/Damage"));
     }
 }

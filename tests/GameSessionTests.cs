@@ -57,6 +57,12 @@ public abstract class GameSessionTests : IDisposable
         StartTests.RunUntil(done, 5);
     }
 
+    // the server's time in seconds, that many seconds from now
+    protected static long ServerSeconds(int seconds)
+    {
+        return new DateTimeOffset(ServerTimeHelper.GetCurDateTime()).ToUnixTimeSeconds() + seconds;
+    }
+
     // the last message of that name the server stand-in received, as JSON
     protected string Recv(string name)
     {

@@ -89,6 +89,11 @@ namespace Shark
             { typeof(GC_BaiWanJiJieItems2), GC_BaiWanJiJieItems2_RetHandler.Execute },
             { typeof(GC_SyncAllGroupPointObjPos), GC_SyncAllGroupPointObjPos_Handler.Execute },
             { typeof(GC_SkillOnGroupPointFinish), GC_SkillOnGroupPointFinish_Handler.Execute },
+            { typeof(GC_CoinSceneEnd), GC_CoinSceneEndHandler.Execute },
+            { typeof(GC_SyncCoinSCDamage), GC_SyncCoinSCDamageHandler.Execute },
+            { typeof(GC_SyncWorldBossInfo), GC_SyncWorldBossInfoHandler.Execute },
+            { typeof(GC_SyncTeamInfo), GC_SyncTeamInfoHandler.Execute },
+            { typeof(GC_SyncCopySceneCDTime), GC_SyncCopySceneCDTimeHandler.Execute },
         };
 
         public static void Execute(object msg)

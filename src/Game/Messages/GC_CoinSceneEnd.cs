@@ -1,0 +1,10 @@
+using ProtoBuf;
+
+namespace Shark
+{
+  [global::MessageAttribute((ushort)2120)]
+  [global::ProtoBuf.ProtoContract()]
+  public class GC_CoinSceneEnd
+  {
+  }
+}
