@@ -27,11 +27,10 @@ public class GameSession : IDisposable
         Xunit.Assert.Contains("recv " + message, Output.ToString());
     }
 
-    // the player's money of a type, as a server's sync would set it
+    // the player's money of a type, as the server's GC_UPDATE_MONEY sets it
     public static void SetMoney(MONEYTYPE type, long value)
     {
-        var money = (System.Collections.Generic.Dictionary<int, long>)typeof(MoneyData).GetField("m_Money", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(GameManager.gameManager.PlayerDataPool.Money);
-        money[(int)type] = value;
+        GameManager.gameManager.PlayerDataPool.Money.SetMoneyByType((int)type, value);
     }
 
     public void Dispose()

@@ -9,7 +9,7 @@ using Xunit;
 public class SXScreenTests : IClassFixture<GameSession>, IDisposable
 {
     const string Sheet = "BaseUIRoot/MainPlayerShowRoot/";
-    const string Info = "GC_SiXiangEquipInfo_Res {\"Enabled\":0,\"EquipList\":[{\"Equips\":[{\"ItemGuid\":1,\"ItemId\":5110}]},{},"
+    public const string Info = "GC_SiXiangEquipInfo_Res {\"Enabled\":0,\"EquipList\":[{\"Equips\":[{\"ItemGuid\":1,\"ItemId\":5110}]},{},"
         + "{\"Equips\":[{\"ItemGuid\":3,\"ItemId\":5130},{\"ItemGuid\":4,\"ItemId\":5131}]},{}],\"RidingEquip\":{\"Equips\":[{\"ItemGuid\":10,\"ItemId\":6100}]}}";
     readonly GameSession m_Session;
     readonly PlayerData m_OldData;

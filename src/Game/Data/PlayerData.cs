@@ -161,6 +161,7 @@ public class AttrData
 
 public class BaseAttr
 {
+    public ulong Guid;
     public string RoleName;
     public int Level;
     public bool IsInOtherWorld;
@@ -233,6 +234,11 @@ public class WingData
 public class MoneyData
 {
     readonly Dictionary<int, long> m_Money = new Dictionary<int, long>();
+
+    public void SetMoneyByType(int type, long value)
+    {
+        m_Money[type] = value;
+    }
 
     public long GetMoneyByType(EMoneyType type)
     {

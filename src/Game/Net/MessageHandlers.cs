@@ -89,6 +89,12 @@ namespace Shark
             { typeof(GC_BaiWanJiJieItems2), GC_BaiWanJiJieItems2_RetHandler.Execute },
             { typeof(GC_SyncAllGroupPointObjPos), GC_SyncAllGroupPointObjPos_Handler.Execute },
             { typeof(GC_SkillOnGroupPointFinish), GC_SkillOnGroupPointFinish_Handler.Execute },
+            { typeof(GC_PLAYER_BASEATTR), GC_PLAYER_BASEATTRHandler.Execute },
+            { typeof(GC_UPDATE_MONEY), GC_UPDATE_MONEYHandler.Execute },
+            { typeof(GC_SYNC_MISSIONDATA), GC_SYNC_MISSIONDATAHandler.Execute },
+            { typeof(GC_UPDATE_CONTAINER), GC_UPDATE_CONTAINERHandler.Execute },
+            { typeof(GC_SYNC_MOUNT), GC_SYNC_MOUNTHandler.Execute },
+            { typeof(GC_SERVER_CONFIG), GC_SERVER_CONFIGHandler.Execute },
         };
 
         public static void Execute(object msg)

@@ -1,0 +1,75 @@
+using ProtoBuf;
+
+namespace Shark
+{
+  [global::MessageAttribute((ushort)2108)]
+  [global::ProtoBuf.ProtoContract()]
+  public class GC_PLAYER_BASEATTR
+  {
+    private bool GuidHasVal;
+    public ulong _Guid;
+    private bool RoleNameHasVal;
+    public string _RoleName;
+    private bool LevelHasVal;
+    public int _Level;
+    private bool MenPaiHasVal;
+    public int _MenPai;
+    private bool VipLevelHasVal;
+    public int _VipLevel;
+
+    [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true)]
+    public ulong Guid
+    {
+      get { return _Guid; }
+      set { _Guid = value; GuidHasVal = true; }
+    }
+    public bool GuidSpecified
+    {
+      get { var x = this.Guid; return GuidHasVal; }
+    }
+
+    [global::ProtoBuf.ProtoMemberAttribute(2, IsRequired = true)]
+    public string RoleName
+    {
+      get { return _RoleName; }
+      set { _RoleName = value; RoleNameHasVal = true; }
+    }
+    public bool RoleNameSpecified
+    {
+      get { var x = this.RoleName; return RoleNameHasVal; }
+    }
+
+    [global::ProtoBuf.ProtoMemberAttribute(3, IsRequired = true)]
+    public int Level
+    {
+      get { return _Level; }
+      set { _Level = value; LevelHasVal = true; }
+    }
+    public bool LevelSpecified
+    {
+      get { var x = this.Level; return LevelHasVal; }
+    }
+
+    [global::ProtoBuf.ProtoMemberAttribute(4, IsRequired = true)]
+    public int MenPai
+    {
+      get { return _MenPai; }
+      set { _MenPai = value; MenPaiHasVal = true; }
+    }
+    public bool MenPaiSpecified
+    {
+      get { var x = this.MenPai; return MenPaiHasVal; }
+    }
+
+    [global::ProtoBuf.ProtoMemberAttribute(5, IsRequired = true)]
+    public int VipLevel
+    {
+      get { return _VipLevel; }
+      set { _VipLevel = value; VipLevelHasVal = true; }
+    }
+    public bool VipLevelSpecified
+    {
+      get { var x = this.VipLevel; return VipLevelHasVal; }
+    }
+  }
+}

@@ -1,0 +1,82 @@
+using System;
+using Games.LogicObj;
+using Shark;
+using Xunit;
+
+// the player's state as the server's messages set it, read by the screens that show it
+public class PlayerStateTests : GameSessionTests
+{
+    static long Seconds(double minutesFromNow)
+    {
+        return new DateTimeOffset(ServerTimeHelper.GetCurDateTime().AddMinutes(minutesFromNow)).ToUnixTimeSeconds();
+    }
+
+    [Fact]
+    public void AttributesAndServerConfigReachTheIapGiftAndItsPayLine()
+    {
+        Singleton<ObjManager>.Instance.MainPlayer = new Obj_MainPlayer();
+        var data = GameManager.gameManager.PlayerDataPool;
+        Send("GC_SERVER_CONFIG {\"NewIapGiftId\":5}", () => GameManager.gameManager.ServerCfg.NewIapGiftId == 5);
+        Send("GC_PLAYER_BASEATTR {\"Guid\":7001,\"RoleName\":\"Hero\",\"Level\":20,\"MenPai\":1,\"VipLevel\":2}", () => data.VipLvl == 2);
+        Show(854);
+        Click("PopUIRoot/SDirPurchase/BuyAll");
+        Assert.Contains(", 7001, 20, Hero, ", m_Log.ToString());
+        typeof(Utils).GetField("nextPayTime", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, 0f);
+    }
+
+    [Fact]
+    public void MissionDataAndEndTimeShowTheFlashSale()
+    {
+        var missions = GameManager.gameManager.MissionManager.Missions;
+        Send("GC_SYNC_MISSIONDATA {\"DataIdList\":[368,370],\"DataValueList\":[1,1]}", () => missions.GetMissionDataById((EMissionDataId)370) == 1);
+        Send("GC_SERVER_CONFIG {\"XianShiQiangGouEndTime\":" + Seconds(65.5) + "}", () => GameManager.gameManager.ServerCfg.XianShiQiangGouEndTime > ServerTimeHelper.GetCurDateTime());
+        Show(UIInfo.XianShiQiangGouPanel);
+        Assert.Equal("1时5分", Text("PopUIRoot/XianShiQiangGou/Time"));
+        Assert.True(Shown("PopUIRoot/XianShiQiangGou/Tags/Grid/0/Active"));
+        UIManager.CloseUI(UIInfo.XianShiQiangGouPanel);
+    }
+
+    [Fact]
+    public void MissionFlagsHideTheCommunityReward()
+    {
+        const string Panel = "PopUIRoot/FBCommunityPanel/";
+        var missions = GameManager.gameManager.MissionManager.Missions;
+        Send("GC_SYNC_MISSIONDATA {\"FlagIdList\":[1]}", () => missions.GetMissionFlagById(EMissionFlagId.EMF_AlreadyClickFacebookUrl));
+        Show(EUIID.FBCommunityPanel);
+        Assert.True(Shown(Panel + "GetReward"));
+        Send("GC_SYNC_MISSIONDATA {\"FlagIdList\":[2]}", () => missions.GetMissionFlagById(EMissionFlagId.EMF_AlreadyGetFacebookReward));
+        Send("GC_Community_Ret {\"Id\":1,\"Type\":1}", () => Shown(Panel + "GoNow"));
+        Assert.False(Shown(Panel + "GetReward"));
+    }
+
+    [Fact]
+    public void MoneyReachesTheReviewHomeLabels()
+    {
+        const string Home = "BaseUIRoot/IOSTiShen/";
+        Singleton<ObjManager>.Instance.MainPlayer = new Obj_MainPlayer();
+        Show(UIInfo.IOSTiShenUI);
+        Send("GC_UPDATE_MONEY {\"MoneyTypeList\":[1,21],\"ValueList\":[88,66]}", () => Text(Home + "Money/BangYuan") == "66");
+        Assert.Equal("88", Text(Home + "Money/YuanBao"));
+    }
+
+    [Fact]
+    public void TheSiXiangBagFeedsTheEquip()
+    {
+        var sx = GameManager.gameManager.PlayerDataPool.SiXiangData;
+        Send(SXScreenTests.Info, () => sx.SXEquipDic.Count == 4);
+        Send("GC_UPDATE_CONTAINER {\"ContainerType\":3,\"ItemList\":[{\"Guid\":20,\"Id\":5112}]}", () => sx.SiXiangBagList.Count == 1);
+        Send("GC_EquipSiXiang_Res {\"EquipGuid\":20,\"OptResult\":30}", () => sx.SiXiangBagList[0].ItemGuid == 1);
+        Assert.Contains(sx.SXEquipDic[0], item => item.ItemGuid == 20);
+    }
+
+    [Fact]
+    public void MountNamesTheMountPage()
+    {
+        var sx = GameManager.gameManager.PlayerDataPool.SiXiangData;
+        Send(SXScreenTests.Info, () => sx.SXEquipDic.Count == 4);
+        Send("GC_SYNC_MOUNT {\"MountIdList\":[1]}", () => GameManager.gameManager.PlayerDataPool.PetData.IsActiveMount(1));
+        Show(UIInfo.PetEquipUI);
+        Assert.Equal("麒麟", Text("BaseUIRoot/PetEquipUI/Name"));
+        UIManager.CloseUI(UIInfo.PetEquipUI);
+    }
+}
