@@ -1,5 +1,4 @@
 using System;
-using Games.LogicObj;
 using Shark;
 using Xunit;
 
@@ -14,7 +13,7 @@ public class PlayerStateTests : GameSessionTests
     [Fact]
     public void AttributesAndServerConfigReachTheIapGiftAndItsPayLine()
     {
-        Singleton<ObjManager>.Instance.MainPlayer = new Obj_MainPlayer();
+        StartTests.EnterScene(m_Server, "\"sceneclass\":2");
         var data = GameManager.gameManager.PlayerDataPool;
         Send("GC_SERVER_CONFIG {\"NewIapGiftId\":5}", () => GameManager.gameManager.ServerCfg.NewIapGiftId == 5);
         Send("GC_PLAYER_BASEATTR {\"Guid\":7001,\"RoleName\":\"Hero\",\"Level\":20,\"MenPai\":1,\"VipLevel\":2}", () => data.VipLvl == 2);
@@ -53,7 +52,7 @@ public class PlayerStateTests : GameSessionTests
     public void MoneyReachesTheReviewHomeLabels()
     {
         const string Home = "BaseUIRoot/IOSTiShen/";
-        Singleton<ObjManager>.Instance.MainPlayer = new Obj_MainPlayer();
+        StartTests.EnterScene(m_Server, "\"sceneclass\":2");
         Show(UIInfo.IOSTiShenUI);
         Send("GC_UPDATE_MONEY {\"MoneyTypeList\":[1,21],\"ValueList\":[88,66]}", () => Text(Home + "Money/BangYuan") == "66");
         Assert.Equal("88", Text(Home + "Money/YuanBao"));
