@@ -167,8 +167,8 @@ public class CoinSceneTests : GameSessionTests
     [Fact]
     public void DamageHudAsksForRank60ListsTheRowsAndRaisesTheOwnDamage()
     {
-        StartTests.EnterScene(m_Server, "\"sceneclass\":2").GUID = 7;
-        GameManager.gameManager.PlayerDataPool.MainPlayerBaseAttr.RoleName = "Me";
+        var player = StartTests.EnterScene(m_Server, "\"sceneclass\":2");
+        Send("GC_PLAYER_BASEATTR {\"Guid\":7,\"RoleName\":\"Me\"}", () => player.GUID == 7);
         Show(3065);
         Assert.Equal("{\"RankId\":60,\"Page\":0}", Recv("CG_RankList_Ask"));
 

@@ -29,10 +29,10 @@ public class PlayerStateTests : GameSessionTests
         var missions = GameManager.gameManager.MissionManager.Missions;
         Send("GC_SYNC_MISSIONDATA {\"DataIdList\":[368,370],\"DataValueList\":[1,1]}", () => missions.GetMissionDataById((EMissionDataId)370) == 1);
         Send("GC_SERVER_CONFIG {\"XianShiQiangGouEndTime\":" + Seconds(65.5) + "}", () => GameManager.gameManager.ServerCfg.XianShiQiangGouEndTime > ServerTimeHelper.GetCurDateTime());
-        Show(UIInfo.XianShiQiangGouPanel);
+        Show(3022);
         Assert.Equal("1时5分", Text("PopUIRoot/XianShiQiangGou/Time"));
         Assert.True(Shown("PopUIRoot/XianShiQiangGou/Tags/Grid/0/Active"));
-        UIManager.CloseUI(UIInfo.XianShiQiangGouPanel);
+        UIManager.CloseUI(3022);
     }
 
     [Fact]
@@ -53,7 +53,7 @@ public class PlayerStateTests : GameSessionTests
     {
         const string Home = "BaseUIRoot/IOSTiShen/";
         StartTests.EnterScene(m_Server, "\"sceneclass\":2");
-        Show(UIInfo.IOSTiShenUI);
+        Show(3067);
         Send("GC_UPDATE_MONEY {\"MoneyTypeList\":[1,21],\"ValueList\":[88,66]}", () => Text(Home + "Money/BangYuan") == "66");
         Assert.Equal("88", Text(Home + "Money/YuanBao"));
     }

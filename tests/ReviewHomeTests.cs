@@ -11,7 +11,7 @@ public class ReviewHomeTests : GameSessionTests
     [Fact]
     public void ListsOpenAndCloseACardOpensItsViewRechargePaysAndMoneyFollows()
     {
-        StartTests.EnterScene(m_Server, "\"sceneclass\":2").GUID = 7;
+        StartTests.EnterScene(m_Server, "\"sceneclass\":2");
         Show(3067);
         foreach (var list in new[] { "Mission", "Card", "Bag", "Rank", "Recharge" })
         {

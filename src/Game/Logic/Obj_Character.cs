@@ -5,11 +5,6 @@ using UnityEngine.AI;
 // a character in the scene: model, attributes, mount, animation state and moving
 public class Obj_Character : ComponentBase
 {
-    public ulong GUID
-    {
-        get { return BaseAttr.Guid; }
-        set { BaseAttr.Guid = value; }
-    }
     public int ModelID;
     public int MountID;
     public NavMeshAgent NavAgent;

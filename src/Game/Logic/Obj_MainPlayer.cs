@@ -30,6 +30,11 @@ namespace Games.LogicObj
             get { return GameManager.gameManager.PlayerDataPool.MainPlayerBaseAttr; }
         }
 
+        public ulong GUID
+        {
+            get { return BaseAttr.Guid; }
+        }
+
         public bool IsInTeam()
         {
             return GameManager.gameManager.TeamManager.IsInTeam();
