@@ -94,6 +94,12 @@ namespace Shark
             { typeof(GC_SyncWorldBossInfo), GC_SyncWorldBossInfoHandler.Execute },
             { typeof(GC_SyncTeamInfo), GC_SyncTeamInfoHandler.Execute },
             { typeof(GC_SyncCopySceneCDTime), GC_SyncCopySceneCDTimeHandler.Execute },
+            { typeof(GC_PLAYER_BASEATTR), GC_PLAYER_BASEATTRHandler.Execute },
+            { typeof(GC_UPDATE_MONEY), GC_UPDATE_MONEYHandler.Execute },
+            { typeof(GC_SYNC_MISSIONDATA), GC_SYNC_MISSIONDATAHandler.Execute },
+            { typeof(GC_UPDATE_CONTAINER), GC_UPDATE_CONTAINERHandler.Execute },
+            { typeof(GC_SYNC_MOUNT), GC_SYNC_MOUNTHandler.Execute },
+            { typeof(GC_SERVER_CONFIG), GC_SERVER_CONFIGHandler.Execute },
         };
 
         public static void Execute(object msg)
