@@ -76,7 +76,7 @@ public class AncientSealTests : IClassFixture<GameSession>
             Assert.Equal(new[] { "Reward 103", "RedItem 103", "ShowHunt 201 False", "Reward 201", "RedItem 201", "NextLevel" }, m_Fired);
             Assert.Equal(new[] { 201, 102, 103 }, hunt.HuntUnits.ConvertAll(u => u.TreasureId));
             Assert.Equal(StrDictionary.GetClientDictionaryString(2120027), Tip);
-            m_Session.Received("CG_OpenSearchAncientSealUI {}");
+            Assert.Equal("{}", m_Session.Recv("CG_OpenSearchAncientSealUI"));
         }
         finally
         {
@@ -88,10 +88,10 @@ public class AncientSealTests : IClassFixture<GameSession>
     public void SendHelpersSendTheirAsks()
     {
         CG_BuyAncientSealShop_RetHandler.Execute(11, 2);
-        m_Session.Received("CG_BuyAncientSealShop {\"TabId\":11,\"BuyCount\":2}");
+        Assert.Equal("{\"TabId\":11,\"BuyCount\":2}", m_Session.Recv("CG_BuyAncientSealShop"));
         CG_SearchAncientSeal_RetHandler.Execute(3, 1);
-        m_Session.Received("CG_SearchAncientSeal {\"SearchLevel\":3,\"SearchType\":1}");
+        Assert.Equal("{\"SearchLevel\":3,\"SearchType\":1}", m_Session.Recv("CG_SearchAncientSeal"));
         CG_RewardAncientSeal_RetHandler.Execute(101, 3);
-        m_Session.Received("CG_RewardAncientSeal {\"RewardPoint\":101,\"RewardLevel\":3}");
+        Assert.Equal("{\"RewardPoint\":101,\"RewardLevel\":3}", m_Session.Recv("CG_RewardAncientSeal"));
     }
 }

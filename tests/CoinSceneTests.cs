@@ -7,7 +7,7 @@ using Shark;
 using UnityEngine;
 using Xunit;
 
-public class CoinSceneTests : GameSessionTests
+public class CoinSceneTests : GameSession
 {
     const string Panel = "BaseUIRoot/CoinSceneDamagePanel/Bg/DamageRankPanel/";
     const string Select = "PopUIRoot/CoinSceneSelect/";
@@ -18,58 +18,39 @@ public class CoinSceneTests : GameSessionTests
         return "{\"RankId\":60,\"Guid\":" + guid + ",\"LongParam1\":" + damage + ",\"StrParam1\":\"" + name + "\"}";
     }
 
-    static string Tip()
-    {
-        return Text("TipUIRoot/Tip");
-    }
-
-    static void AddToBag(int itemId, int count)
-    {
-        GameManager.gameManager.PlayerDataPool.BackPack.GetList().Add(new CItem { ItemId = itemId, ItemCount = count });
-    }
-
     [Fact]
     public void EnterChecksSceneCopySceneCoolDownCostAndTeamInThatOrder()
     {
         var gm = GameManager.gameManager;
-        StartTests.EnterScene(m_Server, "\"sceneclass\":2");
+        StartTests.EnterScene(Server, "\"sceneclass\":2");
         Show(UITYPE.UI_TYPE_COINSECNE);
         gm.RunningScene = 3;
         Click(Enter + "Enter");
-        Assert.Equal("当前场景无法进入副本", Tip());
+        Assert.Equal("当前场景无法进入副本", Tip);
         gm.RunningScene = 4;
         Click(Enter + "Enter");
-        Assert.Equal("您已在副本中", Tip());
+        Assert.Equal("您已在副本中", Tip);
         gm.RunningScene = 2;
         Send("GC_SyncCopySceneCDTime {\"CopySceneId\":1400,\"CDTime\":" + ServerSeconds(60) + "}", () => gm.IsCopySceneCD(1400));
         Click(Enter + "Enter");
-        Assert.Equal("您已在副本中", Tip());
+        Assert.Equal("您已在副本中", Tip);
         Send("GC_SyncCopySceneCDTime {\"CopySceneId\":1400,\"CDTime\":" + ServerSeconds(-1) + "}", () => !gm.IsCopySceneCD(1400));
         Click(Enter + "Enter");
-        Assert.Equal("金币副本令不足", Tip());
+        Assert.Equal("金币副本令不足", Tip);
 
         // the cost is counted when the screen opens
         UIManager.CloseUI(UITYPE.UI_TYPE_COINSECNE);
-        AddToBag(20001, 1);
+        Send("GC_UPDATE_CONTAINER {\"ContainerType\":1,\"ItemList\":[{\"Guid\":1,\"Id\":20001,\"Count\":1}]}");
         Send("GC_SyncTeamInfo {\"TeamId\":5}", () => gm.TeamManager.IsInTeam());
-        bool teamInfo = false;
-        Action onTeam = () => teamInfo = true;
-        CEventManager.Instance.RegisterEvent(EEventType.Event_UpdateTeamInfo, onTeam);
-        try
-        {
-            Show(UITYPE.UI_TYPE_COINSECNE);
-            Click(Enter + "Enter");
-            Assert.Equal("组队状态下无法进入，是否离开队伍？", Text("MessageUIRoot/MessageBox/Content"));
-            Assert.Equal(("确定", "打开队伍"), (Text("MessageUIRoot/MessageBox/OK/Label"), Text("MessageUIRoot/MessageBox/Cancel/Label")));
-            Click("MessageUIRoot/MessageBox/Cancel");
-            Assert.True(teamInfo);
-            Assert.Contains("no UI " + UITYPE.UI_TYPE_TEAM, m_Log.ToString());
-            Assert.Null(UIManager.GetUIByUIInfo(UITYPE.UI_TYPE_COINSECNE));
-        }
-        finally
-        {
-            CEventManager.Instance.UnRegisterEvent(EEventType.Event_UpdateTeamInfo, onTeam);
-        }
+        Listen(EEventType.Event_UpdateTeamInfo);
+        Show(UITYPE.UI_TYPE_COINSECNE);
+        Click(Enter + "Enter");
+        Assert.Equal("组队状态下无法进入，是否离开队伍？", Text("MessageUIRoot/MessageBox/Content"));
+        Assert.Equal(("确定", "打开队伍"), (Text("MessageUIRoot/MessageBox/OK/Label"), Text("MessageUIRoot/MessageBox/Cancel/Label")));
+        Click("MessageUIRoot/MessageBox/Cancel");
+        Assert.Equal(new[] { "UpdateTeamInfo" }, Fired);
+        Assert.Contains("no UI " + UITYPE.UI_TYPE_TEAM, Log.ToString());
+        Assert.Null(UIManager.GetUIByUIInfo(UITYPE.UI_TYPE_COINSECNE));
         Show(UITYPE.UI_TYPE_COINSECNE);
         Click(Enter + "Enter");
         Click("MessageUIRoot/MessageBox/OK");
@@ -86,7 +67,7 @@ public class CoinSceneTests : GameSessionTests
     [Fact]
     public void EnterScreenShowsCostAndAwardsAndOpensRewardsRankAndHelp()
     {
-        AddToBag(20001, 1);
+        Send("GC_UPDATE_CONTAINER {\"ContainerType\":1,\"ItemList\":[{\"Guid\":1,\"Id\":20001,\"Count\":1}]}");
         Show(UITYPE.UI_TYPE_COINSECNE);
         Assert.Equal("1/1", Text(Enter + "Cost/Count"));
         Assert.Equal(3, UIDriver.Find(Enter + "Award/Scroll/Grid").transform.childCount);
@@ -109,12 +90,12 @@ public class CoinSceneTests : GameSessionTests
         Click(Enter + "Rank");
         Assert.Null(UIManager.GetUIByUIInfo(UITYPE.UI_TYPE_COINSECNE));
         Assert.Equal(60, GameManager.gameManager.RankManager.CacheRankeBaseId);
-        Assert.Contains("no UI " + UITYPE.UI_TYPE_RANK, m_Log.ToString());
+        Assert.Contains("no UI " + UITYPE.UI_TYPE_RANK, Log.ToString());
     }
 
     int Chosen()
     {
-        return Regex.Matches(m_Output.ToString(), "recv CG_ChooseGoldMoney").Count;
+        return Regex.Matches(Output.ToString(), "recv CG_ChooseGoldMoney").Count;
     }
 
     void OpenCards()
@@ -165,7 +146,7 @@ public class CoinSceneTests : GameSessionTests
     [Fact]
     public void DamageHudAsksForRank60ListsTheRowsAndRaisesTheOwnDamage()
     {
-        var player = StartTests.EnterScene(m_Server, "\"sceneclass\":2");
+        var player = StartTests.EnterScene(Server, "\"sceneclass\":2");
         Send("GC_PLAYER_BASEATTR {\"Guid\":7,\"RoleName\":\"Me\"}", () => player.GUID == 7);
         Show(3065);
         Assert.Equal("{\"RankId\":60,\"Page\":0}", Recv("CG_RankList_Ask"));

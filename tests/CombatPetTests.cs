@@ -3,7 +3,7 @@ using Shark;
 using UnityEngine;
 using Xunit;
 
-public class CombatPetTests : GameSessionTests
+public class CombatPetTests : GameSession
 {
     static CombatPetCopySceneUnit Unit(string name)
     {

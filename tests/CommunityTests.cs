@@ -4,14 +4,14 @@ using Shark;
 using UnityEngine;
 using Xunit;
 
-public class CommunityTests : GameSessionTests
+public class CommunityTests : GameSession
 {
     [Fact]
     public void KeFuOpensItsUrlAndCloses()
     {
         Show(EUIID.FBKefuPanel);
         Click("PopUIRoot/FBKefuPanel/GoNow");
-        Assert.Contains("Application.OpenURL https://community.example/kefu", m_Log.ToString());
+        Assert.Contains("Application.OpenURL https://community.example/kefu", Log.ToString());
         Click("PopUIRoot/FBKefuPanel/Close");
         Assert.Null(UIManager.GetUIByUIInfo(EUIID.FBKefuPanel));
     }
@@ -63,7 +63,7 @@ public class CommunityTests : GameSessionTests
 
         Click(Panel + "Join");
         Assert.Equal("{\"Id\":1,\"Type\":3}", Recv("CG_Community_Ask"));
-        Assert.Contains("Application.OpenURL https://community.example/fb", m_Log.ToString());
+        Assert.Contains("Application.OpenURL https://community.example/fb", Log.ToString());
         Assert.Equal("GetReward", Buttons(Panel, "Join", "GetReward", "GoNow"));
 
         Click(Panel + "GetReward");
@@ -86,7 +86,7 @@ public class CommunityTests : GameSessionTests
             Assert.Equal(1, UIDriver.Find(Panel + "Grid").transform.childCount);
             Assert.Equal("Bind", Buttons(Panel, "Bind", "GetReward", "AlreadyGot"));
             Click(Panel + "Bind");
-            Assert.Contains("ChanConnector.EnterUserCenter()", m_Log.ToString());
+            Assert.Contains("ChanConnector.EnterUserCenter()", Log.ToString());
 
             GfxLogicBrige.GfxEventManager.FireEvent(GfxEventType.BindSdkAccountSuccess, "");
             Assert.Equal("GetReward", Buttons(Panel, "Bind", "GetReward", "AlreadyGot"));

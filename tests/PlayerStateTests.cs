@@ -3,23 +3,18 @@ using Shark;
 using Xunit;
 
 // the player's state as the server's messages set it, read by the screens that show it
-public class PlayerStateTests : GameSessionTests
+public class PlayerStateTests : GameSession
 {
-    static long Seconds(double minutesFromNow)
-    {
-        return new DateTimeOffset(ServerTimeHelper.GetCurDateTime().AddMinutes(minutesFromNow)).ToUnixTimeSeconds();
-    }
-
     [Fact]
     public void AttributesAndServerConfigReachTheIapGiftAndItsPayLine()
     {
-        StartTests.EnterScene(m_Server, "\"sceneclass\":2");
+        StartTests.EnterScene(Server, "\"sceneclass\":2");
         var data = GameManager.gameManager.PlayerDataPool;
         Send("GC_SERVER_CONFIG {\"NewIapGiftId\":5}", () => GameManager.gameManager.ServerCfg.NewIapGiftId == 5);
         Send("GC_PLAYER_BASEATTR {\"Guid\":7001,\"RoleName\":\"Hero\",\"Level\":20,\"MenPai\":1,\"VipLevel\":2}", () => data.VipLvl == 2);
         Show(854);
         Click("PopUIRoot/SDirPurchase/BuyAll");
-        Assert.Contains(", 7001, 20, Hero, ", m_Log.ToString());
+        Assert.Contains(", 7001, 20, Hero, ", Log.ToString());
         typeof(Utils).GetField("nextPayTime", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, 0f);
     }
 
@@ -28,7 +23,7 @@ public class PlayerStateTests : GameSessionTests
     {
         var missions = GameManager.gameManager.MissionManager.Missions;
         Send("GC_SYNC_MISSIONDATA {\"DataIdList\":[368,370],\"DataValueList\":[1,1]}", () => missions.GetMissionDataById((EMissionDataId)370) == 1);
-        Send("GC_SERVER_CONFIG {\"XianShiQiangGouEndTime\":" + Seconds(65.5) + "}", () => GameManager.gameManager.ServerCfg.XianShiQiangGouEndTime > ServerTimeHelper.GetCurDateTime());
+        Send("GC_SERVER_CONFIG {\"XianShiQiangGouEndTime\":" + ServerSeconds(65.5 * 60) + "}", () => GameManager.gameManager.ServerCfg.XianShiQiangGouEndTime > ServerTimeHelper.GetCurDateTime());
         Show(3022);
         Assert.Equal("1时5分", Text("PopUIRoot/XianShiQiangGou/Time"));
         Assert.True(Shown("PopUIRoot/XianShiQiangGou/Tags/Grid/0/Active"));
@@ -52,7 +47,7 @@ public class PlayerStateTests : GameSessionTests
     public void MoneyReachesTheReviewHomeLabels()
     {
         const string Home = "BaseUIRoot/IOSTiShen/";
-        StartTests.EnterScene(m_Server, "\"sceneclass\":2");
+        StartTests.EnterScene(Server, "\"sceneclass\":2");
         Show(3067);
         Send("GC_UPDATE_MONEY {\"MoneyTypeList\":[1,21],\"ValueList\":[88,66]}", () => Text(Home + "Money/BangYuan") == "66");
         Assert.Equal("88", Text(Home + "Money/YuanBao"));

@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 // BaiWanHaoLi (863), the card-expand shell (874) and the chest counters (3030), with the server stand-in
-public class RedPacketCardChestTests : GameSessionTests
+public class RedPacketCardChestTests : GameSession
 {
     const string Level = "PopUIRoot/BaiWanHaoLiMainPanel/MainPanel/LevelPage/";
     const string Day = "PopUIRoot/BaiWanHaoLiMainPanel/MainPanel/DayPage/";
@@ -102,7 +102,7 @@ public class RedPacketCardChestTests : GameSessionTests
     // the main player entered PiaoMiao at (x, 0, z); the chest objects 11 and 12 in the scene
     void PlacePlayerAndChests(float x, float z)
     {
-        StartTests.EnterScene(m_Server, "\"sceneclass\":118,\"posX\":" + x + ",\"posZ\":" + z);
+        StartTests.EnterScene(Server, "\"sceneclass\":118,\"posX\":" + x + ",\"posZ\":" + z);
         foreach (var id in new[] { 11, 12 })
             ((Obj_GroupPoint)ComponentFactory.Inst.Create(typeof(Obj_GroupPoint), new GameObject("Chest" + id))).ServerID = id;
     }

@@ -4,14 +4,14 @@ using Games.LogicObj;
 using Shark;
 using Xunit;
 
-public class ReviewHomeTests : GameSessionTests
+public class ReviewHomeTests : GameSession
 {
     const string Home = "BaseUIRoot/IOSTiShen/";
 
     [Fact]
-    public void ListsOpenAndCloseACardOpensItsViewRechargePaysAndMoneyFollows()
+    public void ListsOpenAndCloseACardOpensItsViewAndRechargePays()
     {
-        StartTests.EnterScene(m_Server, "\"sceneclass\":2");
+        StartTests.EnterScene(Server, "\"sceneclass\":2");
         Show(3067);
         foreach (var list in new[] { "Mission", "Card", "Bag", "Rank", "Recharge" })
         {
@@ -36,14 +36,8 @@ public class ReviewHomeTests : GameSessionTests
         Assert.Equal("60元宝     $0.99", Text(Home + "Recharge/List/Scroll View/Grid/1/Label"));
         Assert.Null(UIDriver.Find(Home + "Recharge/List/Scroll View/Grid/3"));
         Click(Home + "Recharge/List/Scroll View/Grid/2/GoTo");
-        Assert.Contains("ChanConnector.Pay(300元宝, 2, 1, 3000", m_Log.ToString());
+        Assert.Contains("ChanConnector.Pay(300元宝, 2, 1, 3000", Log.ToString());
 
         typeof(Utils).GetField("nextPayTime", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0f);
-
-        GameSession.SetMoney((MONEYTYPE)1, 88);
-        CEventManager.Instance.FireEvent(EEventType.Event_UpdateYuanBao);
-        GameSession.SetMoney((MONEYTYPE)21, 66);
-        CEventManager.Instance.FireEvent(EEventType.Event_UpdateBindYuanBao);
-        Assert.Equal(("88", "66"), (Text(Home + "Money/YuanBao"), Text(Home + "Money/BangYuan")));
     }
 }

@@ -99,7 +99,7 @@ public class SXCompoundTests : IClassFixture<GameSession>, IDisposable
         Assert.True(Active(P + "Center/Slot2/Item"));
         Assert.Equal("成功率：100%", Text(P + "Right/Bottom/Rate"));
         Click(P + "Right/Compound");
-        m_Session.Received("CG_NewCompound_Ask {\"ItemId\":6102,\"IsEquipCompound\":false,\"MaterialEquip\":[31,32]}");
+        Assert.Equal("{\"ItemId\":6102,\"IsEquipCompound\":false,\"MaterialEquip\":[31,32]}", m_Session.Recv("CG_NewCompound_Ask"));
         Assert.Equal(new long[] { 33 }, SX.SiXiangPetList.ConvertAll(e => e.ItemGuid));
 
         // success: the effects show, then after 1.666 s the page's effect comes back, and the effects go after their time

@@ -60,7 +60,7 @@ public class SXScreenTests : IClassFixture<GameSession>, IDisposable
         Assert.Null(UIDriver.Click(Sheet + "SiXiang/RightEquipmentsBg/2"));
         Assert.Equal(new[] { "朱雀·剑", "1", "朱雀·衣", "1" }, new[] { Text(slots + "Weapon/SquareItemBig/Name"), Text(slots + "Weapon/SquareItemBig/Star"), Text(slots + "Clothes/SquareItemBig/Name"), Text(slots + "Clothes/SquareItemBig/Star") });
         Assert.Null(UIDriver.Click(Sheet + "SiXiang/WearBtn"));
-        m_Session.Received("CG_SiXiangEquipEnable_Req {\"Index\":2}");
+        Assert.Equal("{\"Index\":2}", m_Session.Recv("CG_SiXiangEquipEnable_Req"));
         m_Session.Send("GC_SiXiangEquipEnable_Res {\"Result\":2}", () => !Active(Sheet + "SiXiang/WearBtn"));
         Assert.True(Active(Sheet + "SiXiang/RightEquipmentsBg/2/Tip"));
         Assert.False(Active(Sheet + "SiXiang/RightEquipmentsBg/0/Tip"));

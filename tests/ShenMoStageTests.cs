@@ -2,7 +2,7 @@ using System;
 using Shark;
 using Xunit;
 
-public class ShenMoStageTests : GameSessionTests
+public class ShenMoStageTests : GameSession
 {
     const string List = "BaseUIRoot/ShenMoStageUI/ScrollView/List/";
 

@@ -67,8 +67,8 @@ public class StartTests
         RunUntil(() => Time.time >= end);
     }
 
+    // what run() logs, which also goes on to the log in use
     public static string WithLog(Action run)
-
     {
         var log = new StringWriter();
         var old = Console.Out;
@@ -80,6 +80,7 @@ public class StartTests
         finally
         {
             Console.SetOut(old);
+            old.Write(log.ToString());
         }
         return log.ToString();
     }

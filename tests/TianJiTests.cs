@@ -109,25 +109,25 @@ public class TianJiTests : IClassFixture<GameSession>
         try
         {
             panel.Open(101, 1, 102, 5, cells, 0, 100, (int)MONEYTYPE.MONEYTYPE_YUANBAO);
-            GameSession.SetMoney(MONEYTYPE.MONEYTYPE_YUANBAO, 50);
+            m_Session.SetMoney(MONEYTYPE.MONEYTYPE_YUANBAO, 50);
             Assert.Contains("ShowUI: no UI 281", StartTests.WithLog(() => Click("PopUIRoot/TianJiOptionPanel/Cell3/LockPart")));
-            GameSession.SetMoney(MONEYTYPE.MONEYTYPE_YUANBAO, 200);
+            m_Session.SetMoney(MONEYTYPE.MONEYTYPE_YUANBAO, 200);
             Click("PopUIRoot/TianJiOptionPanel/Cell3/LockPart");
-            m_Session.Received("CG_TianJiBaoGe_Ask {\"Type\":5,\"Param\":3}");
+            Assert.Equal("{\"Type\":5,\"Param\":3}", m_Session.Recv("CG_TianJiBaoGe_Ask"));
 
             panel.Open(101, 1, 102, 5, cells, 0, 100, (int)MONEYTYPE.MONEYTYPE_BindYuanBao);
-            GameSession.SetMoney(MONEYTYPE.MONEYTYPE_BindYuanBao, 40);
-            GameSession.SetMoney(MONEYTYPE.MONEYTYPE_YUANBAO, 59);
+            m_Session.SetMoney(MONEYTYPE.MONEYTYPE_BindYuanBao, 40);
+            m_Session.SetMoney(MONEYTYPE.MONEYTYPE_YUANBAO, 59);
             Assert.Contains("ShowUI: no UI 281", StartTests.WithLog(() => Click("PopUIRoot/TianJiOptionPanel/Cell1/LockPart")));
-            GameSession.SetMoney(MONEYTYPE.MONEYTYPE_YUANBAO, 60);
+            m_Session.SetMoney(MONEYTYPE.MONEYTYPE_YUANBAO, 60);
             Click("PopUIRoot/TianJiOptionPanel/Cell1/LockPart");
             Assert.Equal(StrDictionary.GetClientDictionaryString(740125, 60), UIDriver.Find("MessageUIRoot/MessageBox/Content").GetComponent<UILabel>().text);
             Click("MessageUIRoot/MessageBox/OK");
-            m_Session.Received("CG_TianJiBaoGe_Ask {\"Type\":5,\"Param\":1}");
+            Assert.Equal("{\"Type\":5,\"Param\":1}", m_Session.Recv("CG_TianJiBaoGe_Ask"));
 
-            GameSession.SetMoney(MONEYTYPE.MONEYTYPE_BindYuanBao, 100);
+            m_Session.SetMoney(MONEYTYPE.MONEYTYPE_BindYuanBao, 100);
             Click("PopUIRoot/TianJiOptionPanel/Cell4/LockPart");
-            m_Session.Received("CG_TianJiBaoGe_Ask {\"Type\":5,\"Param\":4}");
+            Assert.Equal("{\"Type\":5,\"Param\":4}", m_Session.Recv("CG_TianJiBaoGe_Ask"));
             Assert.Equal(3, m_Session.Output.ToString().Split("recv CG_TianJiBaoGe_Ask").Length - 1);
         }
         finally

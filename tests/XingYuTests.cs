@@ -169,7 +169,7 @@ public class XingYuTests : IClassFixture<GameSession>
         try
         {
             UIManager.ShowUI(859);
-            m_Session.Received("CG_XingYuData_Ask {}");
+            Assert.Equal("{}", m_Session.Recv("CG_XingYuData_Ask"));
             string ui = "PopUIRoot/MoYuUI/";
             Click(ui + "Tabs/Racing");
             Assert.Equal((true, false), (UIDriver.Find(ui + "MainPanel/RacingMain").activeSelf, UIDriver.Find(ui + "MainPanel/Notice").activeSelf));
