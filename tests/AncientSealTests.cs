@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Shark;
 using UnityEngine;
 using Xunit;
+using static GameSession;
 
 public class AncientSealTests : IClassFixture<GameSession>
 {
@@ -41,11 +42,6 @@ public class AncientSealTests : IClassFixture<GameSession>
         set(EEventType.Event_GC_BuyAncientSealShopCostItem, m_OnCost);
         set(EEventType.Event_AcTreasHuntCheckIsExitPoint, m_OnNextLevel);
         set(EEventType.Event_AcTreasHuntReset, m_OnReset);
-    }
-
-    static string Tip
-    {
-        get { return GameObject.Find("UI Root/TipUIRoot/Tip").GetComponent<UILabel>().text; }
     }
 
     [Fact]

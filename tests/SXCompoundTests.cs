@@ -4,6 +4,7 @@ using Games.Item;
 using Shark;
 using UnityEngine;
 using Xunit;
+using static GameSession;
 
 // the SiXiang compound page on its own prefab, the select list (UI 482) it opens, the server stand-in answering
 public class SXCompoundTests : IClassFixture<GameSession>, IDisposable
@@ -49,27 +50,6 @@ public class SXCompoundTests : IClassFixture<GameSession>, IDisposable
         return panel;
     }
 
-    static void Click(string path)
-    {
-        Assert.Null(UIDriver.Click(path));
-    }
-
-    static string Text(string path)
-    {
-        return UIDriver.Find(path).GetComponent<UILabel>().text;
-    }
-
-    static bool Active(string path)
-    {
-        var go = UIDriver.Find(path);
-        return go != null && go.activeInHierarchy;
-    }
-
-    static string Tip
-    {
-        get { return Text("TipUIRoot/Tip"); }
-    }
-
     [Fact]
     public void CompoundPageFillsItsSlotsAndSendsTheCompound()
     {
@@ -81,7 +61,7 @@ public class SXCompoundTests : IClassFixture<GameSession>, IDisposable
         Assert.EndsWith("青龙·戟", Text(P + "Center/TargetName"));
         Assert.Equal("[34BA45]1[-]/1", Text(P + "Center/Material/Count"));
         Assert.Equal("100", Text(P + "Right/Bottom/Money/Cost"));
-        Assert.True(Active(P + "Center/Slot2/Empty") && Active(P + "Center/Slot3/Lock"));
+        Assert.True(Shown(P + "Center/Slot2/Empty") && Shown(P + "Center/Slot3/Lock"));
         Assert.Equal("成功率：0%", Text(P + "Right/Bottom/Rate"));
 
         // the mount tab has one compound; an empty slot offers the fitting items, a pick fills it
@@ -96,7 +76,7 @@ public class SXCompoundTests : IClassFixture<GameSession>, IDisposable
 
         // all-compound fills the other slot; compound sends the slots' items
         Click(P + "Right/AllCompound");
-        Assert.True(Active(P + "Center/Slot2/Item"));
+        Assert.True(Shown(P + "Center/Slot2/Item"));
         Assert.Equal("成功率：100%", Text(P + "Right/Bottom/Rate"));
         Click(P + "Right/Compound");
         Assert.Equal("{\"ItemId\":6102,\"IsEquipCompound\":false,\"MaterialEquip\":[31,32]}", m_Session.Recv("CG_NewCompound_Ask"));
@@ -104,7 +84,7 @@ public class SXCompoundTests : IClassFixture<GameSession>, IDisposable
 
         // success: the effects show, then after 1.666 s the page's effect comes back, and the effects go after their time
         m_CzEffect.Clear();
-        m_Session.Send("GC_NewCompound_Ret {\"Result\":true}", () => Active(P + "Center/Effect1/WS_UI_hecheng_02") && Active(P + "Center/Effect1/WS_UI_hecheng_03"));
+        m_Session.Send("GC_NewCompound_Ret {\"Result\":true}", () => Shown(P + "Center/Effect1/WS_UI_hecheng_02") && Shown(P + "Center/Effect1/WS_UI_hecheng_03"));
         Assert.Equal(new[] { false }, m_CzEffect);
         float start = Time.time;
         StartTests.RunUntil(() => m_CzEffect.Count == 2);

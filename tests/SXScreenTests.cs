@@ -4,6 +4,7 @@ using Games.Item;
 using Shark;
 using UnityEngine;
 using Xunit;
+using static GameSession;
 
 // the character sheet (3001) and the mount page (3002) opened as the host's `show` does, the server stand-in sending
 public class SXScreenTests : IClassFixture<GameSession>, IDisposable
@@ -34,17 +35,6 @@ public class SXScreenTests : IClassFixture<GameSession>, IDisposable
         get { return GameManager.gameManager.PlayerDataPool.SiXiangData; }
     }
 
-    static string Text(string path)
-    {
-        var go = UIDriver.Find(path);
-        return go != null && go.activeInHierarchy ? go.GetComponent<UILabel>().text : null;
-    }
-
-    static bool Active(string path)
-    {
-        return UIDriver.Find(path).activeInHierarchy;
-    }
-
     [Fact]
     public void CharacterSheetShowsEachSuitAndWearsOne()
     {
@@ -53,17 +43,17 @@ public class SXScreenTests : IClassFixture<GameSession>, IDisposable
         const string slots = Sheet + "SiXiang/LeftEquipmentsBg/";
         Assert.Equal("青龙·戟", Text(slots + "Weapon/SquareItemBig/Name"));
         Assert.Equal("1", Text(slots + "Weapon/SquareItemBig/Star"));
-        Assert.Null(Text(slots + "Clothes/SquareItemBig/Name"));
-        Assert.False(Active(Sheet + "SiXiang/WearBtn"));
+        Assert.False(Shown(slots + "Clothes/SquareItemBig/Name"));
+        Assert.False(Shown(Sheet + "SiXiang/WearBtn"));
 
         // suit 2: its weapon and clothes, stars from the table; the wear button asks the server
         Assert.Null(UIDriver.Click(Sheet + "SiXiang/RightEquipmentsBg/2"));
         Assert.Equal(new[] { "朱雀·剑", "1", "朱雀·衣", "1" }, new[] { Text(slots + "Weapon/SquareItemBig/Name"), Text(slots + "Weapon/SquareItemBig/Star"), Text(slots + "Clothes/SquareItemBig/Name"), Text(slots + "Clothes/SquareItemBig/Star") });
         Assert.Null(UIDriver.Click(Sheet + "SiXiang/WearBtn"));
         Assert.Equal("{\"Index\":2}", m_Session.Recv("CG_SiXiangEquipEnable_Req"));
-        m_Session.Send("GC_SiXiangEquipEnable_Res {\"Result\":2}", () => !Active(Sheet + "SiXiang/WearBtn"));
-        Assert.True(Active(Sheet + "SiXiang/RightEquipmentsBg/2/Tip"));
-        Assert.False(Active(Sheet + "SiXiang/RightEquipmentsBg/0/Tip"));
+        m_Session.Send("GC_SiXiangEquipEnable_Res {\"Result\":2}", () => !Shown(Sheet + "SiXiang/WearBtn"));
+        Assert.True(Shown(Sheet + "SiXiang/RightEquipmentsBg/2/Tip"));
+        Assert.False(Shown(Sheet + "SiXiang/RightEquipmentsBg/0/Tip"));
 
         // a suit's equip message redraws the suit shown
         SX.SiXiangBagList.Add(SiXiangTests.E(20, 5112));
@@ -86,7 +76,7 @@ public class SXScreenTests : IClassFixture<GameSession>, IDisposable
             UIManager.ShowUI(UIInfo.MainPlayerShowRoot);
             Assert.Equal("玄铁剑", Text(Sheet + "Equipments/MainWeapon/Name"));
             Assert.Equal("青玉戒", Text(Sheet + "Equipments/Ring1/Name"));
-            Assert.True(Active(Sheet + "Equipments/Ring2/Add"));
+            Assert.True(Shown(Sheet + "Equipments/Ring2/Add"));
             Assert.Equal("四象石", Text(Sheet + "EquipGrid/0/SquareItemBig/Name"));
             Assert.Null(UIDriver.Click(Sheet + "EquipGrid/1/Empty"));
             Assert.Equal(new[] { 12 }, opened);
@@ -108,7 +98,7 @@ public class SXScreenTests : IClassFixture<GameSession>, IDisposable
         Assert.Equal("麒麟", Text(page + "Name"));
         Assert.Equal("麒麟·角", Text(page + "Slots/Weapon/Name"));
         Assert.Equal("麒麟·角", Text(page + "Bag/0/Name"));
-        Assert.Null(Text(page + "Bag/1/Name"));
+        Assert.False(Shown(page + "Bag/1/Name"));
 
         m_Session.Send("GC_EquipSiXiang_Res {\"EquipGuid\":11,\"OptResult\":30}", () => SX.SiXiangPetEquip.Equips[0].ItemGuid == 11);
         Assert.Equal("2", Text(page + "Slots/Weapon/Star"));

@@ -4,6 +4,7 @@ using Games.Item;
 using Shark;
 using UnityEngine;
 using Xunit;
+using static GameSession;
 
 public class TianJiTests : IClassFixture<GameSession>
 {
@@ -59,11 +60,6 @@ public class TianJiTests : IClassFixture<GameSession>
         return ComponentFactory.Inst.GetComponent<UIItemCtrl>(panel.transform.Find("Cell" + index + "/Item").gameObject);
     }
 
-    static void Click(string path)
-    {
-        Assert.Null(UIDriver.Click(path));
-    }
-
     [Fact]
     public void OptionPanelShowsNineCellsAndOpensOneAfterItsAnimation()
     {
@@ -110,7 +106,7 @@ public class TianJiTests : IClassFixture<GameSession>
         {
             panel.Open(101, 1, 102, 5, cells, 0, 100, (int)MONEYTYPE.MONEYTYPE_YUANBAO);
             m_Session.SetMoney(MONEYTYPE.MONEYTYPE_YUANBAO, 50);
-            Assert.Contains("ShowUI: no UI 281", StartTests.WithLog(() => Click("PopUIRoot/TianJiOptionPanel/Cell3/LockPart")));
+            Assert.Contains("ShowUI: no UI 281", Click("PopUIRoot/TianJiOptionPanel/Cell3/LockPart"));
             m_Session.SetMoney(MONEYTYPE.MONEYTYPE_YUANBAO, 200);
             Click("PopUIRoot/TianJiOptionPanel/Cell3/LockPart");
             Assert.Equal("{\"Type\":5,\"Param\":3}", m_Session.Recv("CG_TianJiBaoGe_Ask"));
@@ -118,7 +114,7 @@ public class TianJiTests : IClassFixture<GameSession>
             panel.Open(101, 1, 102, 5, cells, 0, 100, (int)MONEYTYPE.MONEYTYPE_BindYuanBao);
             m_Session.SetMoney(MONEYTYPE.MONEYTYPE_BindYuanBao, 40);
             m_Session.SetMoney(MONEYTYPE.MONEYTYPE_YUANBAO, 59);
-            Assert.Contains("ShowUI: no UI 281", StartTests.WithLog(() => Click("PopUIRoot/TianJiOptionPanel/Cell1/LockPart")));
+            Assert.Contains("ShowUI: no UI 281", Click("PopUIRoot/TianJiOptionPanel/Cell1/LockPart"));
             m_Session.SetMoney(MONEYTYPE.MONEYTYPE_YUANBAO, 60);
             Click("PopUIRoot/TianJiOptionPanel/Cell1/LockPart");
             Assert.Equal(StrDictionary.GetClientDictionaryString(740125, 60), UIDriver.Find("MessageUIRoot/MessageBox/Content").GetComponent<UILabel>().text);

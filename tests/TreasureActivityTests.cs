@@ -1,6 +1,7 @@
 using System;
 using Shark;
 using Xunit;
+using static GameSession;
 
 public class TreasureActivityTests : IClassFixture<GameSession>
 {
@@ -12,22 +13,6 @@ public class TreasureActivityTests : IClassFixture<GameSession>
     public TreasureActivityTests(GameSession session)
     {
         m_Session = session;
-    }
-
-    static bool Active(string path)
-    {
-        var go = UIDriver.Find(path);
-        return go != null && go.activeInHierarchy;
-    }
-
-    static string Label(string path)
-    {
-        return UIDriver.Find(path).GetComponent<UILabel>().text;
-    }
-
-    static string Click(string path)
-    {
-        return StartTests.WithLog(() => Assert.Null(UIDriver.Click(path)));
     }
 
     // opened, asking for the activity, the server's answer in, on the tab
@@ -50,16 +35,16 @@ public class TreasureActivityTests : IClassFixture<GameSession>
         {
             config.TreasureHuntEndTime = ServerTimeHelper.GetCurDateTime().AddDays(2).AddHours(3).AddMinutes(1);
             Open(0);
-            Assert.True(Active(UI + "Scroll View/RightTabBtns/TabBtn0/RedPoint"));
-            Assert.Equal(StrDictionary.GetClientDictionaryString(1671102, 1, 3), Label(AllPeople + "2/Condition"));
-            Assert.Equal((true, false, false), (Active(AllPeople + "1/GetBtn"), Active(AllPeople + "1/GoBtn"), Active(AllPeople + "1/Get")));
-            Assert.Equal((false, true), (Active(AllPeople + "2/GetBtn"), Active(AllPeople + "2/GoBtn")));
-            Assert.True(Active(AllPeople + "3/Get"));
+            Assert.True(Shown(UI + "Scroll View/RightTabBtns/TabBtn0/RedPoint"));
+            Assert.Equal(StrDictionary.GetClientDictionaryString(1671102, 1, 3), Text(AllPeople + "2/Condition"));
+            Assert.Equal((true, false, false), (Shown(AllPeople + "1/GetBtn"), Shown(AllPeople + "1/GoBtn"), Shown(AllPeople + "1/Get")));
+            Assert.Equal((false, true), (Shown(AllPeople + "2/GetBtn"), Shown(AllPeople + "2/GoBtn")));
+            Assert.True(Shown(AllPeople + "3/Get"));
             Assert.Equal(101, ComponentFactory.Inst.GetComponent<UIItemCtrl>(UIDriver.Find(AllPeople + "1/Grid").transform.GetChild(0).gameObject).Item.ItemId);
-            StartTests.RunUntil(() => Label(UI + "PanelContainer/AllPeople/TimeLabel").Length > 0);
-            Assert.Equal("2" + Utils.Day + "3" + Utils.Hour, Label(UI + "PanelContainer/AllPeople/TimeLabel"));
+            StartTests.RunUntil(() => Text(UI + "PanelContainer/AllPeople/TimeLabel").Length > 0);
+            Assert.Equal("2" + Utils.Day + "3" + Utils.Hour, Text(UI + "PanelContainer/AllPeople/TimeLabel"));
             config.TreasureHuntEndTime = ServerTimeHelper.GetCurDateTime();
-            StartTests.RunUntil(() => Label(UI + "PanelContainer/AllPeople/TimeLabel") == StrDictionary.GetClientDictionaryString(1671001));
+            StartTests.RunUntil(() => Text(UI + "PanelContainer/AllPeople/TimeLabel") == StrDictionary.GetClientDictionaryString(1671001));
 
             Click(AllPeople + "1/GetBtn");
             Assert.Equal("{\"Action\":2,\"Param\":1}", m_Session.Recv("CG_TreasureHunt_Ask"));
@@ -68,7 +53,7 @@ public class TreasureActivityTests : IClassFixture<GameSession>
             UIManager.CloseUI(872);
 
             Click(UI + "Scroll View/RightTabBtns/TabBtn1");
-            Assert.Equal((false, true), (Active(UI + "PanelContainer/AllPeople"), Active(UI + "PanelContainer/TimeLimited")));
+            Assert.Equal((false, true), (Shown(UI + "PanelContainer/AllPeople"), Shown(UI + "PanelContainer/TimeLimited")));
             Click(UI + "CloseBtn");
             Assert.Null(UIManager.GetUIByUIInfo(EUIID.UI_TreasureActivity));
             UIManager.ShowUI(EUIID.UI_TreasureActivity);
@@ -90,8 +75,8 @@ public class TreasureActivityTests : IClassFixture<GameSession>
         try
         {
             Open(1);
-            Assert.Equal(("天机礼包", StrDictionary.GetClientDictionaryString(2010012, 8)), (Label(Shop + "1/Name"), Label(Shop + "1/Discount")));
-            Assert.Equal(("100", "80", "2/5"), (Label(Shop + "1/Before/Price"), Label(Shop + "1/Now/Price"), Label(Shop + "1/Limited")));
+            Assert.Equal(("天机礼包", StrDictionary.GetClientDictionaryString(2010012, 8)), (Text(Shop + "1/Name"), Text(Shop + "1/Discount")));
+            Assert.Equal(("100", "80", "2/5"), (Text(Shop + "1/Before/Price"), Text(Shop + "1/Now/Price"), Text(Shop + "1/Limited")));
             Assert.Equal(Utils.GetMoneyIcon(MONEYTYPE.MONEYTYPE_YUANBAO), UIDriver.Find(Shop + "1/Now/Icon").GetComponent<UISprite>().spriteName);
 
             m_Session.SetMoney(MONEYTYPE.MONEY_COIN, 79);

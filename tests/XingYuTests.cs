@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Shark;
 using UnityEngine;
 using Xunit;
+using static GameSession;
 
 public class XingYuTests : IClassFixture<GameSession>
 {
@@ -87,16 +88,6 @@ public class XingYuTests : IClassFixture<GameSession>
         }
     }
 
-    static string Label(string path)
-    {
-        return UIDriver.Find(path).GetComponent<UILabel>().text;
-    }
-
-    static string Click(string path)
-    {
-        return StartTests.WithLog(() => Assert.Null(UIDriver.Click(path)));
-    }
-
     static string Str(int id, params object[] args)
     {
         return StrDictionary.GetClientDictionaryString(id, args);
@@ -116,18 +107,18 @@ public class XingYuTests : IClassFixture<GameSession>
             UIManager.ShowUI(872);
             m_Session.Send("GC_XingYuData_Ret {\"GroupId\":1,\"MenPiaoRate\":200,\"CurRacingProgress\":40,\"MenPiaoNum\":5,\"UserScore\":901,\"CurXingTuRank\":3,\"SuccessIdList\":[1,5],\"HasMenPiaoReward\":true}", () => Racing.UserScore == 901);
             string map = "PopUIRoot/RacingMapUINew/";
-            Assert.Equal(Str(1662802, 200), Label(map + "ZhuanHuaLv"));
-            Assert.Equal(Str(1662803, 40), Label(map + "RacingProgress"));
-            Assert.Equal(Str(1662804, Str(1669185)), Label(map + "RacingRank"));
-            Assert.Equal(Str(1662805, "25.00"), Label(map + "XingTuProgress"));
-            Assert.Equal(Str(1662806, 3), Label(map + "XingTuRank"));
-            Assert.Equal((Str(1662807, 5), Str(1662808, 901)), (Label(map + "MenPiao"), Label(map + "Score")));
-            Assert.Equal(Str(1662809, 1, 0, 0, 0, 1, 0), Label(map + "ZhanLing"));
+            Assert.Equal(Str(1662802, 200), Text(map + "ZhuanHuaLv"));
+            Assert.Equal(Str(1662803, 40), Text(map + "RacingProgress"));
+            Assert.Equal(Str(1662804, Str(1669185)), Text(map + "RacingRank"));
+            Assert.Equal(Str(1662805, "25.00"), Text(map + "XingTuProgress"));
+            Assert.Equal(Str(1662806, 3), Text(map + "XingTuRank"));
+            Assert.Equal((Str(1662807, 5), Str(1662808, 901)), (Text(map + "MenPiao"), Text(map + "Score")));
+            Assert.Equal(Str(1662809, 1, 0, 0, 0, 1, 0), Text(map + "ZhanLing"));
             Assert.True(UIDriver.Find(map + "Task/RedPoint").activeSelf);
 
             data.PrivilegeUnitList.Add(new WELTATROPrivilegeUnit { Id = 30, Enabled = true });
             CEventManager.Instance.FireEvent(EEventType.Event_UpdateMoYuZhuanHuaLv);
-            Assert.Equal(Str(1662802, 300), Label(map + "ZhuanHuaLv"));
+            Assert.Equal(Str(1662802, 300), Text(map + "ZhuanHuaLv"));
 
             config.StarCraftEndTime = DateTime.MinValue;
             var log = Click(map + "PointAward");
@@ -144,7 +135,7 @@ public class XingYuTests : IClassFixture<GameSession>
             Assert.Contains("Tip: " + Str(99244), Click(map + "Rank"));
 
             Click(map + "Help");
-            Assert.Equal((Str(1662837), Str(1662838).Replace("\\n", "\n")), (Label("MessageUIRoot/MessageBox/Title"), Label("MessageUIRoot/MessageBox/Content")));
+            Assert.Equal((Str(1662837), Str(1662838).Replace("\\n", "\n")), (Text("MessageUIRoot/MessageBox/Title"), Text("MessageUIRoot/MessageBox/Content")));
             Click("MessageUIRoot/MessageBox/OK");
 
             Click(map + "Notice");
