@@ -6,57 +6,22 @@ using UnityEngine;
 using Xunit;
 
 // the game started, connected to the server stand-in and in a scene; Unity's log and the fired events recorded
-public class PayTests : IDisposable
+public class PayTests : GameSession
 {
-    readonly StringWriter m_Output = new StringWriter();
-    readonly StringWriter m_Log = new StringWriter();
-    readonly TextWriter m_OldOut = Console.Out;
-    readonly GameServer.Server m_Server;
-    readonly List<string> m_Fired = new List<string>();
-    readonly List<Action> m_Unregister = new List<Action>();
-
     public PayTests()
     {
-        m_Server = StartTests.BootAndConnect(m_Output);
-        StartTests.EnterScene(m_Server, "\"sceneclass\":2");
-        Console.SetOut(m_Log);
+        StartTests.EnterScene(Server, "\"sceneclass\":2");
     }
 
-    public void Dispose()
+    public override void Dispose()
     {
-        Console.SetOut(m_OldOut);
-        m_Unregister.ForEach(u => u());
         typeof(Utils).GetField("nextPayTime", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, 0f);
-        m_Server.Execute("quit");
-    }
-
-    // records "Name" or "Name(arg)" for each firing of these events
-    void Listen(params EEventType[] events)
-    {
-        foreach (var e in events)
-        {
-            Action plain = () => m_Fired.Add(e.ToString().Substring(6));
-            Action<int> withInt = arg => m_Fired.Add(e.ToString().Substring(6) + "(" + arg + ")");
-            CEventManager.Instance.RegisterEvent(e, plain);
-            CEventManager.Instance.RegisterEvent(e, withInt);
-            m_Unregister.Add(() =>
-            {
-                CEventManager.Instance.UnRegisterEvent(e, plain);
-                CEventManager.Instance.UnRegisterEvent(e, withInt);
-            });
-        }
-    }
-
-    // the server stand-in sends the message; frames run until done()
-    void Send(string line, Func<bool> done)
-    {
-        m_Server.Execute("send " + line);
-        StartTests.RunUntil(done);
+        base.Dispose();
     }
 
     int Count(string text)
     {
-        return m_Log.ToString().Split(text).Length - 1;
+        return Log.ToString().Split(text).Length - 1;
     }
 
     static void Pay(int rmbId, bool useSdk = false)
@@ -69,17 +34,17 @@ public class PayTests : IDisposable
     {
         Send("GC_RebateRate {\"RebateRate\":0.5}", () => GameManager.Instance.RebateRate == 0.5f);
         Pay(101);
-        Assert.Contains("ChanConnector.Pay(name, 101, 1, 300, desc, 0, 1, 1, role, 1, server, Vip0, com.game.tianyu60, 0, 1)", m_Log.ToString());
+        Assert.Contains("ChanConnector.Pay(name, 101, 1, 300, desc, 0, 1, 1, role, 1, server, Vip0, com.game.tianyu60, 0, 1)", Log.ToString());
 
-        Send("GC_MibeNorGetTradeInfo_Ret {\"ret\":1,\"tradeInfo\":\"refused\"}", () => m_Log.ToString().Contains("ret:1"));
-        Send("GC_MibeNorGetTradeInfo_Ret {\"ret\":0,\"tradeInfo\":\"T1\"}", () => m_Log.ToString().Contains("ret:0"));
-        Assert.Contains("ChanConnector.SetTradeInfo(T1)", m_Log.ToString());
-        Assert.DoesNotContain("SetTradeInfo(refused)", m_Log.ToString());
+        Send("GC_MibeNorGetTradeInfo_Ret {\"ret\":1,\"tradeInfo\":\"refused\"}", () => Log.ToString().Contains("ret:1"));
+        Send("GC_MibeNorGetTradeInfo_Ret {\"ret\":0,\"tradeInfo\":\"T1\"}", () => Log.ToString().Contains("ret:0"));
+        Assert.Contains("ChanConnector.SetTradeInfo(T1)", Log.ToString());
+        Assert.DoesNotContain("SetTradeInfo(refused)", Log.ToString());
 
         GfxLogicBrige.GfxEventManager.FireEvent(GfxEventType.MibeNorGetTradeInfo, "{\"platformProductId\":\"com.game.tianyu60\",\"price\":\"0.99\",\"currencyCode\":\"USD\"}");
-        Send("GC_GetStoreCoin_Ret {\"Type\":9999,\"Product\":101}", () => m_Log.ToString().Contains("GC_GetStoreCoin_Ret  9999"));
-        Assert.Contains("CustomizedEvent(SDKDot, 99991, )", m_Log.ToString());
-        Assert.Contains("CustomizedEvent(SDKDot, 99992, )", m_Log.ToString());
+        Send("GC_GetStoreCoin_Ret {\"Type\":9999,\"Product\":101}", () => Log.ToString().Contains("GC_GetStoreCoin_Ret  9999"));
+        Assert.Contains("CustomizedEvent(SDKDot, 99991, )", Log.ToString());
+        Assert.Contains("CustomizedEvent(SDKDot, 99992, )", Log.ToString());
         Assert.Equal(0, GameManager.gameManager.PlayerDataPool.FirstRechargeTime);
     }
 
@@ -87,14 +52,14 @@ public class PayTests : IDisposable
     public void DeliveryNoticeSetsFirstRechargeAndFiresTheBuyEvents()
     {
         Listen(EEventType.Event_NewFirstRedPoint, EEventType.Event_UpdateRechargeFirstBuyFlag, EEventType.Event_UpdateRMBGift);
-        Send("GC_GetStoreCoin_Ret {\"Type\":1,\"Product\":302,\"Amount\":68,\"Currency\":\"TWD\"}", () => m_Fired.Contains("UpdateRMBGift"));
-        Assert.Equal(new[] { "NewFirstRedPoint", "UpdateRechargeFirstBuyFlag(302)", "UpdateRMBGift" }, m_Fired);
+        Send("GC_GetStoreCoin_Ret {\"Type\":1,\"Product\":302,\"Amount\":68,\"Currency\":\"TWD\"}", () => Fired.Contains("UpdateRMBGift"));
+        Assert.Equal(new[] { "NewFirstRedPoint", "UpdateRechargeFirstBuyFlag(302)", "UpdateRMBGift" }, Fired);
         Assert.True(GameManager.gameManager.PlayerDataPool.FirstRechargeTime > 0);
-        Assert.Contains("CustomizedEvent(TishenDot, 11101, )", m_Log.ToString());
+        Assert.Contains("CustomizedEvent(TishenDot, 11101, )", Log.ToString());
 
-        m_Fired.Clear();
-        Send("GC_GetStoreCoin_Ret {\"Type\":1,\"Product\":301,\"Currency\":\"USD\"}", () => m_Fired.Contains("UpdateRMBGift"));
-        Assert.Equal(new[] { "UpdateRechargeFirstBuyFlag(301)", "UpdateRMBGift" }, m_Fired);
+        Fired.Clear();
+        Send("GC_GetStoreCoin_Ret {\"Type\":1,\"Product\":301,\"Currency\":\"USD\"}", () => Fired.Contains("UpdateRMBGift"));
+        Assert.Equal(new[] { "UpdateRechargeFirstBuyFlag(301)", "UpdateRMBGift" }, Fired);
     }
 
     [Fact]
@@ -107,25 +72,25 @@ public class PayTests : IDisposable
             EEventType.Event_TakeVipHaoliTaskRewards, EEventType.Event_UpdateHuiJiPanel, EEventType.Event_UpdateHuiJiRedPoint,
             EEventType.Event_ConPurchaseStateUpdate, EEventType.Event_ChongJiGiftBtnUpdate, EEventType.Event_BiChongBtnUpdate,
             EEventType.Event_UpdateNewRecharge);
-        Send("GC_BlackCard_Ret {\"Action\":0,\"Data\":{\"VipCard\":1}}", () => m_Fired.Count == 2);
-        Send("GC_BlackCard_Ret {\"Action\":1,\"Param\":3,\"Data\":{\"VipCard\":1}}", () => m_Fired.Count == 3);
-        Send("GC_BlackCard_Ret {\"Action\":4,\"Param\":1,\"Data\":{\"VipCard\":2}}", () => m_Fired.Count == 5);
-        Send("GC_BlackCard_Ret {\"Action\":4,\"Param\":2,\"Data\":{\"VipCard\":2}}", () => m_Fired.Count == 6);
+        Send("GC_BlackCard_Ret {\"Action\":0,\"Data\":{\"VipCard\":1}}", () => Fired.Count == 2);
+        Send("GC_BlackCard_Ret {\"Action\":1,\"Param\":3,\"Data\":{\"VipCard\":1}}", () => Fired.Count == 3);
+        Send("GC_BlackCard_Ret {\"Action\":4,\"Param\":1,\"Data\":{\"VipCard\":2}}", () => Fired.Count == 5);
+        Send("GC_BlackCard_Ret {\"Action\":4,\"Param\":2,\"Data\":{\"VipCard\":2}}", () => Fired.Count == 6);
         Assert.Equal(new[] { "BlackCard_Sync", "UpdateActivityMenuRedPoint", "BlackCard_GetTaskRewards(3)",
-            "BlackCard_VipCardUpdate", "BlackCard_GetTotalFreeRewards", "BlackCard_GetTotalPaidRewards" }, m_Fired);
+            "BlackCard_VipCardUpdate", "BlackCard_GetTotalFreeRewards", "BlackCard_GetTotalPaidRewards" }, Fired);
         Assert.Equal(2, data.BlackCardData.VipCard);
 
-        m_Fired.Clear();
-        Send("GC_Privilege_Ret {\"PrivilegeList\":[{\"Id\":30,\"Enabled\":true}],\"DailyGift\":1}", () => m_Fired.Count == 2);
-        Send("GC_VipHaoli_Ret {\"Action\":1,\"Data\":{\"CurrentStage\":3}}", () => m_Fired.Count == 3);
-        Send("GC_VipHaoli_Ret {\"Action\":2,\"Param\":4,\"Data\":{\"CurrentStage\":3}}", () => m_Fired.Count == 4);
-        Send("GC_GoldenBadge_Ret {\"DataList\":[{\"Id\":1,\"Level\":2},{\"Id\":2,\"Level\":1}]}", () => m_Fired.Count == 6);
-        Send("GC_ContinueBuy_Ret {\"Id\":2005}", () => m_Fired.Count == 7);
-        Send("GC_ChongJiGift_Ret {}", () => m_Fired.Count == 9);
-        Send("GC_RechargeActivity_Ret {\"DataList\":[{},{}]}", () => m_Fired.Count == 10);
+        Fired.Clear();
+        Send("GC_Privilege_Ret {\"PrivilegeList\":[{\"Id\":30,\"Enabled\":true}],\"DailyGift\":1}", () => Fired.Count == 2);
+        Send("GC_VipHaoli_Ret {\"Action\":1,\"Data\":{\"CurrentStage\":3}}", () => Fired.Count == 3);
+        Send("GC_VipHaoli_Ret {\"Action\":2,\"Param\":4,\"Data\":{\"CurrentStage\":3}}", () => Fired.Count == 4);
+        Send("GC_GoldenBadge_Ret {\"DataList\":[{\"Id\":1,\"Level\":2},{\"Id\":2,\"Level\":1}]}", () => Fired.Count == 6);
+        Send("GC_ContinueBuy_Ret {\"Id\":2005}", () => Fired.Count == 7);
+        Send("GC_ChongJiGift_Ret {}", () => Fired.Count == 9);
+        Send("GC_RechargeActivity_Ret {\"DataList\":[{},{}]}", () => Fired.Count == 10);
         Assert.Equal(new[] { "RecvPrivilegeData", "UpdateMoYuZhuanHuaLv", "TakeVipHaoliStageRewards(3)", "TakeVipHaoliTaskRewards(4)",
             "UpdateHuiJiPanel", "UpdateHuiJiRedPoint", "ConPurchaseStateUpdate(20)", "ChongJiGiftBtnUpdate", "BiChongBtnUpdate",
-            "UpdateNewRecharge" }, m_Fired);
+            "UpdateNewRecharge" }, Fired);
         Assert.True(data.PrivilegeUnitList[0].Enabled);
         Assert.Equal(1, data.TianZunCardDailyGift);
         Assert.Equal(3, data.VipHaoliData.CurrentStage);
@@ -143,17 +108,17 @@ public class PayTests : IDisposable
         Assert.Equal(("4.99", "USD", "$"), (info.realPrice, info.currencyCode, info.currencySymbol));
 
         gfx.FireEvent(GfxEventType.MibeNorAskPay, "102");
-        m_Server.Execute("wait CG_MibeNorGetTradeInfo_Ask");
-        Assert.Contains("recv CG_MibeNorGetTradeInfo_Ask {\"rmbId\":102,\"realPrice\":4.99,\"currencyCode\":\"USD\"}", m_Output.ToString());
+        Server.Execute("wait CG_MibeNorGetTradeInfo_Ask");
+        Assert.Contains("recv CG_MibeNorGetTradeInfo_Ask {\"rmbId\":102,\"realPrice\":4.99,\"currencyCode\":\"USD\"}", Output.ToString());
 
         gfx.FireEvent(GfxEventType.RequestPaymentVerify, "{\"productId\":\"com.game.tianyu300\",\"orderId\":\"order-7\",\"receipt\":\"r\",\"platformId\":\"3\"}");
-        Assert.Contains("payment to verify: product com.game.tianyu300 order order-7 platform 3", m_Log.ToString());
+        Assert.Contains("payment to verify: product com.game.tianyu300 order order-7 platform 3", Log.ToString());
 
         Listen(EEventType.Event_NewFirstRedPoint, EEventType.Event_ShowRechargeRedPoint, EEventType.Event_ShowTianYuRechargeRedPoint);
         gfx.FireEvent(GfxEventType.PayCallBack, "");
-        Assert.Empty(m_Fired);
+        Assert.Empty(Fired);
         gfx.FireEvent(GfxEventType.PayCallBack, "102");
-        Assert.Equal(new[] { "NewFirstRedPoint", "ShowRechargeRedPoint", "ShowTianYuRechargeRedPoint" }, m_Fired.GetRange(0, 3));
+        Assert.Equal(new[] { "NewFirstRedPoint", "ShowRechargeRedPoint", "ShowTianYuRechargeRedPoint" }, Fired.GetRange(0, 3));
     }
 
     // Utils.Pay: a cross-server scene refuses, a second pay within 2 s is refused, the rebate scales the SDK price
@@ -161,11 +126,11 @@ public class PayTests : IDisposable
     public void PayRefusesInCrossServerScenesAndWithin2Seconds()
     {
         Pay(999);
-        Assert.DoesNotContain("ChanConnector.Pay(", m_Log.ToString());
+        Assert.DoesNotContain("ChanConnector.Pay(", Log.ToString());
         Pay(102);
         Pay(102);
         Assert.Equal(1, Count("ChanConnector.Pay(name, 102, 1, 3000,"));
-        Assert.Contains("Tip: 充值操作过于频繁，请稍后再试", m_Log.ToString());
+        Assert.Contains("Tip: 充值操作过于频繁，请稍后再试", Log.ToString());
         StartTests.RunFor(2.1f);
         Pay(102);
         Assert.Equal(2, Count("ChanConnector.Pay(name, 102"));
@@ -173,7 +138,7 @@ public class PayTests : IDisposable
         Send("GC_ENTER_SCENE {\"sceneclass\":6,\"sceneinst\":1}", () => LoadingWindow.CurSceneId == 6 && NetworkSystem.Instance.CanProcessMsg);
         StartTests.RunFor(2.1f);
         Pay(102);
-        Assert.Contains("Tip: 跨服场景中无法充值", m_Log.ToString());
+        Assert.Contains("Tip: 跨服场景中无法充值", Log.ToString());
         Assert.Equal(2, Count("ChanConnector.Pay(name, 102"));
         Send("GC_ENTER_SCENE {\"sceneclass\":2,\"sceneinst\":1}", () => LoadingWindow.CurSceneId == 2 && NetworkSystem.Instance.CanProcessMsg);
     }
@@ -181,11 +146,6 @@ public class PayTests : IDisposable
     static MissionList Missions
     {
         get { return GameManager.gameManager.MissionManager.Missions; }
-    }
-
-    static void Click(string path)
-    {
-        Assert.Null(UIDriver.Click(path));
     }
 
     [Fact]
@@ -204,8 +164,8 @@ public class PayTests : IDisposable
 
         Click(Root + "Gift1/Buy");
         Click(Root + "Gift3/Buy");
-        Assert.Contains("ChanConnector.Pay(强化特权, 301, 1, 3000, 强化特权, 0, 0, 0, , 0, , Vip0, com.game.tequan1, 1, 1)", m_Log.ToString());
-        Assert.Contains("Tip: 充值操作过于频繁，请稍后再试", m_Log.ToString());
+        Assert.Contains("ChanConnector.Pay(强化特权, 301, 1, 3000, 强化特权, 0, 0, 0, , 0, , Vip0, com.game.tequan1, 1, 1)", Log.ToString());
+        Assert.Contains("Tip: 充值操作过于频繁，请稍后再试", Log.ToString());
         Assert.Equal(1, Count("ChanConnector.Pay("));
 
         CEventManager.Instance.FireEvent(EEventType.Event_UpdateRechargeFirstBuyFlag, 304);
@@ -222,25 +182,25 @@ public class PayTests : IDisposable
         Assert.Contains("PopUIRoot/TraditionalPayTip/Content \"本次购买可使用30张直升代金券（拥有50张），是否使用？\"", UIDriver.Dump());
         Assert.True(GameManager.gameManager.IsUseVoucher);
         Click("PopUIRoot/TraditionalPayTip/Voucher");
-        m_Server.Execute("wait CG_UseVoucher");
-        Assert.Contains("recv CG_UseVoucher {\"RmbId\":302,\"Amount\":30,\"UsesType\":2}", m_Output.ToString());
-        Assert.DoesNotContain("ChanConnector.Pay(", m_Log.ToString());
+        Server.Execute("wait CG_UseVoucher");
+        Assert.Contains("recv CG_UseVoucher {\"RmbId\":302,\"Amount\":30,\"UsesType\":2}", Output.ToString());
+        Assert.DoesNotContain("ChanConnector.Pay(", Log.ToString());
 
         Click("PopUIRoot/TraditionalPayTip/SDK");
         Assert.Null(UIManager.GetUIByUIInfo(UIInfo.TraditionalPayTip));
         Player.Frame();
         Assert.False(GameManager.gameManager.IsUseVoucher);
-        Assert.Contains("ChanConnector.Pay(洗练特权, 302, 1, 6800,", m_Log.ToString());
+        Assert.Contains("ChanConnector.Pay(洗练特权, 302, 1, 6800,", Log.ToString());
 
         // the server took the vouchers: the choice closes and the gift shows bought
         Listen(EEventType.Event_UpdateRechargeFirstBuyFlag);
         StartTests.RunFor(2.1f);
         Click("PopUIRoot/GiftPrivilege/Gift2/Buy");
-        Send("GC_UseVoucher {\"RmbId\":302,\"Amount\":30,\"UsesType\":2}", () => m_Fired.Count > 0);
-        Assert.Equal(new[] { "UpdateRechargeFirstBuyFlag(302)" }, m_Fired);
+        Send("GC_UseVoucher {\"RmbId\":302,\"Amount\":30,\"UsesType\":2}", () => Fired.Count > 0);
+        Assert.Equal(new[] { "UpdateRechargeFirstBuyFlag(302)" }, Fired);
         Assert.Null(UIManager.GetUIByUIInfo(UIInfo.TraditionalPayTip));
         Assert.Contains("Gift2/Buy/Price \"已购买\"", UIDriver.Dump());
-        Assert.Contains("last_pay_time", m_Log.ToString());
+        Assert.Contains("last_pay_time", Log.ToString());
         UIManager.CloseUI(3023);
     }
 
@@ -260,9 +220,9 @@ public class PayTests : IDisposable
         Assert.Null(UIManager.GetUIByUIInfo(UIInfo.PayTip));
         PayTip.Buy(302);
         Send("GC_UseVoucher {\"RmbId\":302,\"Amount\":6,\"Matched\":true,\"UsesType\":1}", () => UIManager.GetUIByUIInfo(UIInfo.PayTip) == null);
-        Assert.Contains("### GC_UseVoucher RmbId:302 Amount:6 Matched:True", m_Log.ToString());
-        Assert.DoesNotContain("ChanConnector.Pay(", m_Log.ToString());
-        Assert.DoesNotContain("CG_UseVoucher", m_Output.ToString());
+        Assert.Contains("### GC_UseVoucher RmbId:302 Amount:6 Matched:True", Log.ToString());
+        Assert.DoesNotContain("ChanConnector.Pay(", Log.ToString());
+        Assert.DoesNotContain("CG_UseVoucher", Output.ToString());
     }
 
     [Fact]
@@ -275,8 +235,8 @@ public class PayTests : IDisposable
         Assert.Contains(Grid + "2/Price \"$4.99\"", ui);
         Assert.DoesNotContain(Grid + "3", ui);
         Click(Grid + "2");
-        Assert.Contains("sound 22021 Sound/UI/open", m_Log.ToString());
-        Assert.Contains("ChanConnector.Pay(300天羽, 102, 1, 3000, 300天羽, 0, 0, 0, , 0, , Vip0, com.game.tianyu300, 0, 300)", m_Log.ToString());
+        Assert.Contains("sound 22021 Sound/UI/open", Log.ToString());
+        Assert.Contains("ChanConnector.Pay(300天羽, 102, 1, 3000, 300天羽, 0, 0, 0, , 0, , Vip0, com.game.tianyu300, 0, 300)", Log.ToString());
         UIManager.CloseUI(3021);
     }
 
@@ -297,8 +257,8 @@ public class PayTests : IDisposable
         Assert.Contains(Root + "Limit \"剩余次数：2\"", ui);
         Click(Root + "Tags/Grid/1/UnActive");
         Player.Frame();
-        StartTests.RunUntil(() => m_Output.ToString().Contains("recv CG_XianShiQiangGou_Ask {\"Index\":1}"));
-        Assert.Contains("recv CG_XianShiQiangGou_Ask {\"Index\":0}", m_Output.ToString());
+        StartTests.RunUntil(() => Output.ToString().Contains("recv CG_XianShiQiangGou_Ask {\"Index\":1}"));
+        Assert.Contains("recv CG_XianShiQiangGou_Ask {\"Index\":0}", Output.ToString());
         ui = UIDriver.Dump();
         Assert.Contains(Root + "Limit \"已售罄，剩余次数：0\"", ui);
         Assert.Contains(Root + "NoOpen", ui);
@@ -307,9 +267,9 @@ public class PayTests : IDisposable
         Click(Root + "Tags/Grid/0/UnActive");
         Player.Frame();
         Click(Root + "CanOpen");
-        m_Server.Execute("wait CG_BuyTianYuGift_Ask");
-        Assert.Contains("recv CG_BuyTianYuGift_Ask {\"id\":201}", m_Output.ToString());
-        Assert.DoesNotContain("ChanConnector.Pay(", m_Log.ToString());
+        Server.Execute("wait CG_BuyTianYuGift_Ask");
+        Assert.Contains("recv CG_BuyTianYuGift_Ask {\"id\":201}", Output.ToString());
+        Assert.DoesNotContain("ChanConnector.Pay(", Log.ToString());
 
         CEventManager.Instance.FireEvent(EEventType.Event_XianShiQiangGouItem, 0, new List<int> { 101, 102 }, new List<int> { 1, 10 });
         ui = UIDriver.Dump();
@@ -333,7 +293,7 @@ public class PayTests : IDisposable
         Assert.Contains(Root + "Grid/Item(Clone)#1/Price \"$9.99\"", ui);
         Assert.Contains(Root + "BuyAll/Price \"一键满级\"", ui);
         Click(Root + "BuyAll");
-        Assert.Contains("ChanConnector.Pay(一键满级, 410, 1, 19800,", m_Log.ToString());
+        Assert.Contains("ChanConnector.Pay(一键满级, 410, 1, 19800,", Log.ToString());
 
         Click(Root + "Tips");
         Assert.Contains("MessageBox/Content \"购买直升礼包可直接提升等级，一键满级礼包每个角色限购一次。\"", UIDriver.Dump());
@@ -419,13 +379,13 @@ public class PayTests : IDisposable
         Assert.DoesNotContain("PopUIRoot/Task1/RedPoint", ui);
 
         Click("PopUIRoot/Task0");
-        m_Server.Execute("wait CG_VipHaoli_Ask");
-        Assert.Contains("recv CG_VipHaoli_Ask {\"Action\":2,\"Param\":0}", m_Output.ToString());
+        Server.Execute("wait CG_VipHaoli_Ask");
+        Assert.Contains("recv CG_VipHaoli_Ask {\"Action\":2,\"Param\":0}", Output.ToString());
 
         Listen(EEventType.Event_OnDiamondTabSelect);
         Click("PopUIRoot/Task1");
         Assert.NotNull(UIManager.GetUIByUIInfo(3021));
-        Assert.Equal(new[] { "OnDiamondTabSelect(2)" }, m_Fired);
+        Assert.Equal(new[] { "OnDiamondTabSelect(2)" }, Fired);
         Assert.Equal(2, UIManager.GetCacheUIInfo());
         UIManager.AddCacheUIInfoToUI(3021, -1);
         UIManager.CloseUI(3021);
