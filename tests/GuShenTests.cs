@@ -4,20 +4,14 @@ using UnityEngine;
 using Xunit;
 
 // the GuShen compound page's widgets: its slots, the select list (UI 482) and the tabs
-public class GuShenTests : IClassFixture<GameSession>, IDisposable
+public class GuShenTests : GameSession
 {
-    readonly PlayerData m_OldData = GameManager.gameManager.PlayerDataPool;
     GameObject m_Page;
 
-    public GuShenTests(GameSession session)
-    {
-        GameManager.gameManager.PlayerDataPool = new PlayerData();
-    }
-
-    public void Dispose()
+    public override void Dispose()
     {
         UnityEngine.Object.DestroyImmediate(m_Page);
-        GameManager.gameManager.PlayerDataPool = m_OldData;
+        base.Dispose();
     }
 
     // the widget's own prefab under the pop-up layer, its class attached

@@ -4,35 +4,29 @@ using Games.Item;
 using Shark;
 using UnityEngine;
 using Xunit;
-using static GameSession;
 
 // the SiXiang compound page on its own prefab, the select list (UI 482) it opens, the server stand-in answering
-public class SXCompoundTests : IClassFixture<GameSession>, IDisposable
+public class SXCompoundTests : GameSession
 {
     const string P = "BaseUIRoot/SXEquipCompoundPanel/";
-    readonly GameSession m_Session;
-    readonly PlayerData m_OldData;
     readonly List<bool> m_CzEffect = new List<bool>();
     readonly Action<bool> m_OnCzEffect;
     GameObject m_Page;
 
-    public SXCompoundTests(GameSession session)
+    public SXCompoundTests()
     {
-        m_Session = session;
-        m_OldData = GameManager.gameManager.PlayerDataPool;
-        GameManager.gameManager.PlayerDataPool = new PlayerData();
         GameManager.gameManager.PlayerDataPool.BackPack.GetList().Add(new CItem { ItemId = 9001, ItemCount = 1 });
         m_OnCzEffect = on => m_CzEffect.Add(on);
         CEventManager.Instance.RegisterEvent(EEventType.Event_SetDiamondCzEffectActive, m_OnCzEffect);
     }
 
-    public void Dispose()
+    public override void Dispose()
     {
         CEventManager.Instance.UnRegisterEvent(EEventType.Event_SetDiamondCzEffectActive, m_OnCzEffect);
         UnityEngine.Object.Destroy(m_Page);
         UIManager.CloseUI(UIInfo.SelectListTipsUI);
         Player.Frame();
-        GameManager.gameManager.PlayerDataPool = m_OldData;
+        base.Dispose();
     }
 
     static SiXiangData SX
@@ -79,12 +73,12 @@ public class SXCompoundTests : IClassFixture<GameSession>, IDisposable
         Assert.True(Shown(P + "Center/Slot2/Item"));
         Assert.Equal("成功率：100%", Text(P + "Right/Bottom/Rate"));
         Click(P + "Right/Compound");
-        Assert.Equal("{\"ItemId\":6102,\"IsEquipCompound\":false,\"MaterialEquip\":[31,32]}", m_Session.Recv("CG_NewCompound_Ask"));
+        Assert.Equal("{\"ItemId\":6102,\"IsEquipCompound\":false,\"MaterialEquip\":[31,32]}", Recv("CG_NewCompound_Ask"));
         Assert.Equal(new long[] { 33 }, SX.SiXiangPetList.ConvertAll(e => e.ItemGuid));
 
         // success: the effects show, then after 1.666 s the page's effect comes back, and the effects go after their time
         m_CzEffect.Clear();
-        m_Session.Send("GC_NewCompound_Ret {\"Result\":true}", () => Shown(P + "Center/Effect1/WS_UI_hecheng_02") && Shown(P + "Center/Effect1/WS_UI_hecheng_03"));
+        Send("GC_NewCompound_Ret {\"Result\":true}", () => Shown(P + "Center/Effect1/WS_UI_hecheng_02") && Shown(P + "Center/Effect1/WS_UI_hecheng_03"));
         Assert.Equal(new[] { false }, m_CzEffect);
         float start = Time.time;
         StartTests.RunUntil(() => m_CzEffect.Count == 2);
@@ -121,6 +115,6 @@ public class SXCompoundTests : IClassFixture<GameSession>, IDisposable
         Click(P + "Right/Compound");
         Assert.Equal("绑定银两不足", Tip);
 
-        m_Session.Send("GC_NewCompound_Ret {\"Result\":false}", () => Tip == "合成失败");
+        Send("GC_NewCompound_Ret {\"Result\":false}", () => Tip == "合成失败");
     }
 }

@@ -4,30 +4,20 @@ using Games.Item;
 using Shark;
 using UnityEngine;
 using Xunit;
-using static GameSession;
 
 // the character sheet (3001) and the mount page (3002) opened as the host's `show` does, the server stand-in sending
-public class SXScreenTests : IClassFixture<GameSession>, IDisposable
+public class SXScreenTests : GameSession
 {
     const string Sheet = "BaseUIRoot/MainPlayerShowRoot/";
     public const string Info = "GC_SiXiangEquipInfo_Res {\"Enabled\":0,\"EquipList\":[{\"Equips\":[{\"ItemGuid\":1,\"ItemId\":5110}]},{},"
         + "{\"Equips\":[{\"ItemGuid\":3,\"ItemId\":5130},{\"ItemGuid\":4,\"ItemId\":5131}]},{}],\"RidingEquip\":{\"Equips\":[{\"ItemGuid\":10,\"ItemId\":6100}]}}";
-    readonly GameSession m_Session;
-    readonly PlayerData m_OldData;
 
-    public SXScreenTests(GameSession session)
-    {
-        m_Session = session;
-        m_OldData = GameManager.gameManager.PlayerDataPool;
-        GameManager.gameManager.PlayerDataPool = new PlayerData();
-    }
-
-    public void Dispose()
+    public override void Dispose()
     {
         UIManager.CloseUI(UIInfo.MainPlayerShowRoot);
         UIManager.CloseUI(UIInfo.PetEquipUI);
         Player.Frame();
-        GameManager.gameManager.PlayerDataPool = m_OldData;
+        base.Dispose();
     }
 
     static SiXiangData SX
@@ -38,7 +28,7 @@ public class SXScreenTests : IClassFixture<GameSession>, IDisposable
     [Fact]
     public void CharacterSheetShowsEachSuitAndWearsOne()
     {
-        m_Session.Send(Info, () => SX.SXEquipDic.Count == 4);
+        Send(Info, () => SX.SXEquipDic.Count == 4);
         UIManager.ShowUI(UIInfo.MainPlayerShowRoot);
         const string slots = Sheet + "SiXiang/LeftEquipmentsBg/";
         Assert.Equal("青龙·戟", Text(slots + "Weapon/SquareItemBig/Name"));
@@ -50,14 +40,14 @@ public class SXScreenTests : IClassFixture<GameSession>, IDisposable
         Assert.Null(UIDriver.Click(Sheet + "SiXiang/RightEquipmentsBg/2"));
         Assert.Equal(new[] { "朱雀·剑", "1", "朱雀·衣", "1" }, new[] { Text(slots + "Weapon/SquareItemBig/Name"), Text(slots + "Weapon/SquareItemBig/Star"), Text(slots + "Clothes/SquareItemBig/Name"), Text(slots + "Clothes/SquareItemBig/Star") });
         Assert.Null(UIDriver.Click(Sheet + "SiXiang/WearBtn"));
-        Assert.Equal("{\"Index\":2}", m_Session.Recv("CG_SiXiangEquipEnable_Req"));
-        m_Session.Send("GC_SiXiangEquipEnable_Res {\"Result\":2}", () => !Shown(Sheet + "SiXiang/WearBtn"));
+        Assert.Equal("{\"Index\":2}", Recv("CG_SiXiangEquipEnable_Req"));
+        Send("GC_SiXiangEquipEnable_Res {\"Result\":2}", () => !Shown(Sheet + "SiXiang/WearBtn"));
         Assert.True(Shown(Sheet + "SiXiang/RightEquipmentsBg/2/Tip"));
         Assert.False(Shown(Sheet + "SiXiang/RightEquipmentsBg/0/Tip"));
 
         // a suit's equip message redraws the suit shown
         SX.SiXiangBagList.Add(SiXiangTests.E(20, 5112));
-        m_Session.Send("GC_EquipSiXiang_Res {\"EquipGuid\":20,\"OptResult\":30}", () => SX.SiXiangBagList[0].ItemGuid == 1);
+        Send("GC_EquipSiXiang_Res {\"EquipGuid\":20,\"OptResult\":30}", () => SX.SiXiangBagList[0].ItemGuid == 1);
         Assert.Null(UIDriver.Click(Sheet + "SiXiang/RightEquipmentsBg/0"));
         Assert.Equal("2", Text(slots + "Weapon/SquareItemBig/Star"));
     }
@@ -91,7 +81,7 @@ public class SXScreenTests : IClassFixture<GameSession>, IDisposable
     public void MountPageShowsTheMountSuitAndItsBag()
     {
         GameManager.gameManager.PlayerDataPool.PetData.ActiveMountList.Add(1);
-        m_Session.Send(Info, () => SX.SXEquipDic.Count == 4);
+        Send(Info, () => SX.SXEquipDic.Count == 4);
         SX.SiXiangPetList.Add(SiXiangTests.E(11, 6102));
         UIManager.ShowUI(UIInfo.PetEquipUI);
         const string page = "BaseUIRoot/PetEquipUI/";
@@ -100,7 +90,7 @@ public class SXScreenTests : IClassFixture<GameSession>, IDisposable
         Assert.Equal("麒麟·角", Text(page + "Bag/0/Name"));
         Assert.False(Shown(page + "Bag/1/Name"));
 
-        m_Session.Send("GC_EquipSiXiang_Res {\"EquipGuid\":11,\"OptResult\":30}", () => SX.SiXiangPetEquip.Equips[0].ItemGuid == 11);
+        Send("GC_EquipSiXiang_Res {\"EquipGuid\":11,\"OptResult\":30}", () => SX.SiXiangPetEquip.Equips[0].ItemGuid == 11);
         Assert.Equal("2", Text(page + "Slots/Weapon/Star"));
         Assert.Equal("麒麟·角", Text(page + "Bag/0/Name"));
     }

@@ -4,17 +4,9 @@ using Games.Item;
 using Shark;
 using UnityEngine;
 using Xunit;
-using static GameSession;
 
-public class TianJiTests : IClassFixture<GameSession>
+public class TianJiTests : GameSession
 {
-    readonly GameSession m_Session;
-
-    public TianJiTests(GameSession session)
-    {
-        m_Session = session;
-    }
-
     [Fact]
     public void TianJiBaoGeRetStoresTheBoxAndFiresTheEventOfItsType()
     {
@@ -27,15 +19,15 @@ public class TianJiTests : IClassFixture<GameSession>
         CEventManager.Instance.RegisterEvent(EEventType.Event_StarCraftOccupyNoticeUpdate, onNotice);
         try
         {
-            m_Session.Send("GC_TianJiBaoGe_Ret {\"Result\":0,\"Type\":5,\"TianJiBaoGeData\":{},\"Param\":2,\"WinPrize\":true}", () => fired.Count == 1);
+            Send("GC_TianJiBaoGe_Ret {\"Result\":0,\"Type\":5,\"TianJiBaoGeData\":{},\"Param\":2,\"WinPrize\":true}", () => fired.Count == 1);
             var data = GameManager.gameManager.PlayerDataPool.TianJiBaoGeData;
             Assert.NotNull(data);
-            m_Session.Send("GC_TianJiBaoGe_Ret {\"Result\":0,\"Type\":3,\"TianJiBaoGeData\":{}}", () => fired.Count == 2);
+            Send("GC_TianJiBaoGe_Ret {\"Result\":0,\"Type\":3,\"TianJiBaoGeData\":{}}", () => fired.Count == 2);
             Assert.NotSame(data, GameManager.gameManager.PlayerDataPool.TianJiBaoGeData);
             data = GameManager.gameManager.PlayerDataPool.TianJiBaoGeData;
 
-            m_Session.Server.Execute("send GC_TianJiBaoGe_Ret {\"Result\":1,\"Type\":3,\"TianJiBaoGeData\":{}}");
-            m_Session.Send("GC_StarCraftOccupyNotice_Ret {}", () => fired.Contains("Notice"));
+            Server.Execute("send GC_TianJiBaoGe_Ret {\"Result\":1,\"Type\":3,\"TianJiBaoGeData\":{}}");
+            Send("GC_StarCraftOccupyNotice_Ret {}", () => fired.Contains("Notice"));
             Assert.Equal(new[] { "OpenCell 2 True", "Confirm", "Notice" }, fired);
             Assert.Same(data, GameManager.gameManager.PlayerDataPool.TianJiBaoGeData);
         }
@@ -105,26 +97,26 @@ public class TianJiTests : IClassFixture<GameSession>
         try
         {
             panel.Open(101, 1, 102, 5, cells, 0, 100, (int)MONEYTYPE.MONEYTYPE_YUANBAO);
-            m_Session.SetMoney(MONEYTYPE.MONEYTYPE_YUANBAO, 50);
+            SetMoney(MONEYTYPE.MONEYTYPE_YUANBAO, 50);
             Assert.Contains("ShowUI: no UI 281", Click("PopUIRoot/TianJiOptionPanel/Cell3/LockPart"));
-            m_Session.SetMoney(MONEYTYPE.MONEYTYPE_YUANBAO, 200);
+            SetMoney(MONEYTYPE.MONEYTYPE_YUANBAO, 200);
             Click("PopUIRoot/TianJiOptionPanel/Cell3/LockPart");
-            Assert.Equal("{\"Type\":5,\"Param\":3}", m_Session.Recv("CG_TianJiBaoGe_Ask"));
+            Assert.Equal("{\"Type\":5,\"Param\":3}", Recv("CG_TianJiBaoGe_Ask"));
 
             panel.Open(101, 1, 102, 5, cells, 0, 100, (int)MONEYTYPE.MONEYTYPE_BindYuanBao);
-            m_Session.SetMoney(MONEYTYPE.MONEYTYPE_BindYuanBao, 40);
-            m_Session.SetMoney(MONEYTYPE.MONEYTYPE_YUANBAO, 59);
+            SetMoney(MONEYTYPE.MONEYTYPE_BindYuanBao, 40);
+            SetMoney(MONEYTYPE.MONEYTYPE_YUANBAO, 59);
             Assert.Contains("ShowUI: no UI 281", Click("PopUIRoot/TianJiOptionPanel/Cell1/LockPart"));
-            m_Session.SetMoney(MONEYTYPE.MONEYTYPE_YUANBAO, 60);
+            SetMoney(MONEYTYPE.MONEYTYPE_YUANBAO, 60);
             Click("PopUIRoot/TianJiOptionPanel/Cell1/LockPart");
             Assert.Equal(StrDictionary.GetClientDictionaryString(740125, 60), UIDriver.Find("MessageUIRoot/MessageBox/Content").GetComponent<UILabel>().text);
             Click("MessageUIRoot/MessageBox/OK");
-            Assert.Equal("{\"Type\":5,\"Param\":1}", m_Session.Recv("CG_TianJiBaoGe_Ask"));
+            Assert.Equal("{\"Type\":5,\"Param\":1}", Recv("CG_TianJiBaoGe_Ask"));
 
-            m_Session.SetMoney(MONEYTYPE.MONEYTYPE_BindYuanBao, 100);
+            SetMoney(MONEYTYPE.MONEYTYPE_BindYuanBao, 100);
             Click("PopUIRoot/TianJiOptionPanel/Cell4/LockPart");
-            Assert.Equal("{\"Type\":5,\"Param\":4}", m_Session.Recv("CG_TianJiBaoGe_Ask"));
-            Assert.Equal(3, m_Session.Output.ToString().Split("recv CG_TianJiBaoGe_Ask").Length - 1);
+            Assert.Equal("{\"Type\":5,\"Param\":4}", Recv("CG_TianJiBaoGe_Ask"));
+            Assert.Equal(3, Output.ToString().Split("recv CG_TianJiBaoGe_Ask").Length - 1);
         }
         finally
         {

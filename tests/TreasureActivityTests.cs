@@ -1,19 +1,12 @@
 using System;
 using Shark;
 using Xunit;
-using static GameSession;
 
-public class TreasureActivityTests : IClassFixture<GameSession>
+public class TreasureActivityTests : GameSession
 {
     const string UI = "PopUIRoot/TreasureActivityUI/";
     const string AllPeople = UI + "PanelContainer/AllPeople/ItemPanel/ItemSV/ItemGrid/";
     const string Shop = UI + "PanelContainer/TimeLimited/ItemPanel/ItemSV/ItemGrid/";
-    readonly GameSession m_Session;
-
-    public TreasureActivityTests(GameSession session)
-    {
-        m_Session = session;
-    }
 
     // opened, asking for the activity, the server's answer in, on the tab
     void Open(int tab)
@@ -21,8 +14,8 @@ public class TreasureActivityTests : IClassFixture<GameSession>
         var data = GameManager.gameManager.PlayerDataPool.TreasureActivityData;
         var missions = data.GetMissionList();
         UIManager.ShowUI(EUIID.UI_TreasureActivity);
-        Assert.Equal("{\"Action\":1}", m_Session.Recv("CG_TreasureHunt_Ask"));
-        m_Session.Send("GC_TreasureHunt_Ret {\"MissionList\":[{\"Id\":1,\"Status\":1},{\"Id\":2,\"Progress\":1,\"Target\":3,\"Status\":0},{\"Id\":3,\"Status\":2}]," +
+        Assert.Equal("{\"Action\":1}", Recv("CG_TreasureHunt_Ask"));
+        Send("GC_TreasureHunt_Ret {\"MissionList\":[{\"Id\":1,\"Status\":1},{\"Id\":2,\"Progress\":1,\"Target\":3,\"Status\":0},{\"Id\":3,\"Status\":2}]," +
             "\"ShopList\":[{\"Id\":1,\"Sold\":2},{\"Id\":2},{\"Id\":3,\"Sold\":1}]}", () => data.GetMissionList() != missions);
         Click(UI + "Scroll View/RightTabBtns/TabBtn" + tab);
     }
@@ -47,7 +40,7 @@ public class TreasureActivityTests : IClassFixture<GameSession>
             StartTests.RunUntil(() => Text(UI + "PanelContainer/AllPeople/TimeLabel") == StrDictionary.GetClientDictionaryString(1671001));
 
             Click(AllPeople + "1/GetBtn");
-            Assert.Equal("{\"Action\":2,\"Param\":1}", m_Session.Recv("CG_TreasureHunt_Ask"));
+            Assert.Equal("{\"Action\":2,\"Param\":1}", Recv("CG_TreasureHunt_Ask"));
             Click(AllPeople + "2/GoBtn");
             Assert.NotNull(UIManager.GetUIByUIInfo(872));
             UIManager.CloseUI(872);
@@ -79,20 +72,20 @@ public class TreasureActivityTests : IClassFixture<GameSession>
             Assert.Equal(("100", "80", "2/5"), (Text(Shop + "1/Before/Price"), Text(Shop + "1/Now/Price"), Text(Shop + "1/Limited")));
             Assert.Equal(Utils.GetMoneyIcon(MONEYTYPE.MONEYTYPE_YUANBAO), UIDriver.Find(Shop + "1/Now/Icon").GetComponent<UISprite>().spriteName);
 
-            m_Session.SetMoney(MONEYTYPE.MONEY_COIN, 79);
-            m_Session.SetMoney(MONEYTYPE.MONEY_FLEXIBLE, 10);
+            SetMoney(MONEYTYPE.MONEY_COIN, 79);
+            SetMoney(MONEYTYPE.MONEY_FLEXIBLE, 10);
             Assert.Contains("ShowUI: no UI " + EUIID.UI_TipBuyZuanShi, Click(Shop + "1/BuyBtn"));
-            m_Session.SetMoney(MONEYTYPE.MONEY_COIN, 19);
+            SetMoney(MONEYTYPE.MONEY_COIN, 19);
             Assert.Contains("ShowUI: no UI " + EUIID.UI_TipBuyZuanShi, Click(Shop + "2/BuyBtn"));
             Click(Shop + "3/BuyBtn");
-            Assert.Equal("{\"Action\":3,\"Param\":3}", m_Session.Recv("CG_TreasureHunt_Ask"));
-            m_Session.SetMoney(MONEYTYPE.MONEY_COIN, 20);
+            Assert.Equal("{\"Action\":3,\"Param\":3}", Recv("CG_TreasureHunt_Ask"));
+            SetMoney(MONEYTYPE.MONEY_COIN, 20);
             Click(Shop + "2/BuyBtn");
-            Assert.Equal("{\"Action\":3,\"Param\":2}", m_Session.Recv("CG_TreasureHunt_Ask"));
-            m_Session.SetMoney(MONEYTYPE.MONEY_COIN, 80);
+            Assert.Equal("{\"Action\":3,\"Param\":2}", Recv("CG_TreasureHunt_Ask"));
+            SetMoney(MONEYTYPE.MONEY_COIN, 80);
             Click(Shop + "1/BuyBtn");
-            Assert.Equal("{\"Action\":3,\"Param\":1}", m_Session.Recv("CG_TreasureHunt_Ask"));
-            Assert.Equal(3, m_Session.Output.ToString().Split("recv CG_TreasureHunt_Ask {\"Action\":3").Length - 1);
+            Assert.Equal("{\"Action\":3,\"Param\":1}", Recv("CG_TreasureHunt_Ask"));
+            Assert.Equal(3, Output.ToString().Split("recv CG_TreasureHunt_Ask {\"Action\":3").Length - 1);
         }
         finally
         {
