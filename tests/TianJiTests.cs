@@ -10,33 +10,18 @@ public class TianJiTests : GameSession
     [Fact]
     public void TianJiBaoGeRetStoresTheBoxAndFiresTheEventOfItsType()
     {
-        var fired = new List<string>();
-        Action onConfirm = () => fired.Add("Confirm");
-        Action<int, bool> onOpenCell = (index, win) => fired.Add("OpenCell " + index + " " + win);
-        Action<List<int>> onNotice = list => fired.Add("Notice");
-        CEventManager.Instance.RegisterEvent(EEventType.Event_TianJiBaoHe_Confirm, onConfirm);
-        CEventManager.Instance.RegisterEvent(EEventType.Event_TianJiBaoHe_OpenCell, onOpenCell);
-        CEventManager.Instance.RegisterEvent(EEventType.Event_StarCraftOccupyNoticeUpdate, onNotice);
-        try
-        {
-            Send("GC_TianJiBaoGe_Ret {\"Result\":0,\"Type\":5,\"TianJiBaoGeData\":{},\"Param\":2,\"WinPrize\":true}", () => fired.Count == 1);
-            var data = GameManager.gameManager.PlayerDataPool.TianJiBaoGeData;
-            Assert.NotNull(data);
-            Send("GC_TianJiBaoGe_Ret {\"Result\":0,\"Type\":3,\"TianJiBaoGeData\":{}}", () => fired.Count == 2);
-            Assert.NotSame(data, GameManager.gameManager.PlayerDataPool.TianJiBaoGeData);
-            data = GameManager.gameManager.PlayerDataPool.TianJiBaoGeData;
+        Listen(EEventType.Event_TianJiBaoHe_Confirm, EEventType.Event_TianJiBaoHe_OpenCell, EEventType.Event_StarCraftOccupyNoticeUpdate);
+        Send("GC_TianJiBaoGe_Ret {\"Result\":0,\"Type\":5,\"TianJiBaoGeData\":{},\"Param\":2,\"WinPrize\":true}", () => Fired.Count == 1);
+        var data = GameManager.gameManager.PlayerDataPool.TianJiBaoGeData;
+        Assert.NotNull(data);
+        Send("GC_TianJiBaoGe_Ret {\"Result\":0,\"Type\":3,\"TianJiBaoGeData\":{}}", () => Fired.Count == 2);
+        Assert.NotSame(data, GameManager.gameManager.PlayerDataPool.TianJiBaoGeData);
+        data = GameManager.gameManager.PlayerDataPool.TianJiBaoGeData;
 
-            Server.Execute("send GC_TianJiBaoGe_Ret {\"Result\":1,\"Type\":3,\"TianJiBaoGeData\":{}}");
-            Send("GC_StarCraftOccupyNotice_Ret {}", () => fired.Contains("Notice"));
-            Assert.Equal(new[] { "OpenCell 2 True", "Confirm", "Notice" }, fired);
-            Assert.Same(data, GameManager.gameManager.PlayerDataPool.TianJiBaoGeData);
-        }
-        finally
-        {
-            CEventManager.Instance.UnRegisterEvent(EEventType.Event_TianJiBaoHe_Confirm, onConfirm);
-            CEventManager.Instance.UnRegisterEvent(EEventType.Event_TianJiBaoHe_OpenCell, onOpenCell);
-            CEventManager.Instance.UnRegisterEvent(EEventType.Event_StarCraftOccupyNoticeUpdate, onNotice);
-        }
+        Server.Execute("send GC_TianJiBaoGe_Ret {\"Result\":1,\"Type\":3,\"TianJiBaoGeData\":{}}");
+        Send("GC_StarCraftOccupyNotice_Ret {}", () => Fired.Count == 3);
+        Assert.Equal(new[] { "TianJiBaoHe_OpenCell(2,True)", "TianJiBaoHe_Confirm", "StarCraftOccupyNoticeUpdate([])" }, Fired);
+        Assert.Same(data, GameManager.gameManager.PlayerDataPool.TianJiBaoGeData);
     }
 
     // the widget's own prefab under the pop-up layer, its class attached
