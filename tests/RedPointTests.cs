@@ -7,14 +7,8 @@ using Shark;
 using Xunit;
 
 // the red-point rules of UpAndRedPointManager, each read from the player's data and the shipped tables
-public class RedPointTests
+public class RedPointTests : GameSession
 {
-    public RedPointTests()
-    {
-        StartTests.Boot();
-        StartTests.RunUntil(() => GameManager.gameManager != null && UIManager.GetUIByUIInfo(UIInfo.LoginUI) != null);
-    }
-
     static UpAndRedPointManager Red
     {
         get { return GameManager.gameManager.UpAndRedPointManager; }
@@ -131,25 +125,16 @@ public class RedPointTests
     [Fact]
     public void DestinyRedPointIsAddedAndRemovedWithTheBottomMenuEvent()
     {
-        int fired = 0;
-        Action onBottom = () => fired++;
-        CEventManager.Instance.RegisterEvent(EEventType.Event_UpdateBottomMenuRedPoint, onBottom);
-        try
-        {
-            Data.DestinyData.GalaxyPoint = 1;
-            Red.CheckDestinyRedPoint();
-            Assert.Equal(0, fired);
-            Data.FunctionOpen.Add(1 << (int)EFunctionOpened.Destiny);
-            Red.CheckDestinyRedPoint();
-            Assert.Equal(new List<ETopLeftRedPointType> { ETopLeftRedPointType.Type_DestinyUI }, Red.OtherRedPointList);
-            Data.DestinyData.GalaxyPoint = 0;
-            Red.CheckDestinyRedPoint();
-            Assert.Empty(Red.OtherRedPointList);
-            Assert.Equal(2, fired);
-        }
-        finally
-        {
-            CEventManager.Instance.UnRegisterEvent(EEventType.Event_UpdateBottomMenuRedPoint, onBottom);
-        }
+        Listen(EEventType.Event_UpdateBottomMenuRedPoint);
+        Data.DestinyData.GalaxyPoint = 1;
+        Red.CheckDestinyRedPoint();
+        Assert.Empty(Fired);
+        Data.FunctionOpen.Add(1 << (int)EFunctionOpened.Destiny);
+        Red.CheckDestinyRedPoint();
+        Assert.Equal(new List<ETopLeftRedPointType> { ETopLeftRedPointType.Type_DestinyUI }, Red.OtherRedPointList);
+        Data.DestinyData.GalaxyPoint = 0;
+        Red.CheckDestinyRedPoint();
+        Assert.Empty(Red.OtherRedPointList);
+        Assert.Equal(2, Fired.Count);
     }
 }

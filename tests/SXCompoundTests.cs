@@ -9,20 +9,16 @@ using Xunit;
 public class SXCompoundTests : GameSession
 {
     const string P = "BaseUIRoot/SXEquipCompoundPanel/";
-    readonly List<bool> m_CzEffect = new List<bool>();
-    readonly Action<bool> m_OnCzEffect;
     GameObject m_Page;
 
     public SXCompoundTests()
     {
         GameManager.gameManager.PlayerDataPool.BackPack.GetList().Add(new CItem { ItemId = 9001, ItemCount = 1 });
-        m_OnCzEffect = on => m_CzEffect.Add(on);
-        CEventManager.Instance.RegisterEvent(EEventType.Event_SetDiamondCzEffectActive, m_OnCzEffect);
+        Listen(EEventType.Event_SetDiamondCzEffectActive);
     }
 
     public override void Dispose()
     {
-        CEventManager.Instance.UnRegisterEvent(EEventType.Event_SetDiamondCzEffectActive, m_OnCzEffect);
         UnityEngine.Object.Destroy(m_Page);
         UIManager.CloseUI(UIInfo.SelectListTipsUI);
         Player.Frame();
@@ -77,13 +73,13 @@ public class SXCompoundTests : GameSession
         Assert.Equal(new long[] { 33 }, SX.SiXiangPetList.ConvertAll(e => e.ItemGuid));
 
         // success: the effects show, then after 1.666 s the page's effect comes back, and the effects go after their time
-        m_CzEffect.Clear();
+        Fired.Clear();
         Send("GC_NewCompound_Ret {\"Result\":true}", () => Shown(P + "Center/Effect1/WS_UI_hecheng_02") && Shown(P + "Center/Effect1/WS_UI_hecheng_03"));
-        Assert.Equal(new[] { false }, m_CzEffect);
+        Assert.Equal(new[] { "SetDiamondCzEffectActive(False)" }, Fired);
         float start = Time.time;
-        StartTests.RunUntil(() => m_CzEffect.Count == 2);
+        StartTests.RunUntil(() => Fired.Count == 2);
         Assert.InRange(Time.time - start, 1.6f, 1.8f);
-        Assert.True(m_CzEffect[1]);
+        Assert.Equal("SetDiamondCzEffectActive(True)", Fired[1]);
         StartTests.RunUntil(() => UIDriver.Find(P + "Center/Effect1").transform.childCount == 0);
         Assert.InRange(Time.time - start, 2.7f, 2.8f);
     }

@@ -58,23 +58,14 @@ public class SXScreenTests : GameSession
         var worn = GameManager.gameManager.PlayerDataPool.EquipPack.GetList();
         worn.Add(new CItem { ItemId = 3100, ItemGuid = 500 });
         worn.Add(new CItem { ItemId = 3108, ItemGuid = 501 });
-        var opened = new List<int>();
-        Action<int> onUpdate = index => opened.Add(index);
-        CEventManager.Instance.RegisterEvent(EEventType.Event_ConPurchaseUpdate, onUpdate);
-        try
-        {
-            UIManager.ShowUI(UIInfo.MainPlayerShowRoot);
-            Assert.Equal("玄铁剑", Text(Sheet + "Equipments/MainWeapon/Name"));
-            Assert.Equal("青玉戒", Text(Sheet + "Equipments/Ring1/Name"));
-            Assert.True(Shown(Sheet + "Equipments/Ring2/Add"));
-            Assert.Equal("四象石", Text(Sheet + "EquipGrid/0/SquareItemBig/Name"));
-            Assert.Null(UIDriver.Click(Sheet + "EquipGrid/1/Empty"));
-            Assert.Equal(new[] { 12 }, opened);
-        }
-        finally
-        {
-            CEventManager.Instance.UnRegisterEvent(EEventType.Event_ConPurchaseUpdate, onUpdate);
-        }
+        Listen(EEventType.Event_ConPurchaseUpdate);
+        UIManager.ShowUI(UIInfo.MainPlayerShowRoot);
+        Assert.Equal("玄铁剑", Text(Sheet + "Equipments/MainWeapon/Name"));
+        Assert.Equal("青玉戒", Text(Sheet + "Equipments/Ring1/Name"));
+        Assert.True(Shown(Sheet + "Equipments/Ring2/Add"));
+        Assert.Equal("四象石", Text(Sheet + "EquipGrid/0/SquareItemBig/Name"));
+        Assert.Null(UIDriver.Click(Sheet + "EquipGrid/1/Empty"));
+        Assert.Equal(new[] { "ConPurchaseUpdate(12)" }, Fired);
     }
 
     [Fact]
