@@ -7,59 +7,19 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-public class EnterSceneTests : IDisposable
+// the game started and connected to the server stand-in; the loading events recorded
+public class EnterSceneTests : GameSession
 {
-    readonly GameServer.Server m_Server;
-    readonly List<string> m_Fired = new List<string>();
-    readonly List<int> m_Progress = new List<int>();
-    readonly List<int> m_RankIds = new List<int>();
-    readonly Action m_OnBegin, m_OnEnd, m_OnSceneEnd, m_OnMiniMap, m_OnHandled;
-    readonly Action<int> m_OnProgress, m_OnRank;
-
-    // the game started and connected to the server stand-in; the loading events recorded
     public EnterSceneTests()
     {
-        m_Server = StartTests.BootAndConnect(new StringWriter());
-        m_OnBegin = () => m_Fired.Add("LoadingBegin");
-        m_OnEnd = () => m_Fired.Add("LoadingEnd");
-        m_OnSceneEnd = () => m_Fired.Add("OnSceneLoadEnd");
-        m_OnMiniMap = () => m_Fired.Add("MiniMapLogicInit");
-        m_OnHandled = () => m_Fired.Add("Handled");
-        m_OnProgress = p => m_Progress.Add(p);
-        m_OnRank = id => m_RankIds.Add(id);
-        CEventManager.Instance.RegisterEvent(EEventType.Event_LoadingBegin, m_OnBegin);
-        CEventManager.Instance.RegisterEvent(EEventType.Event_LoadingEnd, m_OnEnd);
-        CEventManager.Instance.RegisterEvent(EEventType.Event_OnSceneLoadEnd, m_OnSceneEnd);
-        CEventManager.Instance.RegisterEvent(EEventType.Event_MiniMapLogicInit, m_OnMiniMap);
-        CEventManager.Instance.RegisterEvent(EEventType.Event_EquipCollMainUIBtnUpdate, m_OnHandled);
-        CEventManager.Instance.RegisterEvent(EEventType.Event_SetLoadingProgress, m_OnProgress);
-        CEventManager.Instance.RegisterEvent(EEventType.Event_OpenCSRankUI, m_OnRank);
-    }
-
-    public void Dispose()
-    {
-        CEventManager.Instance.UnRegisterEvent(EEventType.Event_LoadingBegin, m_OnBegin);
-        CEventManager.Instance.UnRegisterEvent(EEventType.Event_LoadingEnd, m_OnEnd);
-        CEventManager.Instance.UnRegisterEvent(EEventType.Event_OnSceneLoadEnd, m_OnSceneEnd);
-        CEventManager.Instance.UnRegisterEvent(EEventType.Event_MiniMapLogicInit, m_OnMiniMap);
-        CEventManager.Instance.UnRegisterEvent(EEventType.Event_EquipCollMainUIBtnUpdate, m_OnHandled);
-        CEventManager.Instance.UnRegisterEvent(EEventType.Event_SetLoadingProgress, m_OnProgress);
-        CEventManager.Instance.UnRegisterEvent(EEventType.Event_OpenCSRankUI, m_OnRank);
-        m_Server.Execute("quit");
-    }
-
-    // sends GC_ENTER_SCENE and runs frames until it is handled and messages are processed again
-    void Enter(string fields)
-    {
-        m_Fired.Clear();
-        m_Server.Execute("send GC_ENTER_SCENE {" + fields + "}");
-        StartTests.RunUntil(() => m_Fired.Contains("Handled") && !LoadingWindow.IsLoading && NetworkSystem.Instance.CanProcessMsg);
+        Listen(EEventType.Event_LoadingBegin, EEventType.Event_LoadingEnd, EEventType.Event_OnSceneLoadEnd, EEventType.Event_MiniMapLogicInit,
+            EEventType.Event_EquipCollMainUIBtnUpdate, EEventType.Event_SetLoadingProgress, EEventType.Event_OpenCSRankUI);
     }
 
     [Fact]
     public void EnterSceneLoadsItBehindTheLoadingWindow()
     {
-        m_Server.Execute("send GC_ENTER_SCENE {\"sceneclass\":2,\"sceneinst\":7,\"posX\":10,\"posY\":1.5,\"posZ\":-20}");
+        Server.Execute("send GC_ENTER_SCENE {\"sceneclass\":2,\"sceneinst\":7,\"posX\":10,\"posY\":1.5,\"posZ\":-20}");
         StartTests.RunUntil(() => UIManager.GetUIByUIInfo(UIInfo.LoadingUI) != null);
         var data = GameManager.gameManager.PlayerDataPool;
         Assert.Equal((2, 7), (data.SceneClassID, data.SceneInstID));
@@ -70,10 +30,11 @@ public class EnterSceneTests : IDisposable
         StartTests.RunUntil(() => UIManager.GetUIByUIInfo(UIInfo.LoadingUI) == null);
         Assert.Equal("ZhuCheng", SceneManager.GetActiveScene().name);
         Assert.Equal(2, GameManager.gameManager.RunningScene);
-        Assert.Equal(new[] { "LoadingBegin", "Handled", "LoadingEnd", "OnSceneLoadEnd" }, m_Fired.FindAll(e => e != "MiniMapLogicInit"));
-        Assert.True(m_Progress.Count > 5);
-        Assert.Equal(m_Progress.Skip(1).OrderBy(p => p), m_Progress.Skip(1));
-        Assert.Equal(100, m_Progress[m_Progress.Count - 1]);
+        Assert.Equal(new[] { "LoadingBegin", "EquipCollMainUIBtnUpdate", "LoadingEnd", "OnSceneLoadEnd" }, Fired.FindAll(e => !e.StartsWith("SetLoadingProgress") && e != "MiniMapLogicInit"));
+        var progress = Fired.FindAll(e => e.StartsWith("SetLoadingProgress")).ConvertAll(e => int.Parse(e.Substring(19).TrimEnd(')')));
+        Assert.True(progress.Count > 5);
+        Assert.Equal(progress.Skip(1).OrderBy(p => p), progress.Skip(1));
+        Assert.Equal(100, progress[progress.Count - 1]);
         Assert.True(NetworkSystem.Instance.CanProcessMsg);
     }
 
@@ -86,11 +47,11 @@ public class EnterSceneTests : IDisposable
         GfxLogicBrige.GfxEventManager.RegisterEvent(GfxEventType.SceneLogicDestroy, onDestroy);
         try
         {
-            var player = StartTests.EnterScene(m_Server, "\"sceneclass\":3,\"posX\":10,\"posZ\":20,\"mainplayerserverid\":77");
+            var player = StartTests.EnterScene(Server, "\"sceneclass\":3,\"posX\":10,\"posZ\":20,\"mainplayerserverid\":77");
             Assert.Equal((77, new Vector3(10, 0, 20)), (player.ServerID, player.Position));
             Assert.Equal(11003, GameManager.gameManager.SoundManager.CurBGMusicId);
 
-            Assert.Same(player, StartTests.EnterScene(m_Server, "\"sceneclass\":118,\"posX\":1,\"posZ\":2,\"mainplayerserverid\":78"));
+            Assert.Same(player, StartTests.EnterScene(Server, "\"sceneclass\":118,\"posX\":1,\"posZ\":2,\"mainplayerserverid\":78"));
             Assert.Equal(new[] { "Start YeWai", "Destroy", "Start PiaoMiao1" }, logic);
             Assert.Equal((78, new Vector3(1, 0, 2)), (player.ServerID, player.Position));
         }
@@ -104,9 +65,10 @@ public class EnterSceneTests : IDisposable
     [Fact]
     public void SameSceneAgainShowsTheMainScreenWithoutLoading()
     {
-        Enter("\"sceneclass\":3,\"sceneinst\":1");
-        Enter("\"sceneclass\":3,\"sceneinst\":2");
-        Assert.Equal(new[] { "MiniMapLogicInit", "Handled" }, m_Fired);
+        StartTests.EnterScene(Server, "\"sceneclass\":3,\"sceneinst\":1");
+        Fired.Clear();
+        StartTests.EnterScene(Server, "\"sceneclass\":3,\"sceneinst\":2");
+        Assert.Equal(new[] { "MiniMapLogicInit", "EquipCollMainUIBtnUpdate" }, Fired);
         Assert.Equal(3, GameManager.gameManager.RunningScene);
         Assert.Equal(2, GameManager.gameManager.PlayerDataPool.SceneInstID);
         Assert.Null(UIManager.GetUIByUIInfo(UIInfo.LoadingUI));
@@ -115,9 +77,9 @@ public class EnterSceneTests : IDisposable
     [Fact]
     public void CopySceneIdAndHpAreKept()
     {
-        Enter("\"sceneclass\":4,\"sceneinst\":1,\"CopySceneId\":1001,\"Hp\":500");
+        StartTests.EnterScene(Server, "\"sceneclass\":4,\"sceneinst\":1,\"CopySceneId\":1001,\"Hp\":500");
         Assert.Equal(1001, GameManager.gameManager.PlayerDataPool.CopySceneId);
-        Assert.Equal(new[] { 1001, 1001 }, m_RankIds);
+        Assert.Equal(new[] { "OpenCSRankUI(1001)", "OpenCSRankUI(1001)" }, Fired.FindAll(e => e.StartsWith("OpenCSRankUI")));
         Assert.Equal(500, GameManager.gameManager.PlayerDataPool.AttrData.CurHp);
         Assert.Equal("FuBen", SceneManager.GetActiveScene().name);
     }
@@ -126,7 +88,7 @@ public class EnterSceneTests : IDisposable
     public void SceneZeroRequestsTheLoginScreenAgain()
     {
         UIManager.CloseUI(UIInfo.LoginUI);
-        Enter("\"sceneclass\":0,\"sceneinst\":0");
+        StartTests.EnterScene(Server, "\"sceneclass\":0,\"sceneinst\":0");
         Assert.Equal("Login", SceneManager.GetActiveScene().name);
         Assert.NotNull(UIManager.GetUIByUIInfo(UIInfo.LoginUI));
     }
@@ -136,7 +98,7 @@ public class EnterSceneTests : IDisposable
     public void SdkSwitchUserWhileLoadingGoesBackToLoginAfterTheLoad()
     {
         UIManager.CloseUI(UIInfo.LoginUI);
-        m_Server.Execute("send GC_ENTER_SCENE {\"sceneclass\":5,\"sceneinst\":1}");
+        Server.Execute("send GC_ENTER_SCENE {\"sceneclass\":5,\"sceneinst\":1}");
         StartTests.RunUntil(() => UIManager.GetUIByUIInfo(UIInfo.LoadingUI) != null);
         GfxLogicBrige.GfxEventManager.FireEvent(GfxEventType.AndroidBackToLogin, "");
         Assert.Null(UIManager.GetUIByUIInfo(UIInfo.LoginUI));
