@@ -10,11 +10,6 @@ using Xunit;
 // the activity handlers, reached from the server stand-in through the handler table of the started game
 public class ActivityTests : GameSession
 {
-    PlayerData Data
-    {
-        get { return GameManager.gameManager.PlayerDataPool; }
-    }
-
     [Fact]
     public void HonourMessagesFillTheHonourData()
     {

@@ -93,6 +93,11 @@ public class GameSession : IDisposable
         return list != null && !(x is string) ? "[" + string.Join(" ", list.Cast<object>().Select(Format)) + "]" : x + "";
     }
 
+    public static PlayerData Data
+    {
+        get { return GameManager.gameManager.PlayerDataPool; }
+    }
+
     // opens the screen as the host's `show ID` does
     public static void Show(int id)
     {

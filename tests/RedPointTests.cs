@@ -14,11 +14,6 @@ public class RedPointTests : GameSession
         get { return GameManager.gameManager.UpAndRedPointManager; }
     }
 
-    static PlayerData Data
-    {
-        get { return GameManager.gameManager.PlayerDataPool; }
-    }
-
     static void MD(EMissionDataId id, int value)
     {
         GameManager.gameManager.MissionManager.Missions.MissionData[id] = value;

@@ -4,6 +4,7 @@ using Games.Item;
 using Shark;
 using UnityEngine;
 using Xunit;
+using static SiXiangTests;
 
 // the SiXiang compound page on its own prefab, the select list (UI 482) it opens, the server stand-in answering
 public class SXCompoundTests : GameSession
@@ -25,11 +26,6 @@ public class SXCompoundTests : GameSession
         base.Dispose();
     }
 
-    static SiXiangData SX
-    {
-        get { return GameManager.gameManager.PlayerDataPool.SiXiangData; }
-    }
-
     SXEquipCompoundPanel Open(bool init = true)
     {
         m_Page = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Prefab/UI/SiXiang/SXEquipCompoundPanel"), GameObject.Find("UI Root/BaseUIRoot").transform);
@@ -43,7 +39,7 @@ public class SXCompoundTests : GameSession
     [Fact]
     public void CompoundPageFillsItsSlotsAndSendsTheCompound()
     {
-        SX.SiXiangPetList.AddRange(new[] { SiXiangTests.E(31, 6100), SiXiangTests.E(32, 6100), SiXiangTests.E(33, 6101) });
+        SX.SiXiangPetList.AddRange(new[] { E(31, 6100), E(32, 6100), E(33, 6101) });
         Open();
 
         // the role tab opens on its first compound: target, material count, cost, two slots open, rate
@@ -105,7 +101,7 @@ public class SXCompoundTests : GameSession
         Assert.Equal("没有可放入的装备", Tip);
         Click("PopUIRoot/SelectEquipListPanel/Close");
 
-        SX.SiXiangBagList.AddRange(new[] { SiXiangTests.E(41, 5110), SiXiangTests.E(42, 5110) });
+        SX.SiXiangBagList.AddRange(new[] { E(41, 5110), E(42, 5110) });
         Click(P + "Right/AllCompound");
         Assert.Equal("成功率：100%", Text(P + "Right/Bottom/Rate"));
         Click(P + "Right/Compound");

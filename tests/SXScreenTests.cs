@@ -4,6 +4,7 @@ using Games.Item;
 using Shark;
 using UnityEngine;
 using Xunit;
+using static SiXiangTests;
 
 // the character sheet (3001) and the mount page (3002) opened as the host's `show` does, the server stand-in sending
 public class SXScreenTests : GameSession
@@ -18,11 +19,6 @@ public class SXScreenTests : GameSession
         UIManager.CloseUI(UIInfo.PetEquipUI);
         Player.Frame();
         base.Dispose();
-    }
-
-    static SiXiangData SX
-    {
-        get { return GameManager.gameManager.PlayerDataPool.SiXiangData; }
     }
 
     [Fact]
@@ -46,7 +42,7 @@ public class SXScreenTests : GameSession
         Assert.False(Shown(Sheet + "SiXiang/RightEquipmentsBg/0/Tip"));
 
         // a suit's equip message redraws the suit shown
-        SX.SiXiangBagList.Add(SiXiangTests.E(20, 5112));
+        SX.SiXiangBagList.Add(E(20, 5112));
         Send("GC_EquipSiXiang_Res {\"EquipGuid\":20,\"OptResult\":30}", () => SX.SiXiangBagList[0].ItemGuid == 1);
         Assert.Null(UIDriver.Click(Sheet + "SiXiang/RightEquipmentsBg/0"));
         Assert.Equal("2", Text(slots + "Weapon/SquareItemBig/Star"));
@@ -73,7 +69,7 @@ public class SXScreenTests : GameSession
     {
         GameManager.gameManager.PlayerDataPool.PetData.ActiveMountList.Add(1);
         Send(Info, () => SX.SXEquipDic.Count == 4);
-        SX.SiXiangPetList.Add(SiXiangTests.E(11, 6102));
+        SX.SiXiangPetList.Add(E(11, 6102));
         UIManager.ShowUI(UIInfo.PetEquipUI);
         const string page = "BaseUIRoot/PetEquipUI/";
         Assert.Equal("麒麟", Text(page + "Name"));

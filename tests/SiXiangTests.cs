@@ -6,35 +6,14 @@ using UnityEngine;
 using Xunit;
 
 // SiXiang equipment: the server's messages through the handler table, on a fresh player's data
-public class SiXiangTests : IDisposable
+public class SiXiangTests : GameSession
 {
-    readonly PlayerData m_OldData;
-    readonly List<EEventType> m_Fired = new List<EEventType>();
-    readonly Action m_OnBag, m_OnPetBag, m_OnSuit;
-
     public SiXiangTests()
     {
-        if (GameManager.gameManager == null)
-            new GameManager().Awake();
-        m_OldData = GameManager.gameManager.PlayerDataPool;
-        GameManager.gameManager.PlayerDataPool = new PlayerData();
-        m_OnBag = () => m_Fired.Add(EEventType.Event_UpdateSXBagList);
-        m_OnPetBag = () => m_Fired.Add(EEventType.Event_UpdateSXPetBagList);
-        m_OnSuit = () => m_Fired.Add(EEventType.Event_UpdateSXSuitID);
-        CEventManager.Instance.RegisterEvent(EEventType.Event_UpdateSXBagList, m_OnBag);
-        CEventManager.Instance.RegisterEvent(EEventType.Event_UpdateSXPetBagList, m_OnPetBag);
-        CEventManager.Instance.RegisterEvent(EEventType.Event_UpdateSXSuitID, m_OnSuit);
+        Listen(EEventType.Event_UpdateSXBagList, EEventType.Event_UpdateSXPetBagList, EEventType.Event_UpdateSXSuitID);
     }
 
-    public void Dispose()
-    {
-        CEventManager.Instance.UnRegisterEvent(EEventType.Event_UpdateSXBagList, m_OnBag);
-        CEventManager.Instance.UnRegisterEvent(EEventType.Event_UpdateSXPetBagList, m_OnPetBag);
-        CEventManager.Instance.UnRegisterEvent(EEventType.Event_UpdateSXSuitID, m_OnSuit);
-        GameManager.gameManager.PlayerDataPool = m_OldData;
-    }
-
-    static SiXiangData SX
+    public static SiXiangData SX
     {
         get { return GameManager.gameManager.PlayerDataPool.SiXiangData; }
     }
@@ -78,7 +57,7 @@ public class SiXiangTests : IDisposable
 
         MessageHandlers.Execute(new GC_SiXiangEquipEnable_Res { Result = 1 });
         Assert.Equal(1, SX.SXActivityID);
-        Assert.Equal(new[] { EEventType.Event_UpdateSXSuitID }, m_Fired);
+        Assert.Equal(new[] { "UpdateSXSuitID" }, Fired);
     }
 
     [Fact]
@@ -93,33 +72,33 @@ public class SiXiangTests : IDisposable
         MessageHandlers.Execute(new GC_EquipSiXiang_Res { EquipGuid = 21, OptResult = 29 });
         Assert.Equal(new long[] { 20, 21 }, Guids(SX.SXEquipDic[0]));
         Assert.Equal(new long[] { 1 }, Guids(SX.SiXiangBagList));
-        Assert.Equal(new[] { EEventType.Event_UpdateSXBagList, EEventType.Event_UpdateSXBagList }, m_Fired);
+        Assert.Equal(new[] { "UpdateSXBagList", "UpdateSXBagList" }, Fired);
 
         // any other result changes nothing
-        m_Fired.Clear();
+        Fired.Clear();
         MessageHandlers.Execute(new GC_EquipSiXiang_Res { EquipGuid = 1, OptResult = 5 });
         MessageHandlers.Execute(new GC_UnequipSiXiang_Res { EquipGuid = 21, OptResult = 1 });
         Assert.Equal(new long[] { 20, 21 }, Guids(SX.SXEquipDic[0]));
         Assert.Equal(new long[] { 1 }, Guids(SX.SiXiangBagList));
-        Assert.DoesNotContain(EEventType.Event_UpdateSXBagList, m_Fired);
+        Assert.DoesNotContain("UpdateSXBagList", Fired);
 
         // unequip goes back to the bag
-        m_Fired.Clear();
+        Fired.Clear();
         MessageHandlers.Execute(new GC_UnequipSiXiang_Res { EquipGuid = 21, OptResult = 0 });
         Assert.Equal(new long[] { 20 }, Guids(SX.SXEquipDic[0]));
         Assert.Equal(new long[] { 1, 21 }, Guids(SX.SiXiangBagList));
-        Assert.Equal(new[] { EEventType.Event_UpdateSXBagList, EEventType.Event_UpdateSXPetBagList }, m_Fired);
+        Assert.Equal(new[] { "UpdateSXBagList", "UpdateSXPetBagList" }, Fired);
 
         // the mount: the same swap against its own bag and slots
-        m_Fired.Clear();
+        Fired.Clear();
         MessageHandlers.Execute(new GC_EquipSiXiang_Res { EquipGuid = 11, OptResult = 30 });
         Assert.Equal(new long[] { 11 }, Guids(SX.SiXiangPetEquip.Equips));
         Assert.Equal(new long[] { 10 }, Guids(SX.SiXiangPetList));
         MessageHandlers.Execute(new GC_UnequipSiXiang_Res { EquipGuid = 11, OptResult = 0 });
         Assert.Empty(SX.SiXiangPetEquip.Equips);
         Assert.Equal(new long[] { 10, 11 }, Guids(SX.SiXiangPetList));
-        Assert.Equal(3, m_Fired.Count(e => e == EEventType.Event_UpdateSXPetBagList));
-        Assert.DoesNotContain(EEventType.Event_UpdateSXBagList, m_Fired);
+        Assert.Equal(3, Fired.Count(e => e == "UpdateSXPetBagList"));
+        Assert.DoesNotContain("UpdateSXBagList", Fired);
     }
 
     static UILabel Label(GameObject root, string path)
