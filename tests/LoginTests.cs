@@ -5,6 +5,7 @@ using System.Text.RegularExpressions;
 using Shark;
 using UnityEngine;
 using Xunit;
+using static GameSession;
 
 public class LoginTests : IDisposable
 {
@@ -57,17 +58,6 @@ public class LoginTests : IDisposable
         StartTests.RunFrames(2);
     }
 
-    static string Text(string path)
-    {
-        return UIDriver.Find(path).GetComponent<UILabel>().text;
-    }
-
-    static void Click(string path)
-    {
-        Assert.Null(UIDriver.Click(path));
-        StartTests.RunFrames(2);
-    }
-
     // clicks the server list's item with that name, under the open tab
     static void ChooseServer(string tab, string name)
     {
@@ -80,11 +70,6 @@ public class LoginTests : IDisposable
     int LoginsReceived()
     {
         return Regex.Matches(m_Output.ToString(), "recv Msg_CS_Ask_Login").Count;
-    }
-
-    static string Tip()
-    {
-        return Text("TipUIRoot/Tip");
     }
 
     [Fact]
@@ -121,7 +106,7 @@ public class LoginTests : IDisposable
         var account = Text(Root + "Login/Account/Input/Label");
         Click(Root + "Login/Enter");
         Click(Root + "Login/Enter");
-        Assert.Equal("操作过于频繁，请稍后再试", Tip());
+        Assert.Equal("操作过于频繁，请稍后再试", Tip);
         StartTests.RunUntil(() => LoginsReceived() == 1);
         Assert.Contains("\"strAccount\":\"" + account + "\"", m_Output.ToString());
         Assert.Equal(11, PlayerPreferenceData.LastServer);
@@ -135,7 +120,7 @@ public class LoginTests : IDisposable
         OpenLogin();
         Click(Root + "Login/Agreement/Agree");
         Click(Root + "Login/Enter");
-        Assert.Equal("请先阅读并同意用户协议和隐私政策", Tip());
+        Assert.Equal("请先阅读并同意用户协议和隐私政策", Tip);
 
         Click(Root + "Login/Agreement/Agree");
         ChooseServer("11~20区", "12服 云梦");
