@@ -1,4 +1,4 @@
-// The host: plays the Unity player for the client, creating the launcher and running frames and the typed commands (frames, wait, ui, click, input, show, quit).
+// The host: plays the Unity player for the client, creating the launcher and running frames and the typed commands (frames, wait, ui, click, input, show, gfx, quit).
 using System;
 using System.Globalization;
 using UnityEngine;
@@ -55,7 +55,7 @@ public static class Program
         int space = rest.IndexOf(' ');
         string name = space < 0 ? rest : rest.Substring(0, space);
         string arg = space < 0 ? "" : rest.Substring(space + 1).Trim();
-        if (!Enum.TryParse(name, out GfxEventType type) || int.TryParse(name, out _))
+        if (!Enum.TryParse(name, out GfxEventType type))
         {
             return "gfx needs an engine event, e.g. gfx USTransmit 7";
         }

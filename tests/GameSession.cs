@@ -7,7 +7,7 @@ using Shark;
 using Xunit;
 
 // the game started and connected to a server stand-in, the login screen sending no login, Unity's log captured;
-// a test class derives from it (a session a test) or takes it as its fixture (a session a class)
+// a test class derives from it: a new game a test
 public class GameSession : IDisposable
 {
     public readonly StringWriter Output = new StringWriter();

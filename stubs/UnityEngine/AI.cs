@@ -28,7 +28,7 @@ namespace UnityEngine.AI
 
     public class NavMeshAgent : MonoBehaviour
     {
-        public float speed = 3.5f;
+        private const float Speed = 3.5f;
         private Vector3? m_Destination;
 
         public bool CalculatePath(Vector3 targetPosition, NavMeshPath path)
@@ -55,7 +55,7 @@ namespace UnityEngine.AI
                 return;
             }
             float distance = Vector3.Distance(transform.position, m_Destination.Value);
-            float step = speed * Time.deltaTime;
+            float step = Speed * Time.deltaTime;
             if (distance <= step)
             {
                 transform.position = m_Destination.Value;

@@ -54,8 +54,6 @@ namespace UnityEngine
             ProcessDestroys();
         }
 
-
-
         public static void Reset()
         {
             foreach (Transform root in s_Roots.ToArray())

@@ -1,11 +1,6 @@
 // Stand-in for UnityEngine.SceneManagement: a scene is only a name (the first is "Boot"); loading one takes a few frames.
 namespace UnityEngine.SceneManagement
 {
-    public enum LoadSceneMode
-    {
-        Single,
-    }
-
     public struct Scene
     {
         internal Scene(string name)
@@ -26,7 +21,7 @@ namespace UnityEngine.SceneManagement
         internal const string BootScene = "Boot";
         internal static string s_ActiveScene = BootScene;
 
-        public static event System.Action<Scene, LoadSceneMode> sceneLoaded;
+        public static event System.Action<Scene> sceneLoaded;
 
         public static Scene GetActiveScene()
         {
@@ -61,7 +56,7 @@ namespace UnityEngine.SceneManagement
                     progress = 1f;
                     isDone = true;
                     Debug.Log("Scene loaded: " + m_Name);
-                    sceneLoaded?.Invoke(new Scene(m_Name), LoadSceneMode.Single);
+                    sceneLoaded?.Invoke(new Scene(m_Name));
                 }
             }
         }

@@ -31,7 +31,7 @@ public class Launcher : MonoBehaviour
     }
 
     // what a loaded scene holds: its logic root; the last scene's goes with that scene
-    void OnSceneLoaded(Scene scene, LoadSceneMode mode)
+    void OnSceneLoaded(Scene scene)
     {
         if (m_SceneLogic != null)
         {
