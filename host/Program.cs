@@ -49,27 +49,63 @@ public static class Program
         }
     }
 
-    // fires an engine event as the engine or the SDK's native side does: no argument, an int, or a string
+    // fires an engine event as the engine or the SDK's native side does; each argument an int, a float, true/false,
+    // a point x,y,z or a string; a lone string keeps its spaces
     private static string FireGfxEvent(string rest)
     {
-        int space = rest.IndexOf(' ');
-        string name = space < 0 ? rest : rest.Substring(0, space);
-        string arg = space < 0 ? "" : rest.Substring(space + 1).Trim();
-        if (!Enum.TryParse(name, out GfxEventType type))
+        string[] words = rest.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        if (words.Length == 0 || !Enum.TryParse(words[0], out GfxEventType type) || words.Length > 4)
         {
-            return "gfx needs an engine event, e.g. gfx USTransmit 7";
+            return "gfx needs an engine event and up to three arguments, e.g. gfx USTransmit 7";
         }
-        if (arg.Length == 0)
+        object[] args = new object[words.Length - 1];
+        for (int i = 0; i < args.Length; i++)
         {
-            GfxLogicBrige.GfxEventManager.FireEvent(type);
+            args[i] = ParseGfxArg(words[i + 1]);
         }
-        else if (int.TryParse(arg, out int number))
+        if (Array.IndexOf(args, null) >= 0)
         {
-            GfxLogicBrige.GfxEventManager.FireEvent(type, number);
+            args = new object[] { rest.Substring(words[0].Length).Trim() };
         }
-        else
+        switch (args.Length)
         {
-            GfxLogicBrige.GfxEventManager.FireEvent(type, arg);
+            case 0:
+                GfxLogicBrige.GfxEventManager.FireEvent(type);
+                break;
+            case 1:
+                GfxLogicBrige.GfxEventManager.FireEvent(type, args[0]);
+                break;
+            case 2:
+                GfxLogicBrige.GfxEventManager.FireEvent(type, args[0], args[1]);
+                break;
+            default:
+                GfxLogicBrige.GfxEventManager.FireEvent(type, args[0], args[1], args[2]);
+                break;
+        }
+        return null;
+    }
+
+    // an int, a float, true/false or a point x,y,z; null for a string
+    private static object ParseGfxArg(string word)
+    {
+        CultureInfo inv = CultureInfo.InvariantCulture;
+        if (int.TryParse(word, NumberStyles.Integer, inv, out int number))
+        {
+            return number;
+        }
+        if (float.TryParse(word, NumberStyles.Float, inv, out float real))
+        {
+            return real;
+        }
+        if (bool.TryParse(word, out bool flag))
+        {
+            return flag;
+        }
+        string[] xyz = word.Split(',');
+        if (xyz.Length == 3 && float.TryParse(xyz[0], NumberStyles.Float, inv, out float x)
+            && float.TryParse(xyz[1], NumberStyles.Float, inv, out float y) && float.TryParse(xyz[2], NumberStyles.Float, inv, out float z))
+        {
+            return new Vector3(x, y, z);
         }
         return null;
     }
@@ -114,7 +150,7 @@ public static class Program
             case "gfx":
                 return FireGfxEvent(rest);
             default:
-                return "unknown command '" + command + "': use frames N, wait S, ui, click PATH, input PATH TEXT, show ID, gfx EVENT [ARG], quit";
+                return "unknown command '" + command + "': use frames N, wait S, ui, click PATH, input PATH TEXT, show ID, gfx EVENT [ARG...], quit";
         }
     }
 }

@@ -1,4 +1,3 @@
-using Games.LogicObj;
 using Shark;
 using UnityEngine;
 using Xunit;
@@ -99,18 +98,10 @@ public class RedPacketCardChestTests : GameSession
         Assert.Null(UIManager.GetUIByUIInfo(874));
     }
 
-    // the main player entered PiaoMiao at (x, 0, z); the chest objects 11 and 12 in the scene
-    void PlacePlayerAndChests(float x, float z)
-    {
-        StartTests.EnterScene(Server, "\"sceneclass\":118,\"posX\":" + x + ",\"posZ\":" + z);
-        foreach (var id in new[] { 11, 12 })
-            ((Obj_GroupPoint)ComponentFactory.Inst.Create(typeof(Obj_GroupPoint), new GameObject("Chest" + id))).ServerID = id;
-    }
-
     [Fact]
-    public void ChestCountsFollowTheServerAndAClickWalksToTheNearest()
+    public void ChestCountsFollowTheServer()
     {
-        PlacePlayerAndChests(9, 7);
+        StartTests.EnterScene(Server, "\"sceneclass\":118");
         UIManager.ShowUI(3030);
         var big = UIDriver.Find(Chest + "BigChest/Count").GetComponent<UILabel>();
         Send("GC_SyncAllGroupPointObjPos {\"GroupPointId\":6021,\"Count\":3,\"ObjIdList\":[11,12,13],\"ObjXPosList\":[0,10,50],\"ObjZPosList\":[0,10,50]}", () => big.text == "3");
@@ -122,11 +113,22 @@ public class RedPacketCardChestTests : GameSession
 
         Click(Chest + "SmallChest");
         Assert.Equal("当前没有可拾取的宝箱", Text("TipUIRoot/Tip"));
+    }
+
+    [Fact]
+    public void AClickWalksToTheNearestChestAndPicksUpTheServersObject()
+    {
+        StartTests.EnterScene(Server, "\"sceneclass\":118,\"posX\":9,\"posZ\":7");
+        Send("GC_CREATE_GROUPPOINT {\"serverid\":11,\"groupid\":6021,\"posX\":0,\"posZ\":0}");
+        Send("GC_CREATE_GROUPPOINT {\"serverid\":12,\"groupid\":6021,\"posX\":10,\"posZ\":10}");
+        UIManager.ShowUI(3030);
+        Send("GC_SyncAllGroupPointObjPos {\"GroupPointId\":6021,\"Count\":2,\"ObjIdList\":[11,12],\"ObjXPosList\":[0,10],\"ObjZPosList\":[0,10]}");
 
         Click(Chest + "BigChest");
         Assert.True(GameManager.gameManager.AutoSearch.IsAutoSearching);
         Assert.True(Shown(Chest + "Tip"));
         StartTests.RunUntil(() => !GameManager.gameManager.AutoSearch.IsAutoSearching);
+        Assert.Equal("{\"ObjId\":12}", Recv("CG_SkillOnGroupPoint"));
         Assert.True(Vector3.Distance(ObjManager.Instance.MainPlayer.Position, new Vector3(10, 0, 10)) <= 2f);
         Assert.Equal(12, GameManager.gameManager.GroupPointsManager.m_CurrentGroupPoint);
         Assert.False(Shown(Chest + "Tip"));

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.AI: NavMesh, NavMeshAgent and NavMeshPath, on a flat walkable plane: an agent walks straight to its destination.
+// Stand-in for UnityEngine.AI: NavMesh, NavMeshAgent and NavMeshPath, on a flat walkable plane: an agent walks straight to its destination; the log says where it arrives.
 namespace UnityEngine.AI
 {
     public enum NavMeshPathStatus
@@ -60,6 +60,7 @@ namespace UnityEngine.AI
             {
                 transform.position = m_Destination.Value;
                 m_Destination = null;
+                Debug.Log(gameObject.name + " arrives at " + transform.position);
             }
             else
             {

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine: Camera, Renderer, ParticleSystem, ParticleSystemRenderer, SkinnedMeshRenderer, MaterialPropertyBlock, Shader, Texture, AudioClip, colliders and Physics.Raycast (nothing to hit).
+// Stand-in for UnityEngine: Camera, Renderer, ParticleSystem, ParticleSystemRenderer, SkinnedMeshRenderer, MaterialPropertyBlock, Shader, Texture, AudioClip, colliders and Physics.Raycast (the flat ground at y = 0, on the walkable layer 9; the main camera looks straight down on it).
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -38,9 +38,10 @@ namespace UnityEngine
             }
         }
 
+        // the camera looks straight down: the screen point (x, y) lies over the ground's (x, 0, y)
         public Ray ScreenPointToRay(Vector3 pos)
         {
-            return new Ray(transform.position, new Vector3(0f, 0f, 1f));
+            return new Ray(new Vector3(pos.x, transform.position.y, pos.y), new Vector3(0f, -1f, 0f));
         }
     }
 
@@ -149,10 +150,26 @@ namespace UnityEngine
 
     public static class Physics
     {
+        private const int GroundLayer = 9;
+        private static Collider s_Ground;
+
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask)
         {
             hitInfo = default(RaycastHit);
-            return false;
+            float distance = ray.direction.y < 0f ? ray.origin.y / -ray.direction.y : -1f;
+            if (distance < 0f || distance > maxDistance || (layerMask & (1 << GroundLayer)) == 0)
+            {
+                return false;
+            }
+            if (s_Ground == null)
+            {
+                GameObject ground = new GameObject("Ground", true);
+                ground.layer = GroundLayer;
+                s_Ground = ground.AddComponent<Collider>();
+            }
+            hitInfo.point = ray.origin + ray.direction * distance;
+            hitInfo.collider = s_Ground;
+            return true;
         }
     }
 }

@@ -30,7 +30,7 @@ public class Launcher : MonoBehaviour
         SceneManager.sceneLoaded -= OnSceneLoaded;
     }
 
-    // what a loaded scene holds: its logic root; the last scene's goes with that scene
+    // what a loaded scene holds: its logic root and its main camera; the last scene's go with that scene
     void OnSceneLoaded(Scene scene)
     {
         if (m_SceneLogic != null)
@@ -39,5 +39,6 @@ public class Launcher : MonoBehaviour
         }
         m_SceneLogic = new GameObject("SceneLogic");
         m_SceneLogic.AddComponent<SceneLogic>();
+        new GameObject("Main Camera").AddComponent<Camera>().transform.SetParent(m_SceneLogic.transform);
     }
 }

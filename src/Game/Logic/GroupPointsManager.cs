@@ -1,3 +1,4 @@
+using Shark;
 using UnityEngine;
 
 namespace Games.LogicObj
@@ -9,7 +10,7 @@ namespace Games.LogicObj
     }
 }
 
-// the group points the main player collects: the one being picked up
+// the group points the main player collects: the one being picked up; the server answers with GC_SkillOnGroupPointFinish
 public class GroupPointsManager
 {
     public int m_CurrentGroupPoint = -1;
@@ -18,6 +19,8 @@ public class GroupPointsManager
     {
         var point = ComponentFactory.Inst.GetComponent<Obj_GroupPoint>(go);
         m_CurrentGroupPoint = point.ServerID;
-        LogModule.DebugLog("pick up group point {0}", point.ServerID);
+        CG_SkillOnGroupPoint netMsg = new CG_SkillOnGroupPoint();
+        netMsg.ObjId = point.ServerID;
+        NetworkSystem.Instance.SendMessage(netMsg);
     }
 }

@@ -100,6 +100,8 @@ namespace Shark
             { typeof(GC_UPDATE_CONTAINER), GC_UPDATE_CONTAINERHandler.Execute },
             { typeof(GC_SYNC_MOUNT), GC_SYNC_MOUNTHandler.Execute },
             { typeof(GC_SERVER_CONFIG), GC_SERVER_CONFIGHandler.Execute },
+            { typeof(GC_CREATE_GROUPPOINT), GC_CREATE_GROUPPOINTHandler.Execute },
+            { typeof(GC_CREATE_PLAYER), GC_CREATE_PLAYERHandler.Execute },
         };
 
         public static void Execute(object msg)
