@@ -271,7 +271,7 @@ public class PayTests : GameSession
         Assert.Contains("recv CG_BuyTianYuGift_Ask {\"id\":201}", Output.ToString());
         Assert.DoesNotContain("ChanConnector.Pay(", Log.ToString());
 
-        CEventManager.Instance.FireEvent(EEventType.Event_XianShiQiangGouItem, 0, new List<int> { 101, 102 }, new List<int> { 1, 10 });
+        Send("GC_XianShiQiangGou_Ret {\"Index\":0,\"ItemIdList\":[101,102],\"ItemNumList\":[1,10]}");
         ui = UIDriver.Dump();
         Assert.Contains(Root + "Items/Item(Clone)/Name \"天机宝珠\"", ui);
         Assert.Contains(Root + "Items/Item(Clone)#1/Count \"10\"", ui);
