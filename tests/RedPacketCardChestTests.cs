@@ -91,9 +91,10 @@ public class RedPacketCardChestTests : GameSession
         Assert.True(Shown("PopUIRoot/CardExpandUIRoot/MainPanel/CardsExpandPanel"));
         Assert.False(Shown("PopUIRoot/CardExpandUIRoot/Tabs/CardExpand/RedPoint"));
 
-        m_Data.CardExpandData.MainIconRedPoint = true;
-        CEventManager.Instance.FireEvent(EEventType.Event_UpdateCardGamePanel);
+        Send("GC_SyncCardExpandRedPoint {\"RedPoint\":true}");
         Assert.True(Shown("PopUIRoot/CardExpandUIRoot/Tabs/CardExpand/RedPoint"));
+        Send("GC_SyncCardExpandRedPoint {\"RedPoint\":false}");
+        Assert.False(Shown("PopUIRoot/CardExpandUIRoot/Tabs/CardExpand/RedPoint"));
 
         Click("PopUIRoot/CardExpandUIRoot/Title/Close");
         Assert.Null(UIManager.GetUIByUIInfo(874));

@@ -101,6 +101,7 @@ namespace Shark
             { typeof(GC_SYNC_MOUNT), GC_SYNC_MOUNTHandler.Execute },
             { typeof(GC_SERVER_CONFIG), GC_SERVER_CONFIGHandler.Execute },
             { typeof(GC_XianShiQiangGou_Ret), GC_XianShiQiangGou_RetHandler.Execute },
+            { typeof(GC_SyncCardExpandRedPoint), GC_SyncCardExpandRedPointHandler.Execute },
         };
 
         public static void Execute(object msg)
