@@ -299,12 +299,10 @@ public class PayTests : GameSession
         Assert.Contains("MessageBox/Content \"购买直升礼包可直接提升等级，一键满级礼包每个角色限购一次。\"", UIDriver.Dump());
         Assert.Contains("MessageBox/Title \"直升礼包说明\"", UIDriver.Dump());
 
-        Missions.SetMissionDataById((EMissionDataId)4010, 1);
-        CEventManager.Instance.FireEvent(EEventType.Event_UpdateIapGiftUI);
+        Send("GC_SYNC_MISSIONDATA {\"DataIdList\":[4010],\"DataValueList\":[1]}");
         Assert.Contains(Root + "BuyAll/Price \"已达购买上限\"", UIDriver.Dump());
         Assert.Equal(Root + "BuyAll is a disabled button", UIDriver.Click(Root + "BuyAll"));
-        Missions.SetMissionDataById((EMissionDataId)4001, 1);
-        CEventManager.Instance.FireEvent(EEventType.Event_UpdateIapGiftUI);
+        Send("GC_SYNC_MISSIONDATA {\"DataIdList\":[4001],\"DataValueList\":[1]}");
         Assert.Contains(Root + "BuyAll/Price \"一键满级\"", UIDriver.Dump());
         Assert.Equal(Root + "BuyAll is a disabled button", UIDriver.Click(Root + "BuyAll"));
 

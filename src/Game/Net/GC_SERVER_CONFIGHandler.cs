@@ -20,5 +20,6 @@ public class GC_SERVER_CONFIGHandler
         cfg.XianShiQiangGouEndTime = Utils.GetAnsiDateTime(data.XianShiQiangGouEndTime);
         cfg.NewIapGiftId = data.NewIapGiftId;
         cfg.NewIapGiftEndTime = Utils.GetAnsiDateTime(data.NewIapGiftEndTime);
+        CEventManager.Instance.FireEvent(EEventType.Event_UpdateIapGiftUI);
     }
 }

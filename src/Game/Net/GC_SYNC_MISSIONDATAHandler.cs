@@ -19,5 +19,6 @@ public class GC_SYNC_MISSIONDATAHandler
         {
             missions.SetMissionFlagById((EMissionFlagId)flag, true);
         }
+        CEventManager.Instance.FireEvent(EEventType.Event_UpdateIapGiftUI);
     }
 }
