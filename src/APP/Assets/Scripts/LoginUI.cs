@@ -206,6 +206,7 @@ public partial class LoginUI : ComponentBase
         {
             PlayerPreferenceData.LastServer = nIdx;
             GameManager.gameManager.LoginInfo.AccData.m_strServerName = ItemData.ServerName;
+            GameManager.gameManager.LoginInfo.AccData.m_nServerId = ItemData.WorldId;
             GfxLogicBrige.Instance.ServerName = ItemData.ServerName;
 
             ShowTip(true, DataInstance<Tab_StrDictionary>.Instance.GetDataById(99999994).StrDictionary);
@@ -488,6 +489,7 @@ public partial class LoginUI : ComponentBase
         {
             PlayerPreferenceData.LastServer = m_selectedServerObj.IndexNumber;
             GameManager.gameManager.LoginInfo.AccData.m_strServerName = ItemData.ServerName;
+            GameManager.gameManager.LoginInfo.AccData.m_nServerId = ItemData.WorldId;
             GfxLogicBrige.Instance.ServerName = ItemData.ServerName;
             Shark.NetworkSystem.Instance.ConnectServer(ItemData.Ip, ItemData.Port);
             PlayerPreferenceData.HaveLogin = false;
