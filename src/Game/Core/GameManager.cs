@@ -163,7 +163,6 @@ public class GameManager
     {
         NetworkSystem.Instance.Close();
         IsAutoCombat = false;
-        PlayerDataPool = new PlayerData();
         UIManager.ShowUI(UIInfo.LoginUI);
     }
 

@@ -734,6 +734,7 @@ public partial class LoginUI : ComponentBase
             ChanConnector.CustomizedEvent("LoginUI.Msg_CS_Ask_Login", "", "");
             UnityEngine.Debug.Log("### Msg_CS_Ask_Login .........");
             Shark.NetworkSystem.Instance.IsSendLogin = true;
+            GameManager.gameManager.PlayerDataPool.LoginTime = Shark.ServerTimeHelper.CurServerTime;
             Shark.Msg_CS_Ask_Login msg = new Shark.Msg_CS_Ask_Login();
             LoginData loginData = GameManager.gameManager.LoginInfo;
 
