@@ -6,16 +6,33 @@ using Xunit;
 public class PlayerStateTests : GameSession
 {
     [Fact]
-    public void AttributesAndServerConfigReachTheIapGiftAndItsPayLine()
+    public void AttributesAndServerConfigReachTheLoadingTipIapGiftPayLineSheetBossesAndLogoutReport()
     {
-        StartTests.EnterScene(Server, "\"sceneclass\":2");
+        const string HelpTip = "TipUIRoot/LoadingUI/Content/HelpTip";
+        const string Bosses = "BaseUIRoot/ShenMoStageUI/ScrollView/List/";
         var data = GameManager.gameManager.PlayerDataPool;
         Send("GC_SERVER_CONFIG {\"NewIapGiftId\":5}", () => GameManager.gameManager.ServerCfg.NewIapGiftId == 5);
-        Send("GC_PLAYER_BASEATTR {\"Guid\":7001,\"RoleName\":\"Hero\",\"Level\":20,\"MenPai\":1,\"VipLevel\":2}", () => data.VipLvl == 2);
+        Send("GC_PLAYER_BASEATTR {\"Guid\":7001,\"RoleName\":\"Hero\",\"Level\":20,\"MenPai\":10,\"VipLevel\":2,\"Sex\":2,\"CurExp\":1,"
+            + "\"RealmLevel\":1,\"CombatValue\":99,\"ShenYuLevel\":2}", () => data.VipLvl == 2);
+        Server.Execute("send GC_ENTER_SCENE {\"sceneclass\":981}");
+        StartTests.RunUntil(() => Shown(HelpTip));
+        Assert.Equal("境界越高，可挑战的首领越强", Text(HelpTip));
+        StartTests.RunUntil(() => ObjManager.Instance.MainPlayer != null && !LoadingWindow.IsLoading && NetworkSystem.Instance.CanProcessMsg);
         Show(854);
         Click("PopUIRoot/SDirPurchase/BuyAll");
         Assert.Contains(", 7001, 20, Hero, ", Log.ToString());
         typeof(Utils).GetField("nextPayTime", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, 0f);
+
+        UIManager.AddCacheUIInfoToUI(3001, 0);
+        Show(3001);
+        Assert.NotNull(UnityEngine.GameObject.Find("FakeObjRoot").transform.Find("FakeObjTrans/FakeObj1002"));
+        UIManager.AddCacheUIInfoToUI(3001, -1);
+        UIManager.CloseUI(3001);
+        Show(3066);
+        Send("GC_SyncWorldBossInfo {\"SceneId\":981}", () => Shown(Bosses + "5"));
+        Assert.Null(UIDriver.Find(Bosses + "4"));
+        GfxLogicBrige.GfxEventManager.FireEvent(GfxEventType.AndroidBackToLogin, "x");
+        Assert.Contains("\"rolePower\":\"99\"", Log.ToString());
     }
 
     [Fact]

@@ -108,7 +108,7 @@ public class RedPointTests : GameSession
         Assert.False(Red.CheckDZGDrawRed());
 
         Singleton<ObjManager>.Instance.MainPlayer = ComponentFactory.Inst.CheckAndCreateComponent<Obj_MainPlayer>(new UnityEngine.GameObject("MainPlayer"));
-        Singleton<ObjManager>.Instance.MainPlayer.MenPai = 10;
+        Data.AttrData.MenPai = 10;
         Assert.False(Red.GMHaoLiRedPoint());
         Data.GMHaoLiData = new GC_QianKunDuoBao { DuoBaoData = new WELTATROQianKunDuoBaoData { Integral = 3000 } };
         Data.GMHaoLiData.DuoBaoData.RewList.Add(1);

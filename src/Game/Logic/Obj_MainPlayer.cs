@@ -35,6 +35,11 @@ namespace Games.LogicObj
             get { return BaseAttr.Guid; }
         }
 
+        public new int MenPai
+        {
+            get { return GameManager.gameManager.PlayerDataPool.AttrData.MenPai; }
+        }
+
         public bool IsInTeam()
         {
             return GameManager.gameManager.TeamManager.IsInTeam();

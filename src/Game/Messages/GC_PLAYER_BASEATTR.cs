@@ -16,6 +16,16 @@ namespace Shark
     public int _MenPai;
     private bool VipLevelHasVal;
     public int _VipLevel;
+    private bool SexHasVal;
+    public int _Sex;
+    private bool CurExpHasVal;
+    public long _CurExp;
+    private bool RealmLevelHasVal;
+    public int _RealmLevel;
+    private bool CombatValueHasVal;
+    public long _CombatValue;
+    private bool ShenYuLevelHasVal;
+    public int _ShenYuLevel;
 
     [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true)]
     public ulong Guid
@@ -70,6 +80,61 @@ namespace Shark
     public bool VipLevelSpecified
     {
       get { var x = this.VipLevel; return VipLevelHasVal; }
+    }
+
+    [global::ProtoBuf.ProtoMemberAttribute(6, IsRequired = true)]
+    public int Sex
+    {
+      get { return _Sex; }
+      set { _Sex = value; SexHasVal = true; }
+    }
+    public bool SexSpecified
+    {
+      get { var x = this.Sex; return SexHasVal; }
+    }
+
+    [global::ProtoBuf.ProtoMemberAttribute(7, IsRequired = true)]
+    public long CurExp
+    {
+      get { return _CurExp; }
+      set { _CurExp = value; CurExpHasVal = true; }
+    }
+    public bool CurExpSpecified
+    {
+      get { var x = this.CurExp; return CurExpHasVal; }
+    }
+
+    [global::ProtoBuf.ProtoMemberAttribute(8, IsRequired = true)]
+    public int RealmLevel
+    {
+      get { return _RealmLevel; }
+      set { _RealmLevel = value; RealmLevelHasVal = true; }
+    }
+    public bool RealmLevelSpecified
+    {
+      get { var x = this.RealmLevel; return RealmLevelHasVal; }
+    }
+
+    [global::ProtoBuf.ProtoMemberAttribute(9, IsRequired = true)]
+    public long CombatValue
+    {
+      get { return _CombatValue; }
+      set { _CombatValue = value; CombatValueHasVal = true; }
+    }
+    public bool CombatValueSpecified
+    {
+      get { var x = this.CombatValue; return CombatValueHasVal; }
+    }
+
+    [global::ProtoBuf.ProtoMemberAttribute(10, IsRequired = true)]
+    public int ShenYuLevel
+    {
+      get { return _ShenYuLevel; }
+      set { _ShenYuLevel = value; ShenYuLevelHasVal = true; }
+    }
+    public bool ShenYuLevelSpecified
+    {
+      get { var x = this.ShenYuLevel; return ShenYuLevelHasVal; }
     }
   }
 }

@@ -1,6 +1,6 @@
 using Shark;
 
-// the main player's attributes: GUID, name, level, school and VIP level
+// the main player's attributes: GUID, name, level, school, VIP level, sex, experience, realm level, combat power and ShenYu level
 public class GC_PLAYER_BASEATTRHandler
 {
     public static void Execute(object msg)
@@ -17,5 +17,10 @@ public class GC_PLAYER_BASEATTRHandler
         player.AttrData.Level = data.Level;
         player.AttrData.MenPai = data.MenPai;
         player.VipLvl = data.VipLevel;
+        player.AttrData.Sex = data.Sex;
+        player.AttrData.CurExp = data.CurExp;
+        player.RealmData.Level = data.RealmLevel;
+        player.AttrData.CombatValue = data.CombatValue;
+        player.OtherWorldData.ShenYuLevel = data.ShenYuLevel;
     }
 }
