@@ -8,7 +8,7 @@ public class ObjManager : Singleton<ObjManager>
     public Obj_MainPlayer MainPlayer;
     readonly Dictionary<int, Obj_Character> m_Characters = new Dictionary<int, Obj_Character>();
 
-    // the main player is made at the first scene entered and stands where the enter message put it
+    // the main player is made at the first scene entered and stands where the enter message put it, flying if it said so
     public void OnEnterScene()
     {
         m_Characters.Clear();
@@ -21,6 +21,7 @@ public class ObjManager : Singleton<ObjManager>
         }
         MainPlayer.ServerID = cache.EnterSceneServerID;
         MainPlayer.transform.position = cache.EnterScenePos;
+        MainPlayer.IsFlying = cache.IsFlying;
     }
 
     // the scene is entered again: its other objects come anew from the server
