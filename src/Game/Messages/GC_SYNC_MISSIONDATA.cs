@@ -13,5 +13,7 @@ namespace Shark
     public List<int> DataValueList = new List<int>();
     [global::ProtoBuf.ProtoMemberAttribute(3, TypeName = "Shark.int")]
     public List<int> FlagIdList = new List<int>();
+    [global::ProtoBuf.ProtoMemberAttribute(4, TypeName = "Shark.int")]
+    public List<int> DoneMissionList = new List<int>();
   }
 }

@@ -1,6 +1,6 @@
 using Shark;
 
-// the mission data values (id, value pairs) and the mission flags that are set
+// the mission data values (id, value pairs), the mission flags that are set and the missions done
 public class GC_SYNC_MISSIONDATAHandler
 {
     public static void Execute(object msg)
@@ -19,6 +19,7 @@ public class GC_SYNC_MISSIONDATAHandler
         {
             missions.SetMissionFlagById((EMissionFlagId)flag, true);
         }
+        GameManager.gameManager.MissionManager.DoneMissions.AddRange(data.DoneMissionList);
         CEventManager.Instance.FireEvent(EEventType.Event_UpdateIapGiftUI);
     }
 }
