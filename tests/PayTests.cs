@@ -271,7 +271,7 @@ public class PayTests : GameSession
         Assert.Contains("recv CG_BuyTianYuGift_Ask {\"id\":201}", Output.ToString());
         Assert.DoesNotContain("ChanConnector.Pay(", Log.ToString());
 
-        CEventManager.Instance.FireEvent(EEventType.Event_XianShiQiangGouItem, 0, new List<int> { 101, 102 }, new List<int> { 1, 10 });
+        Send("GC_XianShiQiangGou_Ret {\"Index\":0,\"ItemIdList\":[101,102],\"ItemNumList\":[1,10]}");
         ui = UIDriver.Dump();
         Assert.Contains(Root + "Items/Item(Clone)/Name \"天机宝珠\"", ui);
         Assert.Contains(Root + "Items/Item(Clone)#1/Count \"10\"", ui);
@@ -299,12 +299,10 @@ public class PayTests : GameSession
         Assert.Contains("MessageBox/Content \"购买直升礼包可直接提升等级，一键满级礼包每个角色限购一次。\"", UIDriver.Dump());
         Assert.Contains("MessageBox/Title \"直升礼包说明\"", UIDriver.Dump());
 
-        Missions.SetMissionDataById((EMissionDataId)4010, 1);
-        CEventManager.Instance.FireEvent(EEventType.Event_UpdateIapGiftUI);
+        Send("GC_SYNC_MISSIONDATA {\"DataIdList\":[4010],\"DataValueList\":[1]}");
         Assert.Contains(Root + "BuyAll/Price \"已达购买上限\"", UIDriver.Dump());
         Assert.Equal(Root + "BuyAll is a disabled button", UIDriver.Click(Root + "BuyAll"));
-        Missions.SetMissionDataById((EMissionDataId)4001, 1);
-        CEventManager.Instance.FireEvent(EEventType.Event_UpdateIapGiftUI);
+        Send("GC_SYNC_MISSIONDATA {\"DataIdList\":[4001],\"DataValueList\":[1]}");
         Assert.Contains(Root + "BuyAll/Price \"一键满级\"", UIDriver.Dump());
         Assert.Equal(Root + "BuyAll is a disabled button", UIDriver.Click(Root + "BuyAll"));
 

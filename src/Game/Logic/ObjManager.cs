@@ -9,7 +9,7 @@ public class ObjManager : Singleton<ObjManager>
     readonly Dictionary<int, Obj_Character> m_Characters = new Dictionary<int, Obj_Character>();
     readonly Dictionary<int, Obj_GroupPoint> m_GroupPoints = new Dictionary<int, Obj_GroupPoint>();
 
-    // the main player is made at the first scene entered and stands where the enter message put it
+    // the main player is made at the first scene entered and stands where the enter message put it, flying if it said so
     public void OnEnterScene()
     {
         OnChaneScene();
@@ -22,6 +22,7 @@ public class ObjManager : Singleton<ObjManager>
         }
         MainPlayer.ServerID = cache.EnterSceneServerID;
         MainPlayer.transform.position = cache.EnterScenePos;
+        MainPlayer.IsFlying = cache.IsFlying;
     }
 
     // the scene is entered again: its other objects come anew from the server

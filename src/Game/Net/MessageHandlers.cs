@@ -102,6 +102,8 @@ namespace Shark
             { typeof(GC_SERVER_CONFIG), GC_SERVER_CONFIGHandler.Execute },
             { typeof(GC_CREATE_GROUPPOINT), GC_CREATE_GROUPPOINTHandler.Execute },
             { typeof(GC_CREATE_PLAYER), GC_CREATE_PLAYERHandler.Execute },
+            { typeof(GC_XianShiQiangGou_Ret), GC_XianShiQiangGou_RetHandler.Execute },
+            { typeof(GC_SyncCardExpandRedPoint), GC_SyncCardExpandRedPointHandler.Execute },
         };
 
         public static void Execute(object msg)
