@@ -51,4 +51,12 @@ public class NetworkTests
             server.Execute("quit");
         }
     }
+
+    [Fact]
+    public void ServerClosingTheConnectionClosesIt()
+    {
+        StartTests.BootAndConnect(new StringWriter()).Execute("quit");
+        StartTests.RunUntil(() => !NetWorkHelper.Instance.IsConnected, 5);
+        Assert.Contains("SendMessage CG_XingYuData_Ask: not connected", StartTests.WithLog(() => NetWorkHelper.Instance.SendMessage(new CG_XingYuData_Ask())));
+    }
 }

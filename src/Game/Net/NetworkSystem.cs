@@ -107,6 +107,10 @@ namespace Shark
                     LogModule.WarningLog("connection lost: " + e.Message);
                 }
             }
+            if (Interlocked.CompareExchange(ref m_Client, null, client) == client)
+            {
+                client.Close();
+            }
         }
 
         public void SendMessage(object msg)
