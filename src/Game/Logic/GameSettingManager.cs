@@ -33,20 +33,22 @@ public class GameSettingManager
 public class PowerSavingModel
 {
     public bool IsAnyInput;
+    Camera m_Camera;
 
     public void SetCameraPowerSaving(bool bFlying)
     {
         if (Camera.main != null)
         {
-            Camera.main.enabled = bFlying;
+            m_Camera = Camera.main;
+            m_Camera.enabled = bFlying;
         }
     }
 
     public void ResetCamera()
     {
-        if (Camera.main != null)
+        if (m_Camera != null)
         {
-            Camera.main.enabled = true;
+            m_Camera.enabled = true;
         }
     }
 }
