@@ -29,20 +29,26 @@ public class TimerManager
         public float Due;
         public float Interval;
         public int Times;
+        public bool IgnoreTimeScale;
         public Action OnTime;
         public Action OnFinish;
+        public Action OnRemove;
     }
 
     // onTime after delay, then every interval, times in all (0: until removed); onFinish after the last
     public int CreateTimer(float delay, float interval, int times, bool ignoreTimeScale, Action onTime, Action onFinish, Action onRemove, object userData)
     {
-        m_Timers.Add(new Timer { Id = ++m_LastTimerId, Due = Time.time + delay, Interval = interval, Times = times, OnTime = onTime, OnFinish = onFinish });
+        m_Timers.Add(new Timer { Id = ++m_LastTimerId, IgnoreTimeScale = ignoreTimeScale, Due = (ignoreTimeScale ? Time.realtimeSinceStartup : Time.time) + delay, Interval = interval, Times = times, OnTime = onTime, OnFinish = onFinish, OnRemove = onRemove });
         return m_LastTimerId;
     }
 
     public void RemoveTimer(int id)
     {
-        m_Timers.RemoveAll(timer => timer.Id == id);
+        Timer timer = m_Timers.Find(t => t.Id == id);
+        if (timer != null && m_Timers.Remove(timer) && timer.OnRemove != null)
+        {
+            timer.OnRemove();
+        }
     }
 
     public void Init()
@@ -78,7 +84,7 @@ public class TimerManager
     {
         foreach (var timer in m_Timers.ToArray())
         {
-            if (Time.time < timer.Due || !m_Timers.Contains(timer))
+            if ((timer.IgnoreTimeScale ? Time.realtimeSinceStartup : Time.time) < timer.Due || !m_Timers.Contains(timer))
             {
                 continue;
             }
@@ -94,6 +100,10 @@ public class TimerManager
             if (timer.Times == 0 && timer.OnFinish != null)
             {
                 timer.OnFinish();
+            }
+            if (timer.Times == 0 && timer.OnRemove != null)
+            {
+                timer.OnRemove();
             }
         }
         Run(UpdateTimerType.FRAME);
