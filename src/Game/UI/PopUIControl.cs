@@ -151,6 +151,7 @@ public class PopUIControl : ComponentBase
     // the pages are let go: a next opening sets them up again
     protected void RemoveAllTab()
     {
+        m_Pages.Clear();
         m_InitedPages.Clear();
     }
 }
