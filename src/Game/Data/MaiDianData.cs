@@ -29,6 +29,7 @@ public class LongHunData
 
     public void SetActiveId()
     {
+        int oldSuitId = CurSuitId;
         for (int i = 0; i < m_ActiveList.Count; i++)
         {
             if (CurSuitId != m_ActiveList[i])
@@ -36,6 +37,7 @@ public class LongHunData
                 CurSuitId = m_ActiveList[i];
             }
         }
+        OldSuitId = oldSuitId;
     }
 }
 
