@@ -192,8 +192,15 @@ public class LoginTests : IDisposable
         OpenLogin();
         Click(Root + "Login/AgeBtn");
         Assert.Contains("AgeTip", UIDriver.Dump());
+        var dev = Path.Combine(m_Cdn, "Formal", "dev", "fwqlist.txt");
+        var devList = File.ReadAllText(dev);
+        File.Delete(dev);
         for (int i = 0; i < 10; i++)
             Click(Root + "Login/Reload");
+        Assert.Equal("11服 云梦", Text(Root + "Login/SelectedServer/Name"));
+
+        File.WriteAllText(dev, devList);
+        Click(Root + "Login/Reload");
         StartTests.RunUntil(() => DataInstance<Tab_fwqlist>.Instance.ListData.Count == 1);
         Assert.Equal("内网测试服", Text(Root + "Login/SelectedServer/Name"));
     }

@@ -116,6 +116,7 @@ public partial class LoginUI : ComponentBase
 
             StartCoroutineManager.inst.StartCoroutine(DownloadHelper.GetCDNWWW(strUrl, (www) =>
             {
+                IsInGetSvrLst = false;
                 if (string.IsNullOrEmpty(www.error))
                 {
                     if (!string.IsNullOrEmpty(www.downloadHandler.text))
@@ -127,7 +128,6 @@ public partial class LoginUI : ComponentBase
                         InitSelectedServerButton();
                         InitCommonServerBtn();
 
-                        IsInGetSvrLst = false;
                         attrLst.m_lstGameObj[39].SetActive(false);
                         m_serverMount.SetActive(false);
                     }
