@@ -242,7 +242,7 @@ public partial class LoginUI : ComponentBase
         {
             logo = "zx_logo.png";
         }
-        if (Utils.IsLySZCX())
+        else if (Utils.IsLySZCX())
         {
             logo= "logo_szcx.png";
         }
