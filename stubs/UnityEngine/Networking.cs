@@ -25,7 +25,7 @@ namespace UnityEngine.Networking
         public UnityWebRequest webRequest { get; internal set; }
     }
 
-    public class UnityWebRequest
+    public class UnityWebRequest : IDisposable
     {
         public UnityWebRequest(string url)
         {
@@ -60,6 +60,11 @@ namespace UnityEngine.Networking
             return new UnityWebRequestAsyncOperation { webRequest = this, isDone = true, progress = 1f };
         }
 
+        public void Dispose()
+        {
+            downloadHandler = null;
+        }
+
         internal static string Fetch(string url, out string text)
         {
             text = null;
@@ -92,7 +97,7 @@ namespace UnityEngine.Networking
 
 namespace UnityEngine
 {
-    public class WWW : CustomYieldInstruction
+    public class WWW : CustomYieldInstruction, IDisposable
     {
         public WWW(string url)
         {
@@ -113,6 +118,10 @@ namespace UnityEngine
         public override bool keepWaiting
         {
             get { return false; }
+        }
+
+        public void Dispose()
+        {
         }
     }
 }

@@ -628,6 +628,7 @@ public partial class LoginUI : ComponentBase
         if (ret.error != null)
         {
             LogModule.ErrorLog("error:" + ret.error);
+            ret.Dispose();
             ShowErrorInfo(true);
             yield break;
         }
@@ -635,10 +636,12 @@ public partial class LoginUI : ComponentBase
         {
             if (string.IsNullOrEmpty(ret.text))
             {
+                ret.Dispose();
                 ShowErrorInfo(true);
                 yield break;
             }
         }
+        ret.Dispose();
     }
 
     public void ShowErrorInfo(bool isShow)

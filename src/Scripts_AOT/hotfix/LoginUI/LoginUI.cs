@@ -31,6 +31,7 @@ public partial class LoginUI : ComponentBase
         {
             LogModule.ErrorLog("### DownSvrTitleCfgCo  " + req.error + " " + url);
         }
+        req.Dispose();
     }
 
     //根据配置读取服务区文本资源

@@ -402,6 +402,7 @@ public class HotFixStart
         {
             UnityEngine.Debug.LogError(string.Format("#### {0} not exist!", srcURL));
         }
+        req.Dispose();
 
 
         fileName = "CopySceneLimit.txt";
@@ -417,6 +418,7 @@ public class HotFixStart
         {
             UnityEngine.Debug.LogError(string.Format("#### {0} not exist!", srcURL));
         }
+        req.Dispose();
 
         fileName = "FunctionBase.txt";
         srcURL = pathResolver.GetBundleSourceFile(fileName, true).Replace("/AssetBundles/", "/tishendata/");
@@ -431,6 +433,7 @@ public class HotFixStart
         {
             UnityEngine.Debug.LogError(string.Format("#### {0} not exist!", srcURL));
         }
+        req.Dispose();
 
         fileName = "MissionBase.txt";
         srcURL = pathResolver.GetBundleSourceFile(fileName, true).Replace("/AssetBundles/", "/tishendata/");
@@ -445,6 +448,7 @@ public class HotFixStart
         {
             UnityEngine.Debug.LogError(string.Format("#### {0} not exist!", srcURL));
         }
+        req.Dispose();
 
         fileName = "MissionBonus.txt";
         srcURL = pathResolver.GetBundleSourceFile(fileName, true).Replace("/AssetBundles/", "/tishendata/");
@@ -459,6 +463,7 @@ public class HotFixStart
         {
             UnityEngine.Debug.LogError(string.Format("#### {0} not exist!", srcURL));
         }
+        req.Dispose();
 
         fileName = "MissionCollectItem.txt";
         srcURL = pathResolver.GetBundleSourceFile(fileName, true).Replace("/AssetBundles/", "/tishendata/");
@@ -473,6 +478,7 @@ public class HotFixStart
         {
             UnityEngine.Debug.LogError(string.Format("#### {0} not exist!", srcURL));
         }
+        req.Dispose();
 
         fileName = "MissionGuide.txt";
         srcURL = pathResolver.GetBundleSourceFile(fileName, true).Replace("/AssetBundles/", "/tishendata/");
@@ -487,6 +493,7 @@ public class HotFixStart
         {
             UnityEngine.Debug.LogError(string.Format("#### {0} not exist!", srcURL));
         }
+        req.Dispose();
 
         fileName = "MissionKillMonster.txt";
         srcURL = pathResolver.GetBundleSourceFile(fileName, true).Replace("/AssetBundles/", "/tishendata/");
@@ -501,6 +508,7 @@ public class HotFixStart
         {
             UnityEngine.Debug.LogError(string.Format("#### {0} not exist!", srcURL));
         }
+        req.Dispose();
 
         fileName = "XingYuPaiHang.txt";
         srcURL = pathResolver.GetBundleSourceFile(fileName, true).Replace("/AssetBundles/", "/tishendata/");
@@ -515,6 +523,7 @@ public class HotFixStart
         {
             UnityEngine.Debug.LogError(string.Format("#### {0} not exist!", srcURL));
         }
+        req.Dispose();
 
         fileName = "XingYuPingFen.txt";
         srcURL = pathResolver.GetBundleSourceFile(fileName, true).Replace("/AssetBundles/", "/tishendata/");
@@ -529,6 +538,7 @@ public class HotFixStart
         {
             UnityEngine.Debug.LogError(string.Format("#### {0} not exist!", srcURL));
         }
+        req.Dispose();
 
         fileName = "XingYuReward.txt";
         srcURL = pathResolver.GetBundleSourceFile(fileName, true).Replace("/AssetBundles/", "/tishendata/");
@@ -543,6 +553,7 @@ public class HotFixStart
         {
             UnityEngine.Debug.LogError(string.Format("#### {0} not exist!", srcURL));
         }
+        req.Dispose();
 
         fileName = "StarCraftMap.txt";
         srcURL = pathResolver.GetBundleSourceFile(fileName, true).Replace("/AssetBundles/", "/tishendata/");
@@ -557,6 +568,7 @@ public class HotFixStart
         {
             UnityEngine.Debug.LogError(string.Format("#### {0} not exist!", srcURL));
         }
+        req.Dispose();
 
         if (OnCallBack != null)
         {

@@ -269,6 +269,7 @@ public partial class LoginUI : ComponentBase
             logoObj.gameObject.SetActive(true);
             uiTex.mainTexture = DownloadHandlerTexture.GetContent(uwr);
         }
+        uwr.Dispose();
     }
 
     IEnumerator WaitForVideoPlayer()
