@@ -133,7 +133,7 @@ public class GCEnterSceneHandler
         }
 
         Shark.Tab_SceneClass scdata = DataInstance<Tab_SceneClass>.Instance.GetDataById(retParkour.sceneclass);
-        if (scdata.Type > (int)GDE.ADVENTURE_TYPE.ADVENTURE_NULL)
+        if (scdata != null && scdata.Type > (int)GDE.ADVENTURE_TYPE.ADVENTURE_NULL)
         {
             List<Tab_WorldBoss> worldbossTab = DataInstance<Tab_WorldBoss>.Instance.ListData;
             for (int i = 0; i < worldbossTab.Count; ++i)

@@ -158,12 +158,12 @@ public class SdkEvent
     public const string EVENT_PARAM_TEAM_ID = "TeamID"; // 队伍编号
     public const string EVENT_PARAM_STAGE_STATUS = "StageStatus"; // 关卡状态（成功/失败）
 
-    public const string EVENT_PARAM_GIFT_NAME = "GiftName;"; //礼品名
-    public const string EVENT_PARAM_GIFT_ID = "GiftID;"; //礼品ID
-    public const string EVENT_PARAM_GIFT_QUANTITY = "GiftQuantity;"; //礼品数量
+    public const string EVENT_PARAM_GIFT_NAME = "GiftName"; //礼品名
+    public const string EVENT_PARAM_GIFT_ID = "GiftID"; //礼品ID
+    public const string EVENT_PARAM_GIFT_QUANTITY = "GiftQuantity"; //礼品数量
 
-    public const string EVENT_PARAM_LEVEL_NAME = "LevelName;"; //成就名
-    public const string EVENT_PARAM_LEVEL_SUCCESS = "Levelsuccess;"; //成就是否成功
+    public const string EVENT_PARAM_LEVEL_NAME = "LevelName"; //成就名
+    public const string EVENT_PARAM_LEVEL_SUCCESS = "Levelsuccess"; //成就是否成功
 
     public const string EVENT_PARAM_LEVEL_CHARACTER = "LevelCharacter"; //打点时人物等级
     public const string EVENT_PARAM_LEVEL = "Level";//打点时世界等级

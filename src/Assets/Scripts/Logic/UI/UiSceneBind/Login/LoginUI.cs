@@ -575,7 +575,7 @@ public partial class LoginUI : ComponentBase
                 allWeight += vFwq.Weight;
             }
 
-            int random = UnityEngine.Random.Range(1, allWeight);
+            int random = UnityEngine.Random.Range(1, allWeight + 1);
             LogModule.ErrorLog(string.Format("### InitServerList allWeight:{0}  random:{1}", allWeight, random));
 
             int temp = 0;
