@@ -462,10 +462,9 @@ public class LoadingWindow : ComponentBase
         yield return new WaitForEndOfFrame();
         AsyncOperation asyncOperation = SceneManager.LoadSceneAsync(m_nextSceneName);
         QKDot.Instance.RecordDot("ActiveSecene");
-        yield return asyncOperation;
+        asyncOperation.allowSceneActivation = false;
         yield return new WaitForEndOfFrame();
         DebugLog($"LoadSceneFromBundle 场景LoadSceneAsync完毕 loading:{ABMgr.isCurrentLoading}");
-        asyncOperation.allowSceneActivation = false;
         int nFails = 0;
         float fLastProgress = 0f;
         yield return new WaitForEndOfFrame();
@@ -695,7 +694,7 @@ public class LoadingWindow : ComponentBase
 
         if (canCountLoadingTime)
         {
-            loadingAllTime++;
+            loadingAllTime += Mathf.RoundToInt(UnityEngine.Time.deltaTime * 1000f);
         }
     }
 
