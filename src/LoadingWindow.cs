@@ -63,7 +63,7 @@ public class LoadingWindow : ComponentBase
 
     private AttributeList m_AttriList;
 
-    private static long loadingAllTime;
+    private static float loadingAllTime;
 
     private static bool canCountLoadingTime;
 
@@ -240,7 +240,7 @@ public class LoadingWindow : ComponentBase
         paramDic["scene_id"] = ((int)secenID).ToString();
         SdkEvent.DotShuShuTrack("loading_start", paramDic.ToJson());
         SdkEvent.DotAdjustTrack("o61pnq");
-        loadingAllTime = 0L;
+        loadingAllTime = 0f;
         canCountLoadingTime = true;
         Tab_SceneClass newScene = DataInstance<Tab_SceneClass>.Instance.GetDataById((int)secenID);
         if (newScene == null)
@@ -694,7 +694,7 @@ public class LoadingWindow : ComponentBase
 
         if (canCountLoadingTime)
         {
-            loadingAllTime += Mathf.RoundToInt(UnityEngine.Time.deltaTime * 1000f);
+            loadingAllTime += UnityEngine.Time.deltaTime * 1000f;
         }
     }
 
@@ -717,7 +717,7 @@ public class LoadingWindow : ComponentBase
         canCountLoadingTime = false;
         JsonData param = new JsonData();
         param["finish_scene_id"] = ((int)m_nextSceneID).ToString();
-        param["duration"] = loadingAllTime;
+        param["duration"] = (long)loadingAllTime;
         SdkEvent.DotShuShuTrack("loading_finish", param.ToJson());
         SdkEvent.DotAdjustTrack("vy8hua");
         inst = null;
