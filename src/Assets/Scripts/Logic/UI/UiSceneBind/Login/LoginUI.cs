@@ -116,6 +116,7 @@ public partial class LoginUI : ComponentBase
 
             StartCoroutineManager.inst.StartCoroutine(DownloadHelper.GetCDNWWW(strUrl, (www) =>
             {
+                IsInGetSvrLst = false;
                 if (string.IsNullOrEmpty(www.error))
                 {
                     if (!string.IsNullOrEmpty(www.downloadHandler.text))
@@ -127,7 +128,6 @@ public partial class LoginUI : ComponentBase
                         InitSelectedServerButton();
                         InitCommonServerBtn();
 
-                        IsInGetSvrLst = false;
                         attrLst.m_lstGameObj[39].SetActive(false);
                         m_serverMount.SetActive(false);
                     }
@@ -242,7 +242,7 @@ public partial class LoginUI : ComponentBase
         {
             logo = "zx_logo.png";
         }
-        if (Utils.IsLySZCX())
+        else if (Utils.IsLySZCX())
         {
             logo= "logo_szcx.png";
         }
@@ -269,6 +269,7 @@ public partial class LoginUI : ComponentBase
             logoObj.gameObject.SetActive(true);
             uiTex.mainTexture = DownloadHandlerTexture.GetContent(uwr);
         }
+        uwr.Dispose();
     }
 
     IEnumerator WaitForVideoPlayer()
@@ -574,7 +575,7 @@ public partial class LoginUI : ComponentBase
                 allWeight += vFwq.Weight;
             }
 
-            int random = UnityEngine.Random.Range(1, allWeight);
+            int random = UnityEngine.Random.Range(1, allWeight + 1);
             LogModule.ErrorLog(string.Format("### InitServerList allWeight:{0}  random:{1}", allWeight, random));
 
             int temp = 0;
