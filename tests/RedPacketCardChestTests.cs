@@ -133,7 +133,32 @@ public class RedPacketCardChestTests : GameSession
         Assert.True(Vector3.Distance(ObjManager.Instance.MainPlayer.Position, new Vector3(10, 0, 10)) <= 2f);
         Assert.Equal(12, GameManager.gameManager.GroupPointsManager.m_CurrentGroupPoint);
         Assert.False(Shown(Chest + "Tip"));
-        Assert.Equal(1, PlayerPreferenceData.ShownMineBubble);
-        PlayerPreferenceData.ShownMineBubble = 0;
+        Assert.Equal(1, PlayerPreferenceData.ShownChestBubble);
+        PlayerPreferenceData.ShownChestBubble = 0;
+    }
+
+    [Fact]
+    public void TheChestChosenOnAClickIsPickedUpThoughTheListChangesOnTheWay()
+    {
+        StartTests.EnterScene(Server, "\"sceneclass\":118,\"posX\":30,\"posZ\":30");
+        Send("GC_CREATE_GROUPPOINT {\"serverid\":11,\"groupid\":6021,\"posX\":0,\"posZ\":0}");
+        Send("GC_CREATE_GROUPPOINT {\"serverid\":12,\"groupid\":6021,\"posX\":20,\"posZ\":20}");
+        Send("GC_CREATE_GROUPPOINT {\"serverid\":22,\"groupid\":6022,\"posX\":35,\"posZ\":35}");
+        UIManager.ShowUI(3030);
+        Send("GC_SyncAllGroupPointObjPos {\"GroupPointId\":6021,\"Count\":2,\"ObjIdList\":[11,12],\"ObjXPosList\":[0,20],\"ObjZPosList\":[0,20]}");
+        Send("GC_SyncAllGroupPointObjPos {\"GroupPointId\":6022,\"Count\":2,\"ObjIdList\":[21,22],\"ObjXPosList\":[0,35],\"ObjZPosList\":[0,35]}");
+
+        // a resync on the way lists the big chests in another order
+        Click(Chest + "BigChest");
+        Send("GC_SyncAllGroupPointObjPos {\"GroupPointId\":6021,\"Count\":2,\"ObjIdList\":[12,11],\"ObjXPosList\":[20,0],\"ObjZPosList\":[20,0]}");
+        StartTests.RunUntil(() => !GameManager.gameManager.AutoSearch.IsAutoSearching);
+        Assert.Equal("{\"ObjId\":12}", Recv("CG_SkillOnGroupPoint"));
+
+        // a small chest collected on the way leaves one fewer in the list
+        Click(Chest + "SmallChest");
+        Send("GC_SkillOnGroupPointFinish {\"GroupPointId\":6022,\"ObjId\":21}");
+        StartTests.RunUntil(() => !GameManager.gameManager.AutoSearch.IsAutoSearching);
+        Assert.Equal(22, GameManager.gameManager.GroupPointsManager.m_CurrentGroupPoint);
+        PlayerPreferenceData.ShownChestBubble = 0;
     }
 }

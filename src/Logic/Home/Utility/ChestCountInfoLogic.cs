@@ -153,12 +153,13 @@ public class ChestCountInfoLogic : ComponentBase
             }
         }
 
+        int objId = m_SmlChestObjId[nearest_index];
         AutoSearchPoint pos = new AutoSearchPoint(GameManager.gameManager.RunningScene, m_SmlChestPosX[nearest_index], m_SmlChestPosZ[nearest_index], -1);
         GameManager.gameManager.AutoSearch.BuildPath(pos, true, true, 2f, delegate (object[] param)
         {
             m_Tip.SetActive(false);
-            PlayerPreferenceData.ShownMineBubble = 1;
-            Games.LogicObj.Obj_GroupPoint lGroupObj = Singleton<ObjManager>.Instance.FindObjGroupPointInScene(m_SmlChestObjId[nearest_index]);
+            PlayerPreferenceData.ShownChestBubble = 1;
+            Games.LogicObj.Obj_GroupPoint lGroupObj = Singleton<ObjManager>.Instance.FindObjGroupPointInScene(objId);
             if (lGroupObj != null)
             {
                 GameManager.gameManager.GroupPointsManager.PickUpGroupPoint(lGroupObj.gameObject);
@@ -186,12 +187,13 @@ public class ChestCountInfoLogic : ComponentBase
             }
         }
 
+        int objId = m_BigChestObjId[nearest_index];
         AutoSearchPoint pos = new AutoSearchPoint(GameManager.gameManager.RunningScene, m_BigChestPosX[nearest_index], m_BigChestPosZ[nearest_index], -1);
         GameManager.gameManager.AutoSearch.BuildPath(pos, true, true, 2f, delegate (object[] param)
         {
             m_Tip.SetActive(false);
-            PlayerPreferenceData.ShownMineBubble = 1;
-            Games.LogicObj.Obj_GroupPoint lGroupObj = Singleton<ObjManager>.Instance.FindObjGroupPointInScene(m_BigChestObjId[nearest_index]);
+            PlayerPreferenceData.ShownChestBubble = 1;
+            Games.LogicObj.Obj_GroupPoint lGroupObj = Singleton<ObjManager>.Instance.FindObjGroupPointInScene(objId);
             if (lGroupObj != null)
             {
                 GameManager.gameManager.GroupPointsManager.PickUpGroupPoint(lGroupObj.gameObject);
