@@ -28,7 +28,7 @@ class EffectManager
         if (tab_effect == null)
             return;
 
-        GameManager.gameManager.ABManager.AddLoadTask(new EffectLoadTask(tab_effect.Path, vObjToAttach, -1, null, null, (int)(tab_effect.DelayTime * 1000), (int)tab_effect.Duration * 1000, OnEffectLoad, vObjToAttach));
+        GameManager.gameManager.ABManager.AddLoadTask(new EffectLoadTask(tab_effect.Path, vObjToAttach, -1, null, null, (int)(tab_effect.DelayTime * 1000), (int)(tab_effect.Duration * 1000), OnEffectLoad, vObjToAttach));
     }
 
     public void CreateEffect(string strEffectPath, GameObject vObjToAttach, int nDelayTime, string strGroupName, int nDeleteTime = 5000, EffectLoadTask.PlayEffectDelegate delPlayEffect = null, bool usePathCache = false)
@@ -225,7 +225,8 @@ class UIEffectUnit
         m_objEffect = vEffect;
         m_objToAttach = vToAttach;
         m_fDelayTime = Time.time + fDelayTime;
-        m_fDeleteTime = Time.time + fDeleteTime;
+        m_bInfinityPlayTime = fDeleteTime < 0;
+        m_fDeleteTime = m_fDelayTime + fDeleteTime;
     }
     public void EffectUpdate(EffectManager vManager, float fTimeNow)
     {
@@ -254,6 +255,10 @@ class UIEffectUnit
                 m_bStart = true;
 
 
+            }
+            else if (m_objToAttach == null)
+            {
+                vManager.RemoveEffect(this);
             }
 
         }
@@ -305,7 +310,7 @@ class UIEffectUnit
 
     public void OnDestroy()
     {
-        if (m_bStart)
+        if (m_objEffect != null)
             GameObject.DestroyImmediate(m_objEffect);
     }
 
