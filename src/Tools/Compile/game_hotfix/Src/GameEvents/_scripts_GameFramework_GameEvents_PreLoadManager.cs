@@ -390,6 +390,7 @@ public class PreLoadManager
         {
             task = new PreloadRsTask(strPath, nLifeTime);
             GameManager.gameManager.ABManager.AddLoadTask(task);
+            m_lstTask.Add(task);
         }
 
         return task;
@@ -531,9 +532,12 @@ public class PreLoadManager
                 AddPreloadTask(effect.Path, nLiftTime);
             }
 
-            for (int i = 0; i < modelCfg.SkillIDList.Count; ++i)
+            if (charModel != null)
             {
-                PreloadSkillRelate(modelCfg.SkillIDList[i], charModel.AnimPath);
+                for (int i = 0; i < modelCfg.SkillIDList.Count; ++i)
+                {
+                    PreloadSkillRelate(modelCfg.SkillIDList[i], charModel.AnimPath);
+                }
             }
         }
     }
