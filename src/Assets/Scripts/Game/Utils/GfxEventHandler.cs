@@ -1017,7 +1017,7 @@ public class GfxEventHandler
             if (BonePoint != null)
             {
                 //先把表现挂接的特效隐藏 翅膀的特效让特效库自己处理
-                for (int i = 0; i < BonePoint.childCount; i++)
+                for (int i = BonePoint.childCount - 1; i >= 0; i--)
                 {
                     Transform child = BonePoint.GetChild(i);
                     if (child.name.Contains("FXController"))
