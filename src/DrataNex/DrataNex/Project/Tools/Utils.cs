@@ -268,7 +268,7 @@ public class Utils
             {
                 if (text[i] < 128)
                 {
-                    text = text.Substring(0, i);
+                    text = text.Substring(0, i + 1);
                     break;
                 }
                 text = text.Substring(0, i + 1);
@@ -397,7 +397,7 @@ public class Utils
         int num2 = targetPath.LastIndexOf('/');
         if (num > 0 && num2 < num)
         {
-            targetPath = targetPath.Substring(0, num2);
+            targetPath = targetPath.Substring(0, num2 + 1);
         }
         if (Directory.Exists(targetPath))
         {
@@ -461,7 +461,7 @@ public class Utils
         {
             return;
         }
-        Utils.CheckTargetPath(distPath);
+        Utils.CheckTargetPath(distPath + "/");
         foreach (string text in Directory.GetFiles(srcPath))
         {
             File.Copy(text, distPath + "/" + Path.GetFileName(text), true);
@@ -471,10 +471,10 @@ public class Utils
     public static string GetMD5Hash(string pathName)
     {
         string result = string.Empty;
-        System.Security.Cryptography.MD5CryptoServiceProvider mD5CryptoServiceProvider = new System.Security.Cryptography.MD5CryptoServiceProvider();
+        using System.Security.Cryptography.MD5CryptoServiceProvider mD5CryptoServiceProvider = new System.Security.Cryptography.MD5CryptoServiceProvider();
         try
         {
-            FileStream fileStream = new FileStream(pathName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+            using FileStream fileStream = new FileStream(pathName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
             byte[] array = mD5CryptoServiceProvider.ComputeHash(fileStream);
             fileStream.Close();
             result = BitConverter.ToString(array).Replace("-", string.Empty);
@@ -569,7 +569,7 @@ public class Utils
             }
             else
             {
-                FileStream fileStream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read);
+                using FileStream fileStream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read);
                 StreamReader streamReader = new StreamReader(fileStream);
                 string s = streamReader.ReadToEnd();
                 streamReader.Close();
@@ -601,7 +601,7 @@ public class Utils
         {
             if (File.Exists(path))
             {
-                FileStream fileStream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read);
+                using FileStream fileStream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read);
                 StreamReader streamReader = new StreamReader(fileStream);
                 result = streamReader.ReadToEnd();
                 streamReader.Close();
@@ -619,7 +619,7 @@ public class Utils
         bool result;
         try
         {
-            FileStream fileStream = new FileStream(path, FileMode.Create);
+            using FileStream fileStream = new FileStream(path, FileMode.Create);
             StreamWriter streamWriter = new StreamWriter(fileStream);
             streamWriter.WriteLine(text);
             streamWriter.Close();
