@@ -311,6 +311,19 @@ public class PayTests : GameSession
         Assert.Equal(1, Count("ChanConnector.Pay("));
     }
 
+    [Fact]
+    public void NewIapGiftWithoutItsRowOpensWithoutGifts()
+    {
+        const string Root = "PopUIRoot/SDirPurchase/";
+        UIManager.ShowUI(854);
+        var ui = UIDriver.Dump();
+        Assert.DoesNotContain(Root + "Grid/Item(Clone)", ui);
+        Assert.Contains(Root + "BuyAll/Price \"一键满级\"", ui);
+        Assert.DoesNotContain("Exception", Click(Root + "Tips"));
+        Click(Root + "Close");
+        Assert.Null(UIManager.GetUIByUIInfo(854));
+    }
+
     // buy-all is refused below the level or VIP limit and at the limit of its refresh period
     [Fact]
     public void BuyAllFollowsTheRowsLimits()

@@ -76,6 +76,10 @@ public class SDirPurchaseLogic : ComponentBase
     private void TipsBtnOnClick()
     {
         GameManager.gameManager.SoundManager.PlaySoundEffect(22021, 1.0f);
+        if (m_Tab_IapGiftUI == null)
+        {
+            return;
+        }
 
         string DesStr = StrDictionary.GetClientDictionaryString(3201002);
         HelpTipsUI.OpenWaitBox(StrDictionary.GetClientDictionaryString(m_Tab_IapGiftUI.Help), DesStr, NGUIText.Alignment.Left);
@@ -104,10 +108,13 @@ public class SDirPurchaseLogic : ComponentBase
         IapGiftId = GameManager.gameManager.ServerCfg.NewIapGiftId;
 
         m_Tab_IapGift = Shark.DataInstance<Shark.Tab_IapGift>.Instance.GetDataById(IapGiftId);
-        m_Tab_IapGiftUI = Shark.DataInstance<Shark.Tab_IapGiftUI>.Instance.GetDataById(m_Tab_IapGift.IapId);
+        if (m_Tab_IapGift != null)
+        {
+            m_Tab_IapGiftUI = Shark.DataInstance<Shark.Tab_IapGiftUI>.Instance.GetDataById(m_Tab_IapGift.IapId);
 
-        UIManager.SetSprite(m_TitleSpr, m_Tab_IapGiftUI.PicTitle);
-        UIManager.SetSprite(m_LeftTitleSpr, m_Tab_IapGiftUI.PicSlogan);
+            UIManager.SetSprite(m_TitleSpr, m_Tab_IapGiftUI.PicTitle);
+            UIManager.SetSprite(m_LeftTitleSpr, m_Tab_IapGiftUI.PicSlogan);
+        }
         SetBuyAllState();
 
         m_AwardCount = 0;
