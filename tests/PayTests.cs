@@ -281,6 +281,20 @@ public class PayTests : GameSession
     }
 
     [Fact]
+    public void FlashSaleOpensOnTheFirstPriceNotSkipped()
+    {
+        Missions.SetMissionDataById(EMissionDataId.EMD_XianShiQiangGouRewardId, 2);
+        UIManager.ShowUI(3022);
+        Player.Frame();
+        const string Root = "PopUIRoot/XianShiQiangGou/";
+        var ui = UIDriver.Dump();
+        Assert.Contains(Root + "Money/Price \"6\"", ui);
+        Assert.Contains(Root + "Limit \"剩余次数：2\"", ui);
+        Assert.Equal("{\"Index\":1}", Recv("CG_XianShiQiangGou_Ask"));
+        UIManager.CloseUI(3022);
+    }
+
+    [Fact]
     public void NewIapGiftListsItsGiftsAndBuysAllWithinItsLimits()
     {
         const string Root = "PopUIRoot/SDirPurchase/";

@@ -188,7 +188,7 @@ public class XianShiQiangGouPanel :ComponentBase
             vObj.SetActive(true);
         }
         m_TagGird.Reposition();
-        nIndex = 0;
+        nIndex = vTab.RMBList.FindIndex(x => x >= 0);
         
         SwitchTag();
     }
@@ -229,7 +229,7 @@ public class XianShiQiangGouPanel :ComponentBase
         for (int i = 0; i < trList.childCount; i++)
         {
             Transform vTr = trList.GetChild(i);
-            if (nIndex == i)
+            if (vTr.name == nIndex.ToString())
             {
                 vTr.Find("Active").gameObject.SetActive(true);
                 vTr.Find("UnActive").gameObject.SetActive(false);
