@@ -55,7 +55,10 @@ public class RacingMapUINew : ComponentBase
         {
             m_EndTimeLabel = attrList.m_lstLabel[8];
         }
-        m_MoYuZhanGong = attrList.m_lstLabel[9];
+        if (attrList.m_lstLabel.Count > 9)
+        {
+            m_MoYuZhanGong = attrList.m_lstLabel[9];
+        }
         m_XingYuTuPanel = CheckAndAddComp<XingYuTuPanel>(attrList.m_lstGameObj[0], true);
         m_XingYuTuPanel.ProcessInit(null);
         attrList.m_lstUIButton[0].onClick.Add(new EventDelegate(OpenPointAwardBtnClick));
@@ -251,7 +254,10 @@ public class RacingMapUINew : ComponentBase
         }
         m_MenPiao.text = StrDictionary.GetClientDictionaryString(1662807, XingYuRacingManager.MenPiaoNum);
         m_Score.text = StrDictionary.GetClientDictionaryString(1662808, XingYuRacingManager.UserScore);
-        m_MoYuZhanGong.text = StrDictionary.GetClientDictionaryString(1662845, GameManager.gameManager.PlayerDataPool.Money.GetMoneyByType(84));
+        if (m_MoYuZhanGong != null)
+        {
+            m_MoYuZhanGong.text = StrDictionary.GetClientDictionaryString(1662845, GameManager.gameManager.PlayerDataPool.Money.GetMoneyByType(84));
+        }
         int purpleGoldStarNum = XingYuRacingManager.GetSuccessStarNumByType(6); //紫金星星个数
         int goldStarNum = XingYuRacingManager.GetSuccessStarNumByType(5);       //金星星星个数
         int purpleStarNum = XingYuRacingManager.GetSuccessStarNumByType(4);     //紫色星星个数
