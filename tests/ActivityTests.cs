@@ -284,7 +284,7 @@ public class ActivityTests : GameSession
         Send("GC_JianBaoGe_Ret {\"Result\":0,\"ItemId\":[1001],\"ItemCount\":[1]}");
         Send("GC_JianBaoGe_Ret {\"Result\":1,\"ItemId\":[1001,1002,9999,1003],\"ItemCount\":[2,3,4,5]}");
         Assert.Contains("no UI " + UIInfo.JianBaoGeResultUI, Log.ToString());
-        Assert.Equal(new[] { "JianBaoGe", "JianBaoGeResult([1001x2 -1x0 1003x5],[-1 -1],System.Action)" }, Fired);
+        Assert.Equal(new[] { "JianBaoGe", "JianBaoGeResult([1001x2 1003x5],[-1 -1],System.Action)" }, Fired);
     }
 
     [Fact]

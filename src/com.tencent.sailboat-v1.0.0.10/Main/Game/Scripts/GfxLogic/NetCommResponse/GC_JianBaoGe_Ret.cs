@@ -34,8 +34,8 @@ public class GC_JianBaoGe_RetHandler
                         pItem.ItemId = data.ItemId[i];
                         pItem.ItemCount = data.ItemCount[i];
                         vStarNum.Add(-1);
+                        vItemList.Add(pItem);
                     }
-                    vItemList.Add(pItem);
                 }
             }
 
