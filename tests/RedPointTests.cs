@@ -51,6 +51,9 @@ public class RedPointTests : GameSession
         Assert.False(Red.CheckShouChongRedPoint());
         Assert.False(Red.CanGetSCActPrize(101));
         Assert.True(Red.CanShowGetTip());
+        Data.FirstRechargeTime = new DateTime(ServerTimeHelper.GetCurDateTime().Year - 1, 12, 31, 23, 0, 0).Ticks;
+        Assert.True(Red.NewFirstRedPoint());
+        Assert.True(Red.CanGetSCActPrize(101));
 
         MD((EMissionDataId)7001, (1 << 1) | (1 << 2) | (1 << 3));
         Assert.True(Red.FirstRechargeHasAllBuyAndGet());

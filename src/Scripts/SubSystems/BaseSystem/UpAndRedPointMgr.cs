@@ -79,7 +79,7 @@ public partial class UpAndRedPointManager
 		int _curStage = -1;
 		int curRechargeMoney = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_TotalRMBRechargeMoney);
 		DateTime curTime = ServerTimeHelper.GetCurDateTime();
-		int days = (curTime.Day - new DateTime(GameManager.gameManager.PlayerDataPool.FirstRechargeTime).Day);
+		int days = (curTime.Date - new DateTime(GameManager.gameManager.PlayerDataPool.FirstRechargeTime).Date).Days;
 		
 		for (int i = 0; i < m_NewRechargeTabId.Length; i++)
 		{
@@ -480,7 +480,7 @@ public partial class UpAndRedPointManager
 			return false;
 
 		DateTime curTime = ServerTimeHelper.GetCurDateTime();
-		int days = (curTime.Day - new DateTime(GameManager.gameManager.PlayerDataPool.FirstRechargeTime).Day);
+		int days = (curTime.Date - new DateTime(GameManager.gameManager.PlayerDataPool.FirstRechargeTime).Date).Days;
 
 		int _curStage = OAGD.ID % 100 + 1;
 		bool rbool = false;
