@@ -58,6 +58,7 @@ public class RedPacketCardChestTests : GameSession
         Assert.False(Shown(Level));
         Assert.Equal((false, false, false, "hongbao_2"), Packet(Day, 3));
         Assert.Equal((false, false, true, "hongbao_1"), Packet(Day, 7));
+        Assert.Equal("累计登录：3天", Text(Day + "CurLevel"));
         Assert.Null(UIDriver.Find(Day + "LScroll/LGrid/30"));
         Assert.Equal("biaoyu_dl", UIDriver.Find("PopUIRoot/BaiWanHaoLiMainPanel/TitleSprite").GetComponent<UISprite>().spriteName);
 

@@ -86,14 +86,14 @@ public class BaiWanHaoLiPanel : ComponentBase
             }
         }
         NGUITools.HideChildren(m_LGrid, itemRoot01);
-        int tempIndex = 0;
+        int tempIndex = -1;
         for (int i = 0; i < tabList.Count; i++)
         {
             var tempGameObject = NGUITools.GetChild(m_LGrid.gameObject, itemRoot01, m_LItem);
             var logic = CheckAndAddComp<BaiWanPacketLogic>(tempGameObject);
             tempGameObject.name = tabList[i].charLv.ToString();
             logic.IniteItem(tabList[i]);
-            if (logic.IsCanGet() && tempIndex == 0)
+            if (logic.IsCanGet() && tempIndex == -1)
             {
                 tempIndex = i;
             }
@@ -153,7 +153,7 @@ public class BaiWanHaoLiPanel : ComponentBase
         }
         else if (GameManager.gameManager.PlayerDataPool.BaiWanHaoLiTabID == 2)
         {
-            m_CurLevelLabel.text = StrDictionary.GetClientDictionaryString(30001211, GameManager.gameManager.PlayerDataPool.AttrData.Level);
+            m_CurLevelLabel.text = StrDictionary.GetClientDictionaryString(30001211, GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_TotalLoginDays));
         }
         m_PacketCountLabel.text = StrDictionary.GetClientDictionaryString(30001212, GetHasPacketCount(), GetAllPacketCount());
     }
