@@ -86,6 +86,10 @@ public class TianYuProductItem : ComponentBase
         {
             m_RMBSymbolLabel.gameObject.SetActive(false);
         }
+        else
+        {
+            m_RMBSymbolLabel.gameObject.SetActive(true);
+        }
     }
 
     private void SetMoneyIconPos()
