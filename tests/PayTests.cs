@@ -281,6 +281,20 @@ public class PayTests : GameSession
     }
 
     [Fact]
+    public void FlashSaleOpensOnTheFirstPriceNotSkipped()
+    {
+        Missions.SetMissionDataById(EMissionDataId.EMD_XianShiQiangGouRewardId, 2);
+        UIManager.ShowUI(3022);
+        Player.Frame();
+        const string Root = "PopUIRoot/XianShiQiangGou/";
+        var ui = UIDriver.Dump();
+        Assert.Contains(Root + "Money/Price \"6\"", ui);
+        Assert.Contains(Root + "Limit \"剩余次数：2\"", ui);
+        Assert.Equal("{\"Index\":1}", Recv("CG_XianShiQiangGou_Ask"));
+        UIManager.CloseUI(3022);
+    }
+
+    [Fact]
     public void NewIapGiftListsItsGiftsAndBuysAllWithinItsLimits()
     {
         const string Root = "PopUIRoot/SDirPurchase/";
@@ -309,6 +323,19 @@ public class PayTests : GameSession
         Click(Root + "Close");
         Assert.Null(UIManager.GetUIByUIInfo(854));
         Assert.Equal(1, Count("ChanConnector.Pay("));
+    }
+
+    [Fact]
+    public void NewIapGiftWithoutItsRowOpensWithoutGifts()
+    {
+        const string Root = "PopUIRoot/SDirPurchase/";
+        UIManager.ShowUI(854);
+        var ui = UIDriver.Dump();
+        Assert.DoesNotContain(Root + "Grid/Item(Clone)", ui);
+        Assert.Contains(Root + "BuyAll/Price \"一键满级\"", ui);
+        Assert.DoesNotContain("Exception", Click(Root + "Tips"));
+        Click(Root + "Close");
+        Assert.Null(UIManager.GetUIByUIInfo(854));
     }
 
     // buy-all is refused below the level or VIP limit and at the limit of its refresh period
