@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.AI;
 
@@ -28,9 +29,9 @@ public class ObjManager : Singleton<ObjManager>
     // the scene is entered again: its other objects come anew from the server
     public void OnChaneScene()
     {
-        foreach (Obj_Character obj in m_Characters.Values)
+        foreach (Obj_Character obj in m_Characters.Values.Where(obj => obj != null))
             Object.Destroy(obj.gameObject);
-        foreach (Obj_GroupPoint point in m_GroupPoints.Values)
+        foreach (Obj_GroupPoint point in m_GroupPoints.Values.Where(point => point != null))
             Object.Destroy(point.gameObject);
         m_Characters.Clear();
         m_GroupPoints.Clear();
