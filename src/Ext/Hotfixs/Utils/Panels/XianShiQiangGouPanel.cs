@@ -130,6 +130,10 @@ public class XianShiQiangGouPanel :ComponentBase
 
     private void UpdateBtn(int nItemId)
     {
+        if (vTab == null)
+        {
+            return;
+        }
         for (int i = 0; i <vTab.ItemIdList.Count; i++ )
         {
             if (nItemId==vTab.ItemIdList[i])
