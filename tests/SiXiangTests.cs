@@ -101,6 +101,22 @@ public class SiXiangTests : GameSession
         Assert.DoesNotContain("UpdateSXBagList", Fired);
     }
 
+    [Fact]
+    public void UnequipLeavesAnotherPieceOfThatPlaceWorn()
+    {
+        var info = Info(0);
+        info.EquipList[0].Equips.Add(E(2, 5112));
+        info.RidingEquip.Equips.Add(E(12, 6102));
+        MessageHandlers.Execute(info);
+
+        MessageHandlers.Execute(new GC_UnequipSiXiang_Res { EquipGuid = 1, OptResult = 0 });
+        Assert.Equal(new long[] { 2 }, Guids(SX.SXEquipDic[0]));
+        Assert.Equal(new long[] { 1 }, Guids(SX.SiXiangBagList));
+        MessageHandlers.Execute(new GC_UnequipSiXiang_Res { EquipGuid = 10, OptResult = 0 });
+        Assert.Equal(new long[] { 12 }, Guids(SX.SiXiangPetEquip.Equips));
+        Assert.Equal(new long[] { 10 }, Guids(SX.SiXiangPetList));
+    }
+
     static UILabel Label(GameObject root, string path)
     {
         return root.transform.Find(path).GetComponent<UILabel>();

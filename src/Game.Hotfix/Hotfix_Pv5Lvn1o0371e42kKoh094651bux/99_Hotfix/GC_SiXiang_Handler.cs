@@ -87,6 +87,7 @@ public class GC_EquipSiXiang_Res_Handler
                                 {
                                     tempDictionary[i].Remove(ChangedItem);
                                     tempBagEquipList.Add(ChangedItem);
+                                    j--;
                                 }
                             }
                         }
@@ -118,6 +119,7 @@ public class GC_EquipSiXiang_Res_Handler
                         {
                             tempRidingData.Equips.Remove(ChangedItem);
                             tempBagEquipList.Add(ChangedItem);
+                            i--;
                         }
                     }
                 }
@@ -177,7 +179,10 @@ public class GC_UnequipSiXiang_Res_Handler
                                 //交换不是同一id，否则瞎几把交换
                                 if (tempDictionary[i][j].ItemGuid != mMsg.EquipGuid)
                                 {
-                                    tempDictionary[i].Add(ChangedItem);
+                                    if (!tempDictionary[i].Contains(ChangedItem))
+                                    {
+                                        tempDictionary[i].Add(ChangedItem);
+                                    }
                                     tempBagEquipList.Remove(ChangedItem);
                                 }
                             }
@@ -208,7 +213,10 @@ public class GC_UnequipSiXiang_Res_Handler
                         //交换不是同一id，否则瞎几把交换
                         if (tempRidingData.Equips[i].ItemGuid != mMsg.EquipGuid)
                         {
-                            tempRidingData.Equips.Add(ChangedItem);
+                            if (!tempRidingData.Equips.Contains(ChangedItem))
+                            {
+                                tempRidingData.Equips.Add(ChangedItem);
+                            }
                             tempBagEquipList.Remove(ChangedItem);
                         }
                     }
