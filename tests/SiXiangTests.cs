@@ -139,6 +139,14 @@ public class SiXiangTests : GameSession
             Assert.False(go.transform.Find("Table/Stage2").gameObject.activeSelf);
             Assert.Equal(25 + 2 * 10 + 3 * 30, tips.Height);
 
+            // a weapon of another tier beside the clothes: the clothes' tier has one piece worn
+            var info = Info(0);
+            info.EquipList[0].Equips[0] = E(2, 5112);
+            info.EquipList[0].Equips.Add(E(5, 5111));
+            MessageHandlers.Execute(info);
+            tips.Init(5111);
+            Assert.Equal("[7D7D7D]2件套[-]", Label(go, "Table/Stage1/Type").text);
+
             // another player's fusion suit: its pieces counted, its active attribute in green
             var data = new WELTATROEquipFusionData { BaseId = 7 };
             data.ActiveSuitAttr.Add(701);

@@ -93,7 +93,7 @@ public class SiXiangTipsItem : ComponentBase
                 m_AttrItems[i].gameObject.SetActive(true);
 
                 int attrHeigh = 0;
-                equipNameColor = (sixiangEquips.Count >= (i + 1) ? "[34BA45]" : "[7D7D7D]");
+                equipNameColor = (equipCount >= (i + 1) ? "[34BA45]" : "[7D7D7D]");
                 m_AttrItems[i].Init(out attrHeigh, i + 1, suitBase.SuitIDList[i], equipNameColor);
                 addHeigh += attrHeigh;
                 Height += 10;
