@@ -51,6 +51,7 @@ public class SXScreenTests : GameSession
     [Fact]
     public void CharacterSheetShowsTheWornEquipmentAndOpensTheGiftBags()
     {
+        StartTests.EnterScene(Server, "\"sceneclass\":2");
         var worn = GameManager.gameManager.PlayerDataPool.EquipPack.GetList();
         worn.Add(new CItem { ItemId = 3100, ItemGuid = 500 });
         worn.Add(new CItem { ItemId = 3108, ItemGuid = 501 });
@@ -59,6 +60,14 @@ public class SXScreenTests : GameSession
         Assert.Equal("玄铁剑", Text(Sheet + "Equipments/MainWeapon/Name"));
         Assert.Equal("青玉戒", Text(Sheet + "Equipments/Ring1/Name"));
         Assert.True(Shown(Sheet + "Equipments/Ring2/Add"));
+
+        // a second ring put on ahead of the worn one: the worn one moves to the second place
+        var ring = new CItem { ItemId = 3108, ItemGuid = 502 };
+        worn.Insert(1, ring);
+        Data.TipItem = ring;
+        CEventManager.Instance.FireEvent(EEventType.Event_UpdateEquipedEquip, 502L);
+        Assert.Equal("青玉戒", Text(Sheet + "Equipments/Ring2/Name"));
+        Assert.False(Shown(Sheet + "Equipments/Ring2/Add"));
         Assert.Equal("四象石", Text(Sheet + "EquipGrid/0/SquareItemBig/Name"));
         Assert.Null(UIDriver.Click(Sheet + "EquipGrid/1/Empty"));
         Assert.Equal(new[] { "ConPurchaseUpdate(12)" }, Fired);

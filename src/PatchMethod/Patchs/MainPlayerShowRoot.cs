@@ -749,7 +749,6 @@ public class MainPlayerShowRoot : ComponentBase
                 if (list[0].ItemGuid == equip.ItemGuid)
                 {
                     m_PlayerRing1.SetShadowMask(showShadow);
-                    MyListPool<CItem>.Recycle(list);
                 }
             }
             if (list.Count > 1)
@@ -760,6 +759,7 @@ public class MainPlayerShowRoot : ComponentBase
                     m_PlayerRing2.SetShadowMask(showShadow);
                 }
             }
+            MyListPool<CItem>.Recycle(list);
         }
         else
         {
