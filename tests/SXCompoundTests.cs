@@ -81,6 +81,17 @@ public class SXCompoundTests : GameSession
     }
 
     [Fact]
+    public void TabsBelowTheOpenOneMoveUnderItsSubTabs()
+    {
+        var panel = Open(false);
+        var types = DataInstance<Tab_ItemCompoundType>.Instance;
+        panel.Init(new List<Tab_ItemCompoundType> { types.GetDataById(3), types.GetDataById(1), types.GetDataById(2) });
+        StartTests.RunFrames(2);
+        Assert.False(Shown(P + "Tabs/MainGrid/0"));
+        Assert.Equal(-80f - 2 * 60 - 6, UIDriver.Find(P + "Tabs/MainGrid/2").transform.localPosition.y);
+    }
+
+    [Fact]
     public void CompoundChecksStopItWithTheirTips()
     {
         var panel = Open(false);

@@ -470,7 +470,7 @@ public class SXEquipCompoundPanel : ComponentBase
 			mainTableItem.SetActive(true);
 			mainTableItem.name = i.ToString();
 			MenPiaoTypeItem menPiaoTypeIt = CheckAndAddComp<MenPiaoTypeItem>(mainTableItem);
-			menPiaoTypeIt.Index = i;
+			menPiaoTypeIt.Index = m_mainGrid.transform.childCount - 1;
 			menPiaoTypeIt.SetState(tmpItemCompoundType.Name, n2 <= 1 || IsPeiShi);
 			menPiaoTypeIt.Selected = false;
 			menPiaoTypeIt.m_itemCompoundType = tmpItemCompoundType;
