@@ -676,9 +676,6 @@ public class SXEquipCompoundPanel : ComponentBase
 
 		ClearRightEquipInfo();
 
-		// 更改成功率
-		UpdateRate();
-
 		// 更改消耗货币数量
 		m_moneyConsumeLabel.text = m_tgtItemCompoundBase.CostValue.ToString();
 		string color = GameManager.gameManager.PlayerDataPool.Money.GetMoneyByType(m_tgtItemCompoundBase.CostType) >= m_tgtItemCompoundBase.CostValue ? "[FBFFFFFF]" : "[FF5D6BFF]";
@@ -710,6 +707,9 @@ public class SXEquipCompoundPanel : ComponentBase
 			m_bagHasCount = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(vItemCompoundBase.RequireIDList[0]);
 			UIManager.SetItemNumLabelByTowColor(m_LeftCommonItem.m_ItemCount, m_bagHasCount, vItemCompoundBase.RequireNumList[0]);
 		}
+
+		// 更改成功率
+		UpdateRate();
 
 		// 清空晶石
 		for (int i = 0; i < m_ItemCtrlList.Count; ++i)
@@ -812,6 +812,7 @@ public class SXEquipCompoundPanel : ComponentBase
 		if (GetPutInEquipCount() >= maxMaterialCount)
 		{
 			MessageTipManager.ShowTips(1697);
+			return;
 		}
 		List<CItem> lst = SelectSXEquipListPanel.GetEquipList(this);
 		if (lst.Count == 0)
