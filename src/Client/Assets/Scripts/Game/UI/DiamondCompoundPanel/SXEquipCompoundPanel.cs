@@ -373,7 +373,7 @@ public class SXEquipCompoundPanel : ComponentBase
 		int retval = 0;
 		for (int i = 0; i < m_ItemCtrlList.Count; ++i)
 		{
-			if (m_ItemCtrlList[i].m_Citem != null)
+			if (m_ItemCtrlList[i].m_Citem != null && m_ItemCtrlList[i].GetState() == SXEquipComItemCtr.EState.Item)
 			{
 				retval++;
 			}
@@ -966,7 +966,7 @@ public class SXEquipCompoundPanel : ComponentBase
 
 	private void SrueOpen()
 	{
-		int analyze = -1;
+		int analyze = GetSelectType();
 	    List<long> inputEquipGuid = new List<long>();
 
 		if (m_leftItemCtrl_1.m_Citem!=null && m_leftItemCtrl_1.GetState() == SXEquipComItemCtr.EState.Item)
