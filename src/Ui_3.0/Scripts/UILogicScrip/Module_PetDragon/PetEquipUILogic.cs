@@ -216,14 +216,13 @@ internal class PetEquipUILogic : ComponentBase
     {
         if (SXData.SiXiangPetEquip == null || SXData.SXEquipDic.Count == 0)
             return;
+        foreach (var kv in m_SXPetEquipDic)
+        {
+            kv.Value.ChangeItem(null, m_BitNum, (int)kv.Key);
+        }
         if (SXData.SiXiangPetEquip.Equips.Count == 0)
             return;
         var mSXItemList = SXData.SiXiangPetEquip.Equips;
-        for (var i = 0; i < mSXItemList.Count; i++)
-        {
-            var pos = SXData.GetEquipPos(mSXItemList[i].ItemId);
-            m_SXPetEquipDic[pos].ChangeItem(null, m_BitNum, (int)pos);
-        }
 
         for (var i = 0; i < mSXItemList.Count; i++)
         {
