@@ -398,7 +398,7 @@ public class GuiZeLingYuData
          haveCount =   GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(vSuit.Parts[i].Id);
             if(GetNextCount(vSuit.Parts[i].Id) < 0)
             {
-                return false;
+                continue;
             }
             if (GetNextCount(vSuit.Parts[i].Id) <= haveCount)
             {
