@@ -101,6 +101,22 @@ public class SiXiangTests : GameSession
         Assert.DoesNotContain("UpdateSXBagList", Fired);
     }
 
+    [Fact]
+    public void UnequipLeavesAnotherPieceOfThatPlaceWorn()
+    {
+        var info = Info(0);
+        info.EquipList[0].Equips.Add(E(2, 5112));
+        info.RidingEquip.Equips.Add(E(12, 6102));
+        MessageHandlers.Execute(info);
+
+        MessageHandlers.Execute(new GC_UnequipSiXiang_Res { EquipGuid = 1, OptResult = 0 });
+        Assert.Equal(new long[] { 2 }, Guids(SX.SXEquipDic[0]));
+        Assert.Equal(new long[] { 1 }, Guids(SX.SiXiangBagList));
+        MessageHandlers.Execute(new GC_UnequipSiXiang_Res { EquipGuid = 10, OptResult = 0 });
+        Assert.Equal(new long[] { 12 }, Guids(SX.SiXiangPetEquip.Equips));
+        Assert.Equal(new long[] { 10 }, Guids(SX.SiXiangPetList));
+    }
+
     static UILabel Label(GameObject root, string path)
     {
         return root.transform.Find(path).GetComponent<UILabel>();
@@ -122,6 +138,14 @@ public class SiXiangTests : GameSession
             Assert.Equal("[7D7D7D]2件套[-]", Label(go, "Table/Stage1/Type").text);
             Assert.False(go.transform.Find("Table/Stage2").gameObject.activeSelf);
             Assert.Equal(25 + 2 * 10 + 3 * 30, tips.Height);
+
+            // a weapon of another tier beside the clothes: the clothes' tier has one piece worn
+            var info = Info(0);
+            info.EquipList[0].Equips[0] = E(2, 5112);
+            info.EquipList[0].Equips.Add(E(5, 5111));
+            MessageHandlers.Execute(info);
+            tips.Init(5111);
+            Assert.Equal("[7D7D7D]2件套[-]", Label(go, "Table/Stage1/Type").text);
 
             // another player's fusion suit: its pieces counted, its active attribute in green
             var data = new WELTATROEquipFusionData { BaseId = 7 };

@@ -373,7 +373,7 @@ public class SXEquipCompoundPanel : ComponentBase
 		int retval = 0;
 		for (int i = 0; i < m_ItemCtrlList.Count; ++i)
 		{
-			if (m_ItemCtrlList[i].m_Citem != null)
+			if (m_ItemCtrlList[i].m_Citem != null && m_ItemCtrlList[i].GetState() == SXEquipComItemCtr.EState.Item)
 			{
 				retval++;
 			}
@@ -470,7 +470,7 @@ public class SXEquipCompoundPanel : ComponentBase
 			mainTableItem.SetActive(true);
 			mainTableItem.name = i.ToString();
 			MenPiaoTypeItem menPiaoTypeIt = CheckAndAddComp<MenPiaoTypeItem>(mainTableItem);
-			menPiaoTypeIt.Index = i;
+			menPiaoTypeIt.Index = m_mainGrid.transform.childCount - 1;
 			menPiaoTypeIt.SetState(tmpItemCompoundType.Name, n2 <= 1 || IsPeiShi);
 			menPiaoTypeIt.Selected = false;
 			menPiaoTypeIt.m_itemCompoundType = tmpItemCompoundType;
@@ -676,9 +676,6 @@ public class SXEquipCompoundPanel : ComponentBase
 
 		ClearRightEquipInfo();
 
-		// 更改成功率
-		UpdateRate();
-
 		// 更改消耗货币数量
 		m_moneyConsumeLabel.text = m_tgtItemCompoundBase.CostValue.ToString();
 		string color = GameManager.gameManager.PlayerDataPool.Money.GetMoneyByType(m_tgtItemCompoundBase.CostType) >= m_tgtItemCompoundBase.CostValue ? "[FBFFFFFF]" : "[FF5D6BFF]";
@@ -710,6 +707,9 @@ public class SXEquipCompoundPanel : ComponentBase
 			m_bagHasCount = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(vItemCompoundBase.RequireIDList[0]);
 			UIManager.SetItemNumLabelByTowColor(m_LeftCommonItem.m_ItemCount, m_bagHasCount, vItemCompoundBase.RequireNumList[0]);
 		}
+
+		// 更改成功率
+		UpdateRate();
 
 		// 清空晶石
 		for (int i = 0; i < m_ItemCtrlList.Count; ++i)
@@ -812,6 +812,7 @@ public class SXEquipCompoundPanel : ComponentBase
 		if (GetPutInEquipCount() >= maxMaterialCount)
 		{
 			MessageTipManager.ShowTips(1697);
+			return;
 		}
 		List<CItem> lst = SelectSXEquipListPanel.GetEquipList(this);
 		if (lst.Count == 0)
@@ -965,7 +966,7 @@ public class SXEquipCompoundPanel : ComponentBase
 
 	private void SrueOpen()
 	{
-		int analyze = -1;
+		int analyze = GetSelectType();
 	    List<long> inputEquipGuid = new List<long>();
 
 		if (m_leftItemCtrl_1.m_Citem!=null && m_leftItemCtrl_1.GetState() == SXEquipComItemCtr.EState.Item)
