@@ -2,6 +2,4 @@ global using Shark;
 global using Games.LogicObj;
 global using TimeCheck = Shark.TimeCheckHelp;
 global using UIBase = UnityEngine.GameObject;
-global using PlayerDataPool = PlayerData;
-global using CAlneVanLoginMsgInfo = LoginData;
 global using GCGame;

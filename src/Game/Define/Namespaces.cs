@@ -78,10 +78,6 @@ namespace GCGame.Table
 {
 }
 
-namespace PriraVioLogicDll
-{
-}
-
 namespace SharkCommonConfig
 {
 }

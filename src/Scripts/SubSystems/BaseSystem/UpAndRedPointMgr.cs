@@ -5,7 +5,6 @@ using Shark;
 using Games.GlobeDefine;
 using GCGame;
 using GCGame.Table;
-using PriraVioLogicDll;
 
 
 public partial class UpAndRedPointManager

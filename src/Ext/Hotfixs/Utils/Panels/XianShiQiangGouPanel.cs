@@ -266,8 +266,6 @@ public class XianShiQiangGouPanel :ComponentBase
     public void OnClickBuy()
     {
         GameManager.gameManager.SoundManager.PlaySoundEffect(22021);
-        PlayerDataPool player = GameManager.gameManager.PlayerDataPool;
-        CAlneVanLoginMsgInfo loginInfo = GameManager.gameManager.LoginInfo;
         Shark.CG_BuyTianYuGift_Ask vAsk = new Shark.CG_BuyTianYuGift_Ask();
         vAsk.id = vTab.RMBList[nIndex];
         Shark.NetworkSystem.Instance.SendMessage(vAsk);
