@@ -13,27 +13,27 @@ public class GCEnterSceneHandler
 {
     public static void Execute(object msg)
     {
-        GC_ENTER_SCENE retParkour = msg as GC_ENTER_SCENE;
-        if (null == retParkour)
+        GC_ENTER_SCENE retEnterScene = msg as GC_ENTER_SCENE;
+        if (null == retEnterScene)
             return;
 
-        GameManager.Instance.PlayerDataPool.SetSceneId(retParkour.sceneclass, retParkour.sceneinst);
+        GameManager.Instance.PlayerDataPool.SetSceneId(retEnterScene.sceneclass, retEnterScene.sceneinst);
 
-        float posX = retParkour.posX;
-        float posZ = retParkour.posZ;
-        float posY = retParkour.posY;
+        float posX = retEnterScene.posX;
+        float posZ = retEnterScene.posZ;
+        float posY = retEnterScene.posY;
         GameManager.gameManager.PlayerDataPool.EnterSceneCache.EnterScenePos = new UnityEngine.Vector3(posX, posY, posZ);
 
-        GameManager.gameManager.PlayerDataPool.EnterSceneCache.EnterSceneServerID = retParkour.mainplayerserverid;
-        GameManager.gameManager.PlayerDataPool.EnterSceneCache.EnterSceneSceneID = retParkour.sceneclass;
-        GameManager.gameManager.PlayerDataPool.EnterSceneCache.PkModelId = retParkour.defaultpkmode;
+        GameManager.gameManager.PlayerDataPool.EnterSceneCache.EnterSceneServerID = retEnterScene.mainplayerserverid;
+        GameManager.gameManager.PlayerDataPool.EnterSceneCache.EnterSceneSceneID = retEnterScene.sceneclass;
+        GameManager.gameManager.PlayerDataPool.EnterSceneCache.PkModelId = retEnterScene.defaultpkmode;
 
         CEventManager.Instance.FireEvent(EEventType.Event_InitPkModelName);
 
         GameManager.gameManager.PlayerDataPool.CopySceneId = -1;
 
         // 拆分进入副本，骑乘不切换
-        GameManager.gameManager.PlayerDataPool.EnterSceneCache.IsFlying = retParkour.isFlying;
+        GameManager.gameManager.PlayerDataPool.EnterSceneCache.IsFlying = retEnterScene.isFlying;
 
         GameManager.gameManager.PlayerDataPool.ArtifactData.IsFirstEnter = true;
 
@@ -41,17 +41,17 @@ public class GCEnterSceneHandler
 
         GameManager.gameManager.PlayerDataPool.IsFirstEnterDestinyCopyScene = true;
 
-        if (retParkour.CopySceneIdSpecified)
+        if (retEnterScene.CopySceneIdSpecified)
         {
-            GameManager.gameManager.PlayerDataPool.CopySceneId = retParkour.CopySceneId;
+            GameManager.gameManager.PlayerDataPool.CopySceneId = retEnterScene.CopySceneId;
             //打开副本进度UI
-            CEventManager.Instance.FireEvent(EEventType.Event_OpenCSRankUI, retParkour.CopySceneId);
+            CEventManager.Instance.FireEvent(EEventType.Event_OpenCSRankUI, retEnterScene.CopySceneId);
         }
 
-        if (retParkour.CopySceneParam.Count > 0)
+        if (retEnterScene.CopySceneParam.Count > 0)
         {
             GameManager.gameManager.PlayerDataPool.CopySceneUserParam.Clear();
-            GameManager.gameManager.PlayerDataPool.CopySceneUserParam.AddRange(retParkour.CopySceneParam);
+            GameManager.gameManager.PlayerDataPool.CopySceneUserParam.AddRange(retEnterScene.CopySceneParam);
         }
 
         // 切场景清除玩法录制数据
@@ -77,11 +77,11 @@ public class GCEnterSceneHandler
             mainPlayer.IsInShareBossArea = false;
         }
 
-        Tab_SceneClass scenecls = DataInstance<Tab_SceneClass>.Instance.GetDataById(retParkour.sceneclass);
+        Tab_SceneClass scenecls = DataInstance<Tab_SceneClass>.Instance.GetDataById(retEnterScene.sceneclass);
 
         if (scenecls != null)
         {
-            if (scenecls.ChangeSceneFlyEffect && retParkour.sceneeffecttype == Change_Scene_Model_EffectType.CSMET_Fly && mainPlayer != null)
+            if (scenecls.ChangeSceneFlyEffect && retEnterScene.sceneeffecttype == Change_Scene_Model_EffectType.CSMET_Fly && mainPlayer != null)
             {
                 mainPlayer.ChangeSceneEffect();
             }
@@ -89,31 +89,31 @@ public class GCEnterSceneHandler
             {
                 UIManager.Instance().OnChangeScene();
 
-                LoadingWindow.LoadScene((GameDefine_Globe.SCENE_DEFINE)retParkour.sceneclass);
+                LoadingWindow.LoadScene((GameDefine_Globe.SCENE_DEFINE)retEnterScene.sceneclass);
             }
         }
 
         
 
         // 进入场景时如果有Hp Attr会下发
-        if (retParkour.HpSpecified)
+        if (retEnterScene.HpSpecified)
         {
-            GameManager.gameManager.PlayerDataPool.AttrData.CurHp = retParkour.Hp;
+            GameManager.gameManager.PlayerDataPool.AttrData.CurHp = retEnterScene.Hp;
             CEventManager.Instance.FireEvent(EEventType.Event_UpdateMainPlayerHp);
         }
 
         // 非冰魄院 主动关闭
-        if (retParkour.sceneclass != 16/*冰魄圣域*/)
+        if (retEnterScene.sceneclass != 16/*冰魄圣域*/)
         {
             CEventManager.Instance.FireEvent(EEventType.Event_PlaySnowEffectInBingPoYuan, false);
         }
 
-        if (retParkour.sceneclass != 999/*守护矿车*/ && GameManager.gameManager.RunningScene != 114)
+        if (retEnterScene.sceneclass != 999/*守护矿车*/ && GameManager.gameManager.RunningScene != 114)
         {
             CEventManager.Instance.FireEvent(EEventType.Event_CloseMineCountInfo);
         }
         // 如果不是骷髅藏宝图传送水晶，应该关闭UI
-        if (!Utils.IsInPiaoMiao(retParkour.sceneclass))
+        if (!Utils.IsInPiaoMiao(retEnterScene.sceneclass))
         {
             CEventManager.Instance.FireEvent(EEventType.Event_CloseChestCountInfo);
         }
@@ -125,24 +125,24 @@ public class GCEnterSceneHandler
         CEventManager.Instance.FireEvent(EEventType.Event_EquipCollMainUIBtnUpdate);
 
         //打开排行榜
-        if (retParkour.CopySceneIdSpecified && 1400 == retParkour.CopySceneId)
+        if (retEnterScene.CopySceneIdSpecified && 1400 == retEnterScene.CopySceneId)
         {
             Tab_RankBase rankBase = DataInstance<Tab_RankBase>.Instance.GetDataById((int)RankType.SUIT_FATE_INST);
             if (null != rankBase)
                 GameManager.gameManager.RankManager.GetRankList(rankBase.ID, 0);
         }
 
-        Shark.Tab_SceneClass scdata = DataInstance<Tab_SceneClass>.Instance.GetDataById(retParkour.sceneclass);
+        Shark.Tab_SceneClass scdata = DataInstance<Tab_SceneClass>.Instance.GetDataById(retEnterScene.sceneclass);
         if (scdata != null && scdata.Type > (int)GDE.ADVENTURE_TYPE.ADVENTURE_NULL)
         {
             List<Tab_WorldBoss> worldbossTab = DataInstance<Tab_WorldBoss>.Instance.ListData;
             for (int i = 0; i < worldbossTab.Count; ++i)
             {
-                if (worldbossTab[i].SceneID == retParkour.sceneclass)
+                if (worldbossTab[i].SceneID == retEnterScene.sceneclass)
                 {
                     JsonData data = ChanConnector.GetJsonData();
                     data["event_type"] = @"EventStageStart";
-                    data["StageID"] = retParkour.sceneclass.ToString() ?? "";
+                    data["StageID"] = retEnterScene.sceneclass.ToString() ?? "";
                     SdkEvent.Dot(data);
                     return;
                 }
@@ -151,11 +151,11 @@ public class GCEnterSceneHandler
             List<Tab_CopySceneLimit> csLimitTab = DataInstance<Tab_CopySceneLimit>.Instance.ListData;
             for (int i = 0; i < csLimitTab.Count; ++i)
             {
-                if (csLimitTab[i].SceneId == retParkour.sceneclass)
+                if (csLimitTab[i].SceneId == retEnterScene.sceneclass)
                 {
                     JsonData data = ChanConnector.GetJsonData();
                     data["event_type"] = @"EventStageStart";
-                    data["StageID"] = retParkour.sceneclass.ToString() ?? "";
+                    data["StageID"] = retEnterScene.sceneclass.ToString() ?? "";
                     SdkEvent.Dot(data);
                     break;
                 }
