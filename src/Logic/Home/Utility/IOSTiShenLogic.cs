@@ -107,7 +107,7 @@ public class IOSTiShenLogic : ComponentBase
         attrList.m_lstUIButton[5].onClick.Add(new EventDelegate(RechargeBtnOnClick));
         attrList.m_lstUIButton[6].onClick.Add(new EventDelegate(CloseMissionBtnOnClick));
         attrList.m_lstUIButton[7].onClick.Add(new EventDelegate(CloseCardBtnOnClick));
-        attrList.m_lstUIButton[8].onClick.Add(new EventDelegate(BagCardBtnOnClick));
+        attrList.m_lstUIButton[8].onClick.Add(new EventDelegate(CloseBagBtnOnClick));
         attrList.m_lstUIButton[9].onClick.Add(new EventDelegate(CloseRankBtnOnClick));
         attrList.m_lstUIButton[10].onClick.Add(new EventDelegate(CloseRechargeBtnOnClick));
         attrList.m_lstUIButton[11].onClick.Add(new EventDelegate(CloseCardShowBtnOnClick));
@@ -440,7 +440,7 @@ public class IOSTiShenLogic : ComponentBase
         }
     }
 
-    private void BagCardBtnOnClick()
+    private void CloseBagBtnOnClick()
     {
         if (m_BagPanel.gameObject.activeSelf)
         {
