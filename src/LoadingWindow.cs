@@ -263,7 +263,7 @@ public class LoadingWindow : ComponentBase
         }
 
         SCENE_DEFINE lastSceneId = m_nextSceneID;
-        GameManager.gameManager.RunningScene = 1;
+        GameManager.gameManager.RunningScene = (int)SCENE_DEFINE.SCENE_LOADINGSCENE;
         m_nextSceneID = secenID;
         m_nextSceneName = newScene.ResName;
         m_SceneInfo = newScene;
@@ -667,7 +667,7 @@ public class LoadingWindow : ComponentBase
         m_fCurProgress = fFrom;
         m_fToProgress = fTo;
         m_fDeltaUpdate = 0f;
-        m_fProgressSpeed = (fTo - fFrom) / (float)step;
+        m_fProgressSpeed = (fTo - fFrom) / step;
     }
 
     public override void Update()
@@ -706,8 +706,8 @@ public class LoadingWindow : ComponentBase
 
     private void SetLoadingProgress(float displayProgress)
     {
-        ((UIProgressBar)m_progressSlider).value = (int)displayProgress / 100.0f;
-        ((UIProgressBar)m_AnimSlider).value = (int)displayProgress / 100.0f;
+        m_progressSlider.value = (int)displayProgress / 100.0f;
+        m_AnimSlider.value = (int)displayProgress / 100.0f;
         m_ProgressTxt.text = $"{Mathf.FloorToInt(displayProgress)}%";
         CEventManager.Instance.FireEvent(EEventType.Event_SetLoadingProgress, (int)displayProgress);
     }
