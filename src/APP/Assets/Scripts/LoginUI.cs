@@ -312,9 +312,9 @@ public partial class LoginUI : ComponentBase
 
                 if (dictionary.Contains("isVisitor"))
                 {
-                    string vvv = (string)jsonData["isVisitor"];
+                    string strIsVisitor = (string)jsonData["isVisitor"];
                     bool isVisitor;
-                    if (bool.TryParse(vvv, out isVisitor))
+                    if (bool.TryParse(strIsVisitor, out isVisitor))
                     {
                         if (isVisitor)
                         {
@@ -326,7 +326,7 @@ public partial class LoginUI : ComponentBase
                         }
                     }
                     else
-                        LogModule.ErrorLog("TryParse isVisitor Failed !! isVisitor =  " + vvv);
+                        LogModule.ErrorLog("TryParse isVisitor Failed !! isVisitor =  " + strIsVisitor);
                 }
 
 
@@ -461,13 +461,13 @@ public partial class LoginUI : ComponentBase
 
             if (dictionary.Contains("isVisitor"))
             {
-                string vvv = (string)jsonData["isVisitor"];
-                if(vvv == "VISITOR")
+                string strIsVisitor = (string)jsonData["isVisitor"];
+                if(strIsVisitor == "VISITOR")
                 {
                     loginData.AccData.m_IsVisitor = (int)LoginData.AccountData.IsVisitor.VISITOR;
                     return;
                 }
-                if(vvv == "IXVIVEX")
+                if(strIsVisitor == "IXVIVEX")
                 {
                     loginData.AccData.m_IsVisitor = (int)LoginData.AccountData.IsVisitor.IXVIVEX;
                     return;
@@ -518,14 +518,14 @@ public partial class LoginUI : ComponentBase
         NGUITools.HideChildren(m_TuijianGrid, itemRoot04, 0);
         if (m_lstServer.Count > 0)
         {
-            GameObject oo = null;
+            GameObject objNewChild = null;
             ServerItemProperty serverItemProperty = null;
             for (int i = 0; i < m_lstServer.Count; i++)
             {
                 if (m_lstServer[i].IsTuiJian == 1)
                 {
-                    oo = NGUITools.GetChild(m_TuijianGrid.gameObject, itemRoot04, m_serverListItemObj);
-                    serverItemProperty = CheckAndAddComp<ServerItemProperty>(oo, true, null);
+                    objNewChild = NGUITools.GetChild(m_TuijianGrid.gameObject, itemRoot04, m_serverListItemObj);
+                    serverItemProperty = CheckAndAddComp<ServerItemProperty>(objNewChild, true, null);
                     InitServerItemInfo(serverItemProperty, m_lstServer[i], m_CommonScrolView);
                 }
             }

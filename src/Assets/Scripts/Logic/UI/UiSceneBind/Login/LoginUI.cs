@@ -519,8 +519,8 @@ public partial class LoginUI : ComponentBase
         UIEventListener.Get(m_RecommendBtn).onClick = RecommendServierBtnOnClick;
 
         // init 推荐
-        var obj兼职Btn = m_CommonServerGrid.gameObject.GetChild(itemRoot01, m_CommonServerBtn);
-        m_TuiJianBtn = obj兼职Btn;
+        var objTuiJianBtn = m_CommonServerGrid.gameObject.GetChild(itemRoot01, m_CommonServerBtn);
+        m_TuiJianBtn = objTuiJianBtn;
         m_TuiJianBtn.name = "TuiJian";
         var labTuiJianText = StrDictionary.GetClientDictionaryString(1667010);
         m_TuiJianBtn.transform.Find("Label").GetComponent<UILabel>().text = labTuiJianText;
