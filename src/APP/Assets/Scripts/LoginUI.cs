@@ -668,7 +668,7 @@ public partial class LoginUI : ComponentBase
             }
         }
 
-        UIManager.CloseUI((int)UIInfo.Login);
+        UIManager.CloseUI(UIInfo.Login);
     }
 
     //当服务器列表中上限已登陆角色的时候调用该方法对该服务器进行模式变化
@@ -794,7 +794,7 @@ public partial class LoginUI : ComponentBase
     {
         if (GetNowTime() < nServerStartTime)
         {
-            long month = nServerStartTime % (long)100000000 / 1000000;
+            long month = nServerStartTime % 100000000 / 1000000;
             long day = nServerStartTime % 1000000 / 10000;
             long hour = nServerStartTime % 10000 / 100;
             long minute = nServerStartTime % 100;

@@ -690,7 +690,6 @@ public partial class LoginUI : ComponentBase
                 }
             }
 
-            int nMenPai = m_lstOwnedAccount[i].nMenPai / 10;
             string imageSpriteName = "touxiang_icon_";
             imageSpriteName += (m_lstOwnedAccount[i].nMenPai / 10 * 10).ToString();
             imageSpriteName = imageSpriteName + ("_0" + m_lstOwnedAccount[i].sex);
