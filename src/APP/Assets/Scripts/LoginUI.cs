@@ -657,7 +657,7 @@ public partial class LoginUI : ComponentBase
 
     void OpenSelectRoleOK(bool bSuccess, object[] param)
     {
-        GameObject go = UIManager.GetUIByUIInfo(90);
+        GameObject go = UIManager.GetUIByUIInfo((int)UIDefine.UIID_CHARACTER_SELECT);
         if (go != null)
         {
             SelectRoleUILogic logic = CheckAndAddComp<SelectRoleUILogic>(go, true, null);
