@@ -312,9 +312,9 @@ public partial class LoginUI : ComponentBase
 
                 if (dictionary.Contains("isVisitor"))
                 {
-                    string vvv = (string)jsonData["isVisitor"];
+                    string strIsVisitor = (string)jsonData["isVisitor"];
                     bool isVisitor;
-                    if (bool.TryParse(vvv, out isVisitor))
+                    if (bool.TryParse(strIsVisitor, out isVisitor))
                     {
                         if (isVisitor)
                         {
@@ -326,7 +326,7 @@ public partial class LoginUI : ComponentBase
                         }
                     }
                     else
-                        LogModule.ErrorLog("TryParse isVisitor Failed !! isVisitor =  " + vvv);
+                        LogModule.ErrorLog("TryParse isVisitor Failed !! isVisitor =  " + strIsVisitor);
                 }
 
 
@@ -461,13 +461,13 @@ public partial class LoginUI : ComponentBase
 
             if (dictionary.Contains("isVisitor"))
             {
-                string vvv = (string)jsonData["isVisitor"];
-                if(vvv == "VISITOR")
+                string strIsVisitor = (string)jsonData["isVisitor"];
+                if(strIsVisitor == "VISITOR")
                 {
                     loginData.AccData.m_IsVisitor = (int)LoginData.AccountData.IsVisitor.VISITOR;
                     return;
                 }
-                if(vvv == "IXVIVEX")
+                if(strIsVisitor == "IXVIVEX")
                 {
                     loginData.AccData.m_IsVisitor = (int)LoginData.AccountData.IsVisitor.IXVIVEX;
                     return;
@@ -518,14 +518,14 @@ public partial class LoginUI : ComponentBase
         NGUITools.HideChildren(m_TuijianGrid, itemRoot04, 0);
         if (m_lstServer.Count > 0)
         {
-            GameObject oo = null;
+            GameObject objNewChild = null;
             ServerItemProperty serverItemProperty = null;
             for (int i = 0; i < m_lstServer.Count; i++)
             {
                 if (m_lstServer[i].IsTuiJian == 1)
                 {
-                    oo = NGUITools.GetChild(m_TuijianGrid.gameObject, itemRoot04, m_serverListItemObj);
-                    serverItemProperty = CheckAndAddComp<ServerItemProperty>(oo, true, null);
+                    objNewChild = NGUITools.GetChild(m_TuijianGrid.gameObject, itemRoot04, m_serverListItemObj);
+                    serverItemProperty = CheckAndAddComp<ServerItemProperty>(objNewChild, true, null);
                     InitServerItemInfo(serverItemProperty, m_lstServer[i], m_CommonScrolView);
                 }
             }
@@ -657,7 +657,7 @@ public partial class LoginUI : ComponentBase
 
     void OpenSelectRoleOK(bool bSuccess, object[] param)
     {
-        GameObject go = UIManager.GetUIByUIInfo(90);
+        GameObject go = UIManager.GetUIByUIInfo((int)UIDefine.UIID_CHARACTER_SELECT);
         if (go != null)
         {
             SelectRoleUILogic logic = CheckAndAddComp<SelectRoleUILogic>(go, true, null);
@@ -668,7 +668,7 @@ public partial class LoginUI : ComponentBase
             }
         }
 
-        UIManager.CloseUI((int)UIInfo.Login);
+        UIManager.CloseUI(UIInfo.Login);
     }
 
     //当服务器列表中上限已登陆角色的时候调用该方法对该服务器进行模式变化
@@ -794,7 +794,7 @@ public partial class LoginUI : ComponentBase
     {
         if (GetNowTime() < nServerStartTime)
         {
-            long month = nServerStartTime % (long)100000000 / 1000000;
+            long month = nServerStartTime % 100000000 / 1000000;
             long day = nServerStartTime % 1000000 / 10000;
             long hour = nServerStartTime % 10000 / 100;
             long minute = nServerStartTime % 100;
