@@ -16,7 +16,6 @@ public class AnalyzeLogic
     {
     }
 
-
     public virtual string GetCurRate(Tab_StrengthenBase vTargetBase = null)
     {
         return string.Empty;

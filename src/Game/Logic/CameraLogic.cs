@@ -39,7 +39,6 @@ public class CameraLogic : ComponentBase
 
     public void FastRecoverCamera(int angle)
     {
-        transform
-.localRotation = Quaternion.Euler(0f, angle, 0f);
+        transform.localRotation = Quaternion.Euler(0f, angle, 0f);
     }
 }

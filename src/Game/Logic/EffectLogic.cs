@@ -123,5 +123,4 @@ public class MeshControlHelper : ComponentBase
     public void Remove()
     {
     }
-
 }

@@ -10,7 +10,6 @@ public class GameSettingManager
     {
     }
 
-
     public void LoadLayerCullingData()
     {
         if (Camera.main != null)

@@ -134,7 +134,6 @@ namespace Games.LogicObj
         {
         }
 
-
         // the GuiZeLingYu suit's effect around the player: one suit's at a time
         public void ShowGZLYEffect(int suitId)
         {

@@ -167,7 +167,6 @@ public class PillarLogicHelper
     public void OnDisable()
     {
     }
-
 }
 
 // which scene is running: a scene change is seen by its index changing

@@ -73,7 +73,6 @@ public class USUIShowDialog : USEventBase
     public void OnDialogStop()
     {
     }
-
 }
 
 // the chat bubble over a story actor: its text
@@ -81,8 +80,7 @@ public class StroryChatBubble : ComponentBase
 {
     public void InitChatBubble(string text, Camera cam, GameObject followObj, Vector3 offset)
     {
-        UILabel
- label = gameObject.GetComponentInChildren<UILabel>(true);
+        UILabel label = gameObject.GetComponentInChildren<UILabel>(true);
         if (label != null)
         {
             label.text = text;
