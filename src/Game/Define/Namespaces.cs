@@ -2,10 +2,6 @@ namespace GameFramework
 {
 }
 
-namespace Games
-{
-}
-
 namespace Games.GameModule
 {
 }
