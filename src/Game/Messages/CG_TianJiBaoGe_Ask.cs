@@ -33,10 +33,7 @@ namespace Shark
       get { var x = this.Param; return ParamHasVal; }
     }
   }
-}
 
-namespace Shark
-{
   public enum TianJiBaoGeAskType
   {
     TianJiBaoGe_OpenCell = 5,
