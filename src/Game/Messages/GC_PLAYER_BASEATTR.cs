@@ -46,7 +46,7 @@ namespace Shark
     }
     public bool RoleNameSpecified
     {
-      get { var x = this.RoleName; return RoleNameHasVal; }
+      get { return RoleName != default(global::System.String) && RoleNameHasVal; }
     }
 
     [global::ProtoBuf.ProtoMemberAttribute(3, IsRequired = true)]

@@ -55,7 +55,7 @@ namespace Shark
     }
     public bool StrParam1Specified
     {
-      get { var x = this.StrParam1; return StrParam1HasVal; }
+      get { return StrParam1 != default(global::System.String) && StrParam1HasVal; }
     }
   }
 }
