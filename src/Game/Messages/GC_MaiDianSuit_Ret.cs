@@ -51,7 +51,7 @@ namespace Shark
   [global::ProtoBuf.ProtoContract()]
   public class WELTATROMaiDianData
   {
-    [global::ProtoBuf.ProtoMemberAttribute(1)]
+    [global::ProtoBuf.ProtoMemberAttribute(1, TypeName = "Shark.int")]
     public List<int> ActiveSuit = new List<int>();
     [global::ProtoBuf.ProtoMemberAttribute(2, TypeName = "Shark.WELTATROMaiDianSuit")]
     public List<WELTATROMaiDianSuit> Suits = new List<WELTATROMaiDianSuit>();

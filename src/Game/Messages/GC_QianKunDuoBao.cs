@@ -27,7 +27,7 @@ namespace Shark
   {
     private bool IntegralHasVal;
     public int _Integral;
-    [global::ProtoBuf.ProtoMemberAttribute(2)]
+    [global::ProtoBuf.ProtoMemberAttribute(2, TypeName = "Shark.int")]
     public List<int> RewList = new List<int>();
 
     [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true)]
