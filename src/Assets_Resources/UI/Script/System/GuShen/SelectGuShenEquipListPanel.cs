@@ -48,7 +48,7 @@ public class SelectGuShenEquipListPanel : ComponentBase
     public void CloseBtnOnClick()
     {
         GameManager.gameManager.SoundManager.PlaySoundEffect(22003, 1.0f);
-        UIManager.CloseUI(482);
+        UIManager.CloseUI(UIInfo.SelectListTipsUI);
     }
 
     void OnCloseFinished()

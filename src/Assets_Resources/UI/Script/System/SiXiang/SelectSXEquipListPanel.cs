@@ -49,7 +49,7 @@ public class SelectSXEquipListPanel : ComponentBase
     public void CloseBtnOnClick()
     {
         GameManager.gameManager.SoundManager.PlaySoundEffect(22003, 1.0f);
-        UIManager.CloseUI(482);
+        UIManager.CloseUI(UIInfo.SelectListTipsUI);
     }
 
     void OnCloseFinished()
