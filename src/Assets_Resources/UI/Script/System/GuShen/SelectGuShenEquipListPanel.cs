@@ -47,7 +47,7 @@ public class SelectGuShenEquipListPanel : ComponentBase
 
     public void CloseBtnOnClick()
     {
-        GameManager.gameManager.SoundManager.PlaySoundEffect(22003, 1.0f);
+        GameManager.gameManager.SoundManager.PlaySoundEffect((int)SoundSetting.SOUND_BTN_ON_CLICK, 1.0f);
         UIManager.CloseUI(UIInfo.SelectListTipsUI);
     }
 

@@ -48,7 +48,7 @@ public class SelectSXEquipListPanel : ComponentBase
 
     public void CloseBtnOnClick()
     {
-        GameManager.gameManager.SoundManager.PlaySoundEffect(22003, 1.0f);
+        GameManager.gameManager.SoundManager.PlaySoundEffect((int)SoundSetting.SOUND_BTN_ON_CLICK, 1.0f);
         UIManager.CloseUI(UIInfo.SelectListTipsUI);
     }
 

@@ -170,7 +170,7 @@ public class SXEquipCompoundPanel : ComponentBase
 		{
 			return;
 		}
-		GameManager.gameManager.SoundManager.PlaySoundEffect(22003, 1f);
+		GameManager.gameManager.SoundManager.PlaySoundEffect((int)SoundSetting.SOUND_BTN_ON_CLICK, 1f);
 		if (comItemctl.GetState() == SXEquipComItemCtr.EState.Empty)
 		{
 			TipsManager.Instance.ShowSelectListTips(this, comItemctl);
@@ -242,7 +242,7 @@ public class SXEquipCompoundPanel : ComponentBase
 
 	private void PeiShiTableItemOnClick(GameObject vGo)
 	{
-		GameManager.gameManager.SoundManager.PlaySoundEffect(22003, 1f);
+		GameManager.gameManager.SoundManager.PlaySoundEffect((int)SoundSetting.SOUND_BTN_ON_CLICK, 1f);
 		if (vGo == null)
 		{
 			return;
@@ -564,7 +564,7 @@ public class SXEquipCompoundPanel : ComponentBase
 	//播放主菜单按钮节点音效
 	private void MainTabItenSound(GameObject vGo)
 	{
-		GameManager.gameManager.SoundManager.PlaySoundEffect(22003, 1f);
+		GameManager.gameManager.SoundManager.PlaySoundEffect((int)SoundSetting.SOUND_BTN_ON_CLICK, 1f);
 		MainTableItemOnClick(vGo);
 	}
 
@@ -758,7 +758,7 @@ public class SXEquipCompoundPanel : ComponentBase
 			m_curSubTableItem.Selected = false;
 		}
 
-		GameManager.gameManager.SoundManager.PlaySoundEffect(22003, 1f);
+		GameManager.gameManager.SoundManager.PlaySoundEffect((int)SoundSetting.SOUND_BTN_ON_CLICK, 1f);
 		SetSubSelctedItem(vGo);
 		EffectManager.Instance.RemoveByGroupName(COMPOUND_EFFECT_NAME1);
 		EffectManager.Instance.RemoveByGroupName(COMPOUND_EFFECT_NAME2);
@@ -1060,7 +1060,7 @@ public class SXEquipCompoundPanel : ComponentBase
 		else//这种情况属于只有一种精炼石品质
 		{
 			Tab_ItemCompoundBase itemCompoundBase = DataInstance<Tab_ItemCompoundBase>.Instance.GetDataById(m_curMainTableItem.m_itemCompoundType.CompoundIDList[0]);
-			GameManager.gameManager.SoundManager.PlaySoundEffect(22003, 1f);
+			GameManager.gameManager.SoundManager.PlaySoundEffect((int)SoundSetting.SOUND_BTN_ON_CLICK, 1f);
 			SetRightInfo(itemCompoundBase);
 		}
 	}
