@@ -144,7 +144,7 @@ public class MainPlayerShowRoot : ComponentBase
             m_ChangeEquipLogic = CheckAndAddComp<QuickChangeEquipPanel>(m_AttrList.m_lstGameObj[12], true);
             m_LeftTweenRoot = m_AttrList.m_lstGameObj[13];
             m_IsTitlePanel = m_AttrList.m_lstLabel[0];
-            m_BitNum = Utils.GetBitNumOfItemShowTypeList(2104);
+            m_BitNum = Utils.GetBitNumOfItemShowTypeList((int)UIShowType.EquipmentInfo);
             m_EquipDic.Add(EEquipPoint.EEquip_Weapon, m_PlayerMainWeapon);
             m_EquipDic.Add(EEquipPoint.EEquip_Clothes, m_PlayerCloth);
             m_EquipDic.Add(EEquipPoint.EEquip_Necklace, m_PlayerNecklace);
@@ -392,7 +392,7 @@ public class MainPlayerShowRoot : ComponentBase
     {
         m_SXSeletIndex = SXData.SXActivityID;
         m_SiXiangEquipDic = new Dictionary<EEquipPoint, UIItemCtrl>();
-        m_BitNum = Utils.GetBitNumOfItemShowTypeList(2104);
+        m_BitNum = Utils.GetBitNumOfItemShowTypeList((int)UIShowType.EquipmentInfo);
         Transform LeftEquipmentsBg = m_SiXiangLeftObj.transform.Find("LeftEquipmentsBg");
         UIItemCtrl[] LeftEquipments = new UIItemCtrl[LeftEquipmentsBg.childCount];
         if (LeftEquipmentsBg != null)
@@ -965,7 +965,7 @@ public class MainPlayerShowRoot : ComponentBase
         m_ChangeEquipLogic.UpdateQuickChangeEquipView(type);
         if (type == EQuickChangeType.Type_Equip)
         {
-            m_BitNum = Utils.GetBitNumOfItemShowTypeList(2104);
+            m_BitNum = Utils.GetBitNumOfItemShowTypeList((int)UIShowType.EquipmentInfo);
             ClearPlayerEquipment();
             MainPlayerShow();
         }
