@@ -285,7 +285,6 @@ public class MainPlayerShowRoot : ComponentBase
         }
         bool bResult = true;
         int iMissionData = -1;
-        int iMissionVal = -1;
         switch (curTab.RefreshType)
         {
             case 1:
@@ -295,13 +294,11 @@ public class MainPlayerShowRoot : ComponentBase
                         bResult = false;
                         break;
                     }
-                    int limitValue = curTab.LimitValue;
                     iMissionData = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)curTab.MDId);
 
                     int refresh_time = TimeCheckHelp.CheckRefreshTime(iMissionData / 1000, ERefreshType.Daily);
                     if (iMissionData / 100 == refresh_time)
                     {
-                        iMissionVal = iMissionData % 100;
                         if (iMissionData % 100 >= curTab.LimitValue)
                         {
                             bResult = false;
@@ -316,12 +313,10 @@ public class MainPlayerShowRoot : ComponentBase
                         bResult = false;
                         break;
                     }
-                    int limitValue = curTab.LimitValue;
                     iMissionData = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)curTab.MDId);
                     int refresh_time = TimeCheckHelp.CheckRefreshTime(iMissionData / 1000, ERefreshType.Weekly);
                     if (iMissionData / 100 == refresh_time)
                     {
-                        iMissionVal = iMissionData % 100;
                         if (iMissionData % 100 >= curTab.LimitValue)
                         {
                             bResult = false;
@@ -336,12 +331,10 @@ public class MainPlayerShowRoot : ComponentBase
                         bResult = false;
                         break;
                     }
-                    int limitValue = curTab.LimitValue;
                     iMissionData = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)curTab.MDId);
                     int refresh_time = TimeCheckHelp.CheckRefreshTime(iMissionData / 1000, ERefreshType.Month);
                     if (iMissionData / 100 == refresh_time)
                     {
-                        iMissionVal = iMissionData % 100;
                         if (iMissionData % 100 >= curTab.LimitValue)
                         {
                             bResult = false;
@@ -357,7 +350,6 @@ public class MainPlayerShowRoot : ComponentBase
                         bResult = false;
                         break;
                     }
-                    int limitValue = curTab.LimitValue;
                     iMissionData = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)curTab.MDId);
                     if (iMissionData >= curTab.LimitValue)
                     {
@@ -449,9 +441,8 @@ public class MainPlayerShowRoot : ComponentBase
                     {
                         if (lastEffectName != tabData.EffectName)
                         {
-                            var spriteAni = effect.GetComponent<UISprite>();
-                            var spriteAni1 = effect.GetComponent<UISpriteAnimation>();
-                            spriteAni1.namePrefix = tabData.EffectName;
+                            var spriteAni = effect.GetComponent<UISpriteAnimation>();
+                            spriteAni.namePrefix = tabData.EffectName;
                             lastEffectName = tabData.EffectName;
                         }
                     }
