@@ -63,7 +63,7 @@ public class SuitItem : ComponentBase
         m_lock.SetActive(!bUnlock);
 
         var changeItem = new Games.Item.CItem();
-        changeItem.ItemId = (int)vData.Icon;
+        changeItem.ItemId = vData.Icon;
         m_itemCtrl.ChangeItem(changeItem, m_BitNum);
         m_itemCtrl.SetLock(!bUnlock);
     }
