@@ -966,7 +966,7 @@ public class SXEquipCompoundPanel : ComponentBase
 
 	private void SrueOpen()
 	{
-		int analyze = GetSelectType();
+		int selectType = GetSelectType();
 	    List<long> inputEquipGuid = new List<long>();
 
 		if (m_leftItemCtrl_1.m_Citem!=null && m_leftItemCtrl_1.GetState() == SXEquipComItemCtr.EState.Item)
@@ -989,7 +989,7 @@ public class SXEquipCompoundPanel : ComponentBase
         {
             inputEquipGuid.Add(m_rightItemCtrl_2.m_Citem.ItemGuid);
         }
-		List<WELTATROEquipItem> itemsList = analyze == 1? m_SXData.SiXiangBagList:
+		List<WELTATROEquipItem> itemsList = selectType == 1? m_SXData.SiXiangBagList:
 													 m_SXData.SiXiangPetList;
 		for (int i = 0; i < itemsList.Count; i++)
 		{
