@@ -144,7 +144,7 @@ public class MainPlayerShowRoot : ComponentBase
             m_ChangeEquipLogic = CheckAndAddComp<QuickChangeEquipPanel>(m_AttrList.m_lstGameObj[12], true);
             m_LeftTweenRoot = m_AttrList.m_lstGameObj[13];
             m_IsTitlePanel = m_AttrList.m_lstLabel[0];
-            m_BitNum = Utils.GetBitNumOfItemShowTypeList(2104);
+            m_BitNum = Utils.GetBitNumOfItemShowTypeList((int)UIShowType.EquipmentInfo);
             m_EquipDic.Add(EEquipPoint.EEquip_Weapon, m_PlayerMainWeapon);
             m_EquipDic.Add(EEquipPoint.EEquip_Clothes, m_PlayerCloth);
             m_EquipDic.Add(EEquipPoint.EEquip_Necklace, m_PlayerNecklace);
@@ -285,7 +285,6 @@ public class MainPlayerShowRoot : ComponentBase
         }
         bool bResult = true;
         int iMissionData = -1;
-        int iMissionVal = -1;
         switch (curTab.RefreshType)
         {
             case 1:
@@ -295,13 +294,11 @@ public class MainPlayerShowRoot : ComponentBase
                         bResult = false;
                         break;
                     }
-                    int limitValue = curTab.LimitValue;
                     iMissionData = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)curTab.MDId);
 
                     int refresh_time = TimeCheckHelp.CheckRefreshTime(iMissionData / 1000, ERefreshType.Daily);
                     if (iMissionData / 100 == refresh_time)
                     {
-                        iMissionVal = iMissionData % 100;
                         if (iMissionData % 100 >= curTab.LimitValue)
                         {
                             bResult = false;
@@ -316,12 +313,10 @@ public class MainPlayerShowRoot : ComponentBase
                         bResult = false;
                         break;
                     }
-                    int limitValue = curTab.LimitValue;
                     iMissionData = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)curTab.MDId);
                     int refresh_time = TimeCheckHelp.CheckRefreshTime(iMissionData / 1000, ERefreshType.Weekly);
                     if (iMissionData / 100 == refresh_time)
                     {
-                        iMissionVal = iMissionData % 100;
                         if (iMissionData % 100 >= curTab.LimitValue)
                         {
                             bResult = false;
@@ -336,12 +331,10 @@ public class MainPlayerShowRoot : ComponentBase
                         bResult = false;
                         break;
                     }
-                    int limitValue = curTab.LimitValue;
                     iMissionData = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)curTab.MDId);
                     int refresh_time = TimeCheckHelp.CheckRefreshTime(iMissionData / 1000, ERefreshType.Month);
                     if (iMissionData / 100 == refresh_time)
                     {
-                        iMissionVal = iMissionData % 100;
                         if (iMissionData % 100 >= curTab.LimitValue)
                         {
                             bResult = false;
@@ -357,7 +350,6 @@ public class MainPlayerShowRoot : ComponentBase
                         bResult = false;
                         break;
                     }
-                    int limitValue = curTab.LimitValue;
                     iMissionData = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)curTab.MDId);
                     if (iMissionData >= curTab.LimitValue)
                     {
@@ -392,7 +384,7 @@ public class MainPlayerShowRoot : ComponentBase
     {
         m_SXSeletIndex = SXData.SXActivityID;
         m_SiXiangEquipDic = new Dictionary<EEquipPoint, UIItemCtrl>();
-        m_BitNum = Utils.GetBitNumOfItemShowTypeList(2104);
+        m_BitNum = Utils.GetBitNumOfItemShowTypeList((int)UIShowType.EquipmentInfo);
         Transform LeftEquipmentsBg = m_SiXiangLeftObj.transform.Find("LeftEquipmentsBg");
         UIItemCtrl[] LeftEquipments = new UIItemCtrl[LeftEquipmentsBg.childCount];
         if (LeftEquipmentsBg != null)
@@ -449,9 +441,8 @@ public class MainPlayerShowRoot : ComponentBase
                     {
                         if (lastEffectName != tabData.EffectName)
                         {
-                            var spriteAni = effect.GetComponent<UISprite>();
-                            var spriteAni1 = effect.GetComponent<UISpriteAnimation>();
-                            spriteAni1.namePrefix = tabData.EffectName;
+                            var spriteAni = effect.GetComponent<UISpriteAnimation>();
+                            spriteAni.namePrefix = tabData.EffectName;
                             lastEffectName = tabData.EffectName;
                         }
                     }
@@ -965,7 +956,7 @@ public class MainPlayerShowRoot : ComponentBase
         m_ChangeEquipLogic.UpdateQuickChangeEquipView(type);
         if (type == EQuickChangeType.Type_Equip)
         {
-            m_BitNum = Utils.GetBitNumOfItemShowTypeList(2104);
+            m_BitNum = Utils.GetBitNumOfItemShowTypeList((int)UIShowType.EquipmentInfo);
             ClearPlayerEquipment();
             MainPlayerShow();
         }

@@ -48,8 +48,8 @@ public class SelectSXEquipListPanel : ComponentBase
 
     public void CloseBtnOnClick()
     {
-        GameManager.gameManager.SoundManager.PlaySoundEffect(22003, 1.0f);
-        UIManager.CloseUI(482);
+        GameManager.gameManager.SoundManager.PlaySoundEffect((int)SoundSetting.SOUND_BTN_ON_CLICK, 1.0f);
+        UIManager.CloseUI(UIInfo.SelectListTipsUI);
     }
 
     void OnCloseFinished()
