@@ -174,7 +174,7 @@ public class TianJiOption : ComponentBase
 
         if (m_MoneyType == MONEYTYPE.MONEYTYPE_YUANBAO && GameManager.gameManager.PlayerDataPool.Money.GetMoney_YuanBao() < m_Money)
         {
-            UIManager.ShowUI(281, null);
+            UIManager.ShowUI(EUIID.UI_TipBuyZuanShi, null);
 
             return;
         }
@@ -197,7 +197,7 @@ public class TianJiOption : ComponentBase
             }
             else
             {
-                UIManager.ShowUI(281, null);
+                UIManager.ShowUI(EUIID.UI_TipBuyZuanShi, null);
             }
 
             return;
