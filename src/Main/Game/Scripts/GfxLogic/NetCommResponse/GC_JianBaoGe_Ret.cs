@@ -39,13 +39,13 @@ public class GC_JianBaoGe_RetHandler
                 }
             }
 
-            if (UIManager.GetUIByUIInfo((int)UIInfo.JianBaoGeResultUI) != null)
+            if (UIManager.GetUIByUIInfo(UIInfo.JianBaoGeResultUI) != null)
             {
                 CEventManager.Instance.FireEvent(EEventType.Event_JianBaoGeResult, vItemList, vStarNum, onCallBack);
             }
             else
             {
-                UIManager.ShowUI((int)UIInfo.JianBaoGeResultUI
+                UIManager.ShowUI(UIInfo.JianBaoGeResultUI
                 , (b, o) =>
                 {
                     CEventManager.Instance.FireEvent(EEventType.Event_JianBaoGeResult, vItemList, vStarNum, onCallBack);

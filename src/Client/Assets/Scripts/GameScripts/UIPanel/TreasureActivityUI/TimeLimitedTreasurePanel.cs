@@ -292,7 +292,7 @@ public partial class TimeLimitedTreasurePanel : ComponentBase
 
             if (tValue < data.CcurPrice)     //如果金币小于物品价格
             {
-                UIManager.ShowUI((int)EUIID.UI_TipBuyZuanShi);
+                UIManager.ShowUI(EUIID.UI_TipBuyZuanShi);
             }
             else //如果金币大于物品价格
             {

@@ -47,7 +47,7 @@ public class GC_ActivityPray_RetHandler
                 vIsNewList.Add(0);
             }
 
-            if (UIManager.GetUIByUIInfo((int)UIInfo.ActivityPrayUI) != null)
+            if (UIManager.GetUIByUIInfo(UIInfo.ActivityPrayUI) != null)
             {
                 int pGetScore = 0;
                 int worldLevel = GameManager.gameManager.ServerCfg.ActivityPrayWorldLevel;

@@ -28,9 +28,9 @@ public class GC_XingYuReward_RetHandler
             {
                 GameManager.gameManager.PlayerDataPool.XingYuCopySceneItemIDList = data.CopyItems;
                 GameManager.gameManager.PlayerDataPool.XingYuCopySceneItemNumList = data.CopyItemNums;
-                if (UIManager.GetUIByUIInfo((int)UIInfo.XingYuRacingEntranceBtnPanel) == null)
+                if (UIManager.GetUIByUIInfo(UIInfo.XingYuRacingEntranceBtnPanel) == null)
                 {
-                    UIManager.ShowUI((int)UIInfo.XingYuRacingEntranceBtnPanel);
+                    UIManager.ShowUI(UIInfo.XingYuRacingEntranceBtnPanel);
                 }
                 else
                 {

@@ -17,9 +17,9 @@ public class GC_QiYuanBaoGe_Ret_Handler
             pData.QiYuanBaoGeFreeEndTime = vMsg.QiYuanBaoGeFreeEndTime;
         }
 
-        if (UIManager.GetUIByUIInfo((int)UIInfo.QiYuanBaoGeUI) == null)
+        if (UIManager.GetUIByUIInfo(UIInfo.QiYuanBaoGeUI) == null)
         {
-            UIManager.ShowUI((int)UIInfo.QiYuanBaoGeUI, (b, o) =>
+            UIManager.ShowUI(UIInfo.QiYuanBaoGeUI, (b, o) =>
             {
                 CEventManager.Instance.FireEvent<GC_QiYuanBaoGe_Ret, bool>(EEventType.Event_QiYuanBaoGe_PlayRewardsAnim, vMsg, true);
             });
@@ -27,7 +27,7 @@ public class GC_QiYuanBaoGe_Ret_Handler
         else
         {
             QiYuanBaoGeUILogic.m_isInAnim = false;
-            UIManager.ShowUI((int)UIInfo.QiYuanBaoGeUI, (b, o) =>
+            UIManager.ShowUI(UIInfo.QiYuanBaoGeUI, (b, o) =>
             {
                 CEventManager.Instance.FireEvent<GC_QiYuanBaoGe_Ret, bool>(EEventType.Event_QiYuanBaoGe_PlayRewardsAnim, vMsg, false);
             });
