@@ -39,8 +39,6 @@ public partial class AllPeopleTreasurePanel : ComponentBase
     {
         AttributeList attr = GetAttrList();
         List<GameObject> lstGameObj = attr.m_lstGameObj;
-        List<UILabel> lstLabel = attr.m_lstLabel;
-        List<UIButton> lstBtn = attr.m_lstUIButton;
 
         m_ItemPanel = lstGameObj[(int)EnumGameObject.ItemPanel];
         m_ItemSV = lstGameObj[(int)EnumGameObject.ItemSV].GetComponent<UIScrollView>();

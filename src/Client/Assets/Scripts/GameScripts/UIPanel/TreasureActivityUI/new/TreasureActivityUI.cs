@@ -32,7 +32,6 @@ public partial class TreasureActivityUI : PopUIControl
     {
         AttributeList attrList = GetAttrList();
         var lstGameObj = attrList.m_lstGameObj;
-        var lstLabel = attrList.m_lstLabel;
         var lstUIButton = attrList.m_lstUIButton;
 
         m_PanelContainer = lstGameObj[(int)EnumGameObject.PanelContainer];
