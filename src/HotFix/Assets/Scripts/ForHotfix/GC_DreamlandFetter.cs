@@ -1,6 +1,5 @@
 using System;
 using Shark;
-using System;
 using UnityEngine.EventSystems;
 using Games.Item;
 using Games.GlobeDefine;
