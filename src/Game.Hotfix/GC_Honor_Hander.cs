@@ -30,7 +30,7 @@ public class GC_NewAchievement_Handler
         {
             return;
         }
-        if (UIManager.GetUIByUIInfo(90) != null)
+        if (UIManager.GetUIByUIInfo((int)UIDefine.UIID_CHARACTER_SELECT) != null)
         {
             GameManager.gameManager.PlayerDataPool.HonorData.PushNewAchvBeforeLogin(mMsg.Id);
         }
