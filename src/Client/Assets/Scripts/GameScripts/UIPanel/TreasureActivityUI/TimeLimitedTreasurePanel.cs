@@ -38,8 +38,6 @@ public partial class TimeLimitedTreasurePanel : ComponentBase
     {
         AttributeList attr = GetAttrList();
         List<GameObject> lstGameObj = attr.m_lstGameObj;
-        List<UILabel> lstLabel = attr.m_lstLabel;
-        List<UIButton> lstBtn = attr.m_lstUIButton;
 
         m_ItemPanel = lstGameObj[(int)EnumGameObject.ItemPanel];
         m_ItemSV = lstGameObj[(int)EnumGameObject.ItemSV].GetComponent<UIScrollView>();
@@ -292,7 +290,7 @@ public partial class TimeLimitedTreasurePanel : ComponentBase
 
             if (tValue < data.CcurPrice)     //如果金币小于物品价格
             {
-                UIManager.ShowUI((int)EUIID.UI_TipBuyZuanShi);
+                UIManager.ShowUI(EUIID.UI_TipBuyZuanShi);
             }
             else //如果金币大于物品价格
             {
