@@ -98,7 +98,7 @@ public class GfxEventHandler
     /// <param name="param"></param>
     public static void AndroidBackToLogin(string param)
     {
-        if (UIManager.GetUIByUIInfo(32) != null)
+        if (UIManager.GetUIByUIInfo(UIInfo.LoadingUI) != null)
         {
             GameManager.gameManager.IsSDKOnSwitchUserWhileLoading = true;
         }
