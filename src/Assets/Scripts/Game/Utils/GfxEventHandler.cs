@@ -1008,7 +1008,6 @@ public class GfxEventHandler
 
         string strMountModel = charWing.MountModel;
         string bindpoint = charWing.BindPoint;
-        string dummy = charWing.Dummy;
 
         if (vAffectedObj)
         {

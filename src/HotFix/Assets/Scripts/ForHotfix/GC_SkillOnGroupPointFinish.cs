@@ -12,19 +12,17 @@ public class GC_SkillOnGroupPointFinish_Handler
         }
         if(GameManager.gameManager.RunningScene == 999 || GameManager.gameManager.RunningScene == 114)
         {
-            int targetGroupPoint = GameManager.Instance.GroupPointsManager.m_CurrentGroupPoint;
             if (data.GroupPointId == (int)EGroupPointId.GroupPointID_SendBigMine)
             {
                 CEventManager.Instance.FireEvent(EEventType.Event_BigMineCollectComplete, data.ObjId);
             }
             else if(data.GroupPointId == (int)EGroupPointId.GroupPointID_SendSmallMine)
             {
-                CEventManager.Instance.FireEvent(EEventType.Event_SmallMineCollectComplete, data.ObjId);;
+                CEventManager.Instance.FireEvent(EEventType.Event_SmallMineCollectComplete, data.ObjId);
             }
         }
         else if (Utils.IsInPiaoMiao(GameManager.gameManager.RunningScene))
         {
-            int targetGroupPoint = GameManager.Instance.GroupPointsManager.m_CurrentGroupPoint;
             switch (data.GroupPointId) 
             {
                 case (int)EGroupPointId.GroupPointID_XPM_Xc_BigChest:

@@ -12,7 +12,6 @@ public class AnalyzeLogicSoulPowerCombatPower : AnalyzeLogic
     public override string GetCurRate(Tab_StrengthenBase vTargetBase = null)
     {
         base.GetCurRate();
-        string strTip = string.Empty;
         CurStrengthenBaseData = vTargetBase;
         int curValue = GetCombatValue();
         return SetCurRate(curValue, CurStrengthenBaseData.GoalNum.ToString());

@@ -12,7 +12,6 @@ public class AnalyzeLogicWarPet : AnalyzeLogic
     public override string GetCurRate(Tab_StrengthenBase vTargetBase = null)
     {
         base.GetCurRate();
-        string strTip = string.Empty;
         CurStrengthenBaseData = vTargetBase;
         int curValue = (GameManager.gameManager.PlayerDataPool.WarPetData.GetTacticalLevel() - 1) / 8;    //兵符等级每8级一档属性
         return SetCurRate(curValue, CurStrengthenBaseData.GoalNum.ToString());
