@@ -47,7 +47,7 @@ public class CoinSceneEnterUI : ComponentBase
         m_CoinSceneGiftItem = mPanel.m_lstGameObj[5];
         m_EnterBtn = mPanel.m_lstGameObj[6];
         m_Title = CheckAndAddComp<UICommonTitle>(mPanel.m_lstGameObj[7]);
-        m_Title.Init((Int32)UITYPE.UI_TYPE_COINSECNE, true, false, MONEYTYPE.MONEYTYPE_BindMoney,
+        m_Title.Init(UITYPE.UI_TYPE_COINSECNE, true, false, MONEYTYPE.MONEYTYPE_BindMoney,
             MONEYTYPE.MONEYTYPE_BindYuanBao,
             MONEYTYPE.MONEYTYPE_YUANBAO,
             MONEYTYPE.MONEYTYPE_INVALID);
@@ -92,7 +92,7 @@ public class CoinSceneEnterUI : ComponentBase
             itemRoot01 = UIManager.CreateEmptyNode(this.gameObject);
         }
         NGUITools.HideChildren(m_CoinSceneGrid, itemRoot01, 0);
-        int count = (int)DataInstance<Tab_GoldCopyAward>.Instance.ListData.Count;
+        int count = DataInstance<Tab_GoldCopyAward>.Instance.ListData.Count;
         for (int i = 0; i < count; i++)
         {
             GameObject child = Games.UI.NGUITools.GetChild(m_CoinSceneGrid.gameObject, itemRoot01, m_CoinSceneGiftItem);
