@@ -201,8 +201,8 @@ public class ShenMoStageUILogic : ComponentBase
             {
                 if (lstWorldMap[i].RefreshLevel != GameManager.gameManager.PlayerDataPool.OtherWorldData.ShenYuLevel)
                     continue;
-                Tab_RoleBaseAttr bccb = DataInstance<Tab_RoleBaseAttr>.Instance.GetDataById(lstWorldMap[i].Param);
-                if (bccb == null)
+                Tab_RoleBaseAttr bossAttr = DataInstance<Tab_RoleBaseAttr>.Instance.GetDataById(lstWorldMap[i].Param);
+                if (bossAttr == null)
                     continue;
             }
 
@@ -232,8 +232,8 @@ public class ShenMoStageUILogic : ComponentBase
 
     void ResetBossUnit(Transform trans, Tab_WorldBoss vWorldBoss)
     {
-        Tab_RoleBaseAttr bccb = DataInstance<Tab_RoleBaseAttr>.Instance.GetDataById(vWorldBoss.Param);
-        if (bccb == null)
+        Tab_RoleBaseAttr bossAttr = DataInstance<Tab_RoleBaseAttr>.Instance.GetDataById(vWorldBoss.Param);
+        if (bossAttr == null)
             return;
 
         bool bDie = BossData.IsBossDie(vWorldBoss.Id);
@@ -241,13 +241,13 @@ public class ShenMoStageUILogic : ComponentBase
         Transform child = trans.Find("Level");
         if (child != null)
         {
-            UIManager.SetLabel(child.GetComponent<UILabel>(), "Lv." + bccb.Level.ToString());
+            UIManager.SetLabel(child.GetComponent<UILabel>(), "Lv." + bossAttr.Level.ToString());
         }
 
         child = trans.Find("Name");
         if (child != null)
         {
-            UIManager.SetLabel(child.GetComponent<UILabel>(), bccb.Name);
+            UIManager.SetLabel(child.GetComponent<UILabel>(), bossAttr.Name);
         }
 
         child = trans.Find("Time");

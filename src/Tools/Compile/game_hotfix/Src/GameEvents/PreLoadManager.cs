@@ -263,13 +263,13 @@ public class PreLoadManager
     //预加载职业动作
     private void PreloadSkillRelate(int nId, string strAnimPath)
     {
-        Tab_SkillEx skilootacticsl = DataInstance<Tab_SkillEx>.Instance.GetDataById(nId);
-        if (skilootacticsl == null)
+        Tab_SkillEx skillEx = DataInstance<Tab_SkillEx>.Instance.GetDataById(nId);
+        if (skillEx == null)
         {
             return;
         }
 
-        Tab_Animation atkAnim = DataInstance<Tab_Animation>.Instance.GetDataById(skilootacticsl.SatrtMotionId);
+        Tab_Animation atkAnim = DataInstance<Tab_Animation>.Instance.GetDataById(skillEx.SatrtMotionId);
         if (atkAnim == null)
         {
             return;
@@ -301,7 +301,7 @@ public class PreLoadManager
         else if (occ == 3)
         {
             //预加载曜煌特效
-            Tab_SexDistinction distinctionTab = DataInstance<Tab_SexDistinction>.Instance.GetDataById(skilootacticsl.SatrtMotionId);
+            Tab_SexDistinction distinctionTab = DataInstance<Tab_SexDistinction>.Instance.GetDataById(skillEx.SatrtMotionId);
             List<int> effectIds = null;
             int soundId = -1;
 
