@@ -8,10 +8,10 @@ public class RedPointUpdate
     public float UpdateTime;
     public int frameMode;
     public bool needUpdate = true;
-    public RedPointUpdate(Action func, string v)
+    public RedPointUpdate(Action func, string funcName)
     {
         this.func = func;
-        this.funcName = v;
+        this.funcName = funcName;
     }
 
     public RedPointUpdate(Func<bool> func, string funcName, int frameMode)
