@@ -13,9 +13,9 @@ public class GC_UseVoucher_RetHandler
 		{
 			if (gC_UseVoucher.UsesType == 2)
 			{
-				if (UIManager.GetUIByUIInfo(864) != null)
+				if (UIManager.GetUIByUIInfo(UIInfo.TraditionalPayTip) != null)
 				{
-					UIManager.CloseUI(864);
+					UIManager.CloseUI(UIInfo.TraditionalPayTip);
 				}
 				if (UIManager.GetUIByUIInfo(309) != null)
 				{
