@@ -92,7 +92,7 @@ public class PayTip : ComponentBase
 
     private void OnCloseBtnClick()
     {
-        UIManager.CloseUI((int)UIInfo.PayTip);
+        UIManager.CloseUI(UIInfo.PayTip);
         mRmbId = -1;
     }
 
@@ -151,7 +151,7 @@ public class PayTip : ComponentBase
     public static void SdkBuy(GC_UseVoucher vMsg)
     {
         LogModule.DebugLog(string.Format("### GC_UseVoucher RmbId:{0} Amount:{1} Matched:{2}", vMsg.RmbId, vMsg.Amount, vMsg.Matched));
-        UIManager.CloseUI((int)UIInfo.PayTip);
+        UIManager.CloseUI(UIInfo.PayTip);
     }
 
     public override void OnDestroy()

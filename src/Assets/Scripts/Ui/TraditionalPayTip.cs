@@ -104,6 +104,6 @@ public class TraditionalPayTip : ComponentBase
     /// </summary>
     private void CloseBtnOnClick()
     {
-        UIManager.CloseUI((int)UIInfo.TraditionalPayTip);
+        UIManager.CloseUI(UIInfo.TraditionalPayTip);
     }
 }
