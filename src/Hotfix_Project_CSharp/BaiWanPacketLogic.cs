@@ -131,7 +131,7 @@ public class BaiWanPacketLogic : ComponentBase
 
     void OpenBtnOnClick()
     {
-        GameManager.gameManager.SoundManager.PlaySoundEffect(22003);
+        GameManager.gameManager.SoundManager.PlaySoundEffect((int)SoundSetting.SOUND_BTN_ON_CLICK);
         var msg = new CG_GetBaiWanHaoLiReward_Ask();
         msg.RewardIndex = vCurTab.Id;
         NetWorkHelper.Instance.SendMessage(msg);

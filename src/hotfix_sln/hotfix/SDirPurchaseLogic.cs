@@ -75,7 +75,7 @@ public class SDirPurchaseLogic : ComponentBase
     /// </summary>
     private void TipsBtnOnClick()
     {
-        GameManager.gameManager.SoundManager.PlaySoundEffect(22021, 1.0f);
+        GameManager.gameManager.SoundManager.PlaySoundEffect((int)SoundSetting.SOUND_HELP_ON_CLICK, 1.0f);
         if (m_Tab_IapGiftUI == null)
         {
             return;

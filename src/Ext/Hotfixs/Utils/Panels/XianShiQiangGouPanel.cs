@@ -253,7 +253,7 @@ public class XianShiQiangGouPanel :ComponentBase
 
     public void SwitchTagSound()
     {
-        GameManager.gameManager.SoundManager.PlaySoundEffect(22003);
+        GameManager.gameManager.SoundManager.PlaySoundEffect((int)SoundSetting.SOUND_BTN_ON_CLICK);
         SwitchTag();
     }
 
