@@ -154,7 +154,7 @@ public class GuiZeLingYuData
                 }
             case 2:
                 {
-                    isExistInList = TimeCheck.IsAfterDays(GameManager.gameManager.ServerCfg.ServerOpenDate, tabSuit.Conditon);
+                    isExistInList = TimeCheckHelp.IsAfterDays(GameManager.gameManager.ServerCfg.ServerOpenDate, tabSuit.Conditon);
                 }
                 break;
         }
