@@ -1,4 +1,3 @@
 global using Shark;
 global using Games.LogicObj;
-global using UIBase = UnityEngine.GameObject;
 global using GCGame;

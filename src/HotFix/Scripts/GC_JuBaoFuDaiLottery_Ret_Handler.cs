@@ -17,7 +17,7 @@ public class GC_JuBaoFuDaiLottery_Ret_Handler
             {
                 GameManager.gameManager.PlayerDataPool.JubaoData.FuDiaPeize = gC_JuBaoFuDaiLottery_Ret.PrizeItem;
 
-                UIBase openUi = UIManager.GetUIByUIInfo(840);
+                GameObject openUi = UIManager.GetUIByUIInfo(840);
                 if (openUi != null)
                 {
                     CEventManager.Instance.FireEvent(EEventType.Event_InitFuDaiShowPanel, list);
